@@ -1,0 +1,11 @@
+namespace WindowsControlLibrary
+{
+    /// <summary>
+    /// Read-only or write access.
+    /// </summary>
+    public enum AccessModus
+    {
+        Read,
+        Write
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsControlLibrary.Benutzerverwaltung
+{
+    /// <summary>
+    /// Gives access to a record's permission set.
+    /// </summary>
+    public interface IDatensatzPermSet
+    {
+        DatensatzPermSet PermSet { get; }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace WindowsControlLibrary.DataGridColumnStyles
+{
+    /// <summary>
+    /// Cell position and new checkbox state, fixed at construction since the setters are private.
+    /// </summary>
+    public class BoolValueChangedEventArgs : EventArgs
+    {
+        public int Row { get; private set; }
+        public int Column { get; private set; }
+        public bool BoolValue { get; private set; }
+
+        public BoolValueChangedEventArgs(int row, int col, bool val) 
+        {
+            Row = row;
+            Column = col;
+            BoolValue = val;
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsControlLibrary
+{
+    /// <summary>
+    /// Clears the control's content.
+    /// </summary>
+    public interface IEmptyableControl
+    {
+        void Empty();
+    }
+}

@@ -1,0 +1,7 @@
+namespace WindowsControlLibrary.Interface
+{
+    public interface ITextbausteinSuchDialog
+    {
+        string SelectedRtf { get; }
+    }
+}
