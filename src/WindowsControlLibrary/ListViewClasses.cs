@@ -2,14 +2,4 @@ namespace WindowsControlLibrary
 {
     public delegate void NeuerEintragEventHandler(object sender, NeuerEintragEventArgs e);
     public delegate void BoolValueChangedEventHandler(object sender, BoolValueChangedEventArgs e);
-
-    /// <summary>
-    /// Form Commands
-    /// </summary>
-    public enum ChageStyle
-    {
-        Insert,
-        Update,
-        Delete,
-    }    
 }
