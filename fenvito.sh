@@ -52,7 +52,7 @@ test)
 	install_missing
 	start_db
 	build tests/Fenvito.Tests.csproj
-	out="$ROOT/tests/bin/Release/net48"
+	out="${FENVITO_OUT:-$ROOT/tests}/bin${FENVITO_OUT:+/Fenvito.Tests}/Release/net48"
 	runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 	set +e
 	xvfb-run -a mono "$runner" "$out/Fenvito.Tests.dll" -xml "$out/results.xml" "${@:2}"
@@ -71,7 +71,7 @@ start)
 	install_missing
 	start_db
 	build app/Fenvito.Start.csproj
-	cd "$ROOT/app/bin/Release/net48"
+	cd "${FENVITO_OUT:-$ROOT/app}/bin${FENVITO_OUT:+/Fenvito.Start}/Release/net48"
 	if [ -n "$DISPLAY" ]; then exec mono FenvitoStart.exe "${@:2}"; else exec xvfb-run -a mono FenvitoStart.exe "${@:2}"; fi
 	;;
 *)
