@@ -7,10 +7,14 @@ using DatabaseLibrary;
 using DatabaseLibrary.Base;
 using WindowsControlLibrary;
 using Fenvito.Personen;
+using WindowsControlLibrary.AnschriftControls;
+using WindowsControlLibrary.Interfaces;
+using WindowsControlLibrary.SpecialControls;
 using Fenvito.Globalization;
 using CallaTia;
 using System.Collections;
 using System.Security;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {
@@ -318,7 +322,7 @@ namespace Benutzerverwaltung
 				// For users linked to personnel, temporary workers or suppliers, and when no type
 				// is chosen, the master and contact data come from the linked record. Those groups
 				// stay read-only, but the user number stays editable.
-				if (aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Personal || aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Fremdarbeiter || aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Lieferant || cobBenutzertyp.Text == "")
+				if (aktBenutzertyp == Benutzertyp.Personal || aktBenutzertyp == Benutzertyp.Fremdarbeiter || aktBenutzertyp == Benutzertyp.Lieferant || cobBenutzertyp.Text == "")
 				{
 					tbUsernummer.Protected = false;
 					SetEditable (gbStammdaten, false);
@@ -568,7 +572,7 @@ namespace Benutzerverwaltung
 		/// </summary>
 		private bool ValidateUCBenutzer()
 		{
-			if (aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Personal)
+			if (aktBenutzertyp == Benutzertyp.Personal)
 			{
 				IPersonalPicker pp = (IPersonalPicker) ucBenutzer;
 				if (pp.PersID != 0)
@@ -580,7 +584,7 @@ namespace Benutzerverwaltung
 					throw new System.ApplicationException(Sprachtools.Translate("Es wurde kein Personal ausgewählt!"));
 				}
 			}
-			else if (aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Lieferant)
+			else if (aktBenutzertyp == Benutzertyp.Lieferant)
 			{
 				ILieferantenPicker lp = (ILieferantenPicker) ucBenutzer;
 				if (lp.LieferantID != 0)
@@ -592,7 +596,7 @@ namespace Benutzerverwaltung
 					throw new System.ApplicationException(Sprachtools.Translate("Es wurde kein Lieferant ausgewählt!"));
 				}
 			}
-			else if (aktBenutzertyp == Benutzerverwaltung.Benutzertyp.Fremdarbeiter)
+			else if (aktBenutzertyp == Benutzertyp.Fremdarbeiter)
 			{
 				ILeiharbeiterPicker lp = (ILeiharbeiterPicker) ucBenutzer;
 				if (lp.LeihArbID != 0)
@@ -900,7 +904,7 @@ namespace Benutzerverwaltung
 		{
 			User.Current.RolePermissionEx("41",RoleAccess.DeleteX);
 
-			if (!user.Rechte.Permission(Access.UsrDelete) || (selUser.Rechte.Permission(CallaTia.Access.SuperUsr) && (!user.Rechte.Permission(CallaTia.Access.SuperUsr))))
+			if (!user.Rechte.Permission(Access.UsrDelete) || (selUser.Rechte.Permission(Access.SuperUsr) && (!user.Rechte.Permission(Access.SuperUsr))))
 			{
 				MessageBox.Show(Sprachtools.Translate("Sie haben nicht die erforderlichen Benutzerrechte!"), Sprachtools.Translate("Fehler"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -1093,7 +1097,7 @@ namespace Benutzerverwaltung
 		private void KeinUserAusgewählt()
 		{
 			selUser = null;
-			aktBenutzertyp = Benutzerverwaltung.Benutzertyp.Manuell;
+			aktBenutzertyp = Benutzertyp.Manuell;
 			benutzerID = 0;
 			buLöschen.Enabled = false;
 			buVerwerfen.Enabled = false;
@@ -1195,7 +1199,7 @@ namespace Benutzerverwaltung
 					lp.LieferantID = 0;
 				}
 			}
-			else if (aktBenutzertyp == Benutzertyp.Manuell || aktBenutzertyp == Benutzertyp.Terminal)
+			else if (aktBenutzertyp == Benutzertyp.Manuell || User.IsTerminalUser(aktBenutzertyp))
 			{
 				if (selUser != null)
 				{
@@ -1302,7 +1306,7 @@ namespace Benutzerverwaltung
 
 			// Only manual and terminal users have their own stored picture. Linked types take
 			// theirs from the picker in BenutzerdatenLaden.
-			if (aktBenutzertyp == Benutzertyp.Manuell || aktBenutzertyp == Benutzertyp.Terminal)
+			if (aktBenutzertyp == Benutzertyp.Manuell || User.IsTerminalUser(aktBenutzertyp))
 			{
 				IList al = dbConn.getSingleRow_Raw("SELECT blobBild FROM UserBild WHERE UserID="+selUser.UserID);
 				if (al != null)
@@ -1333,12 +1337,12 @@ namespace Benutzerverwaltung
 
 				foreach (System.Collections.DictionaryEntry de in selUser.slRollenRechte)
 				{
-					int i = CallaTia.Roles.list.IndexOfValue(de.Key);
+					int i = Roles.list.IndexOfValue(de.Key);
 					if (i != -1)					// Rolle ist im Br.-Kontext bekannt
 					{
-						string s = CallaTia.Roles.list.GetKey(i).ToString();
+						string s = Roles.list.GetKey(i).ToString();
 						ListViewItem lvItem = new ListViewItem(s);
-						lvItem.SubItems.Add(CallaTia.Roles.Format((byte) de.Value));
+						lvItem.SubItems.Add(Roles.Format((byte) de.Value));
 
 						zlvEffRollenRechte.Items.Add(lvItem);
 					}
@@ -1871,7 +1875,7 @@ namespace Benutzerverwaltung
 				laBenutzer.Visible = true;
 				// Master and contact data are cleared unless the type was, and still is, manual or
 				// terminal, because those fields belong to the linked record.
-				if ((aktBenutzertyp != Benutzertyp.Manuell && aktBenutzertyp != Benutzertyp.Terminal) || (cobBenutzertyp.Text != Benutzertyp.Manuell.Bezeichnung && cobBenutzertyp.Text != Benutzertyp.Terminal.Bezeichnung))
+				if ((aktBenutzertyp != Benutzertyp.Manuell && !User.IsTerminalUser(aktBenutzertyp)) || (cobBenutzertyp.Text != Benutzertyp.Manuell.Bezeichnung && !User.IsTerminalUser(cobBenutzertyp.SelectedItem as Benutzertyp)))
 				{
 					LeereMaskeLaden(gbStammdaten);
 					LeereMaskeLaden(gbKontaktdaten);
@@ -1908,8 +1912,8 @@ namespace Benutzerverwaltung
 				}
 				else
 				{
-					if (cobBenutzertyp.Text == Benutzertyp.Terminal.Bezeichnung)
-						aktBenutzertyp = Benutzertyp.Terminal;
+					if (User.IsTerminalUser(cobBenutzertyp.SelectedItem as Benutzertyp) || cobBenutzertyp.SelectedItem == Benutzertyp.Kasse_POS)
+						aktBenutzertyp = (Benutzertyp)cobBenutzertyp.SelectedItem;
 					else 
 						aktBenutzertyp = Benutzertyp.Manuell;
 					if (ucBenutzer != null)
@@ -2079,7 +2083,7 @@ namespace Benutzerverwaltung
 					}
 				}
 			}
-			else if (aktBenutzertyp == Benutzertyp.Manuell || aktBenutzertyp == Benutzertyp.Terminal)
+			else if (aktBenutzertyp == Benutzertyp.Manuell || User.IsTerminalUser(aktBenutzertyp))
 			{
 				if (selUser != null)
 				{

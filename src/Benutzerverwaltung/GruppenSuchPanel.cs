@@ -7,6 +7,7 @@ using WindowsControlLibrary;
 using Fenvito.Globalization;
 using CallaTia;
 using DatabaseLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {

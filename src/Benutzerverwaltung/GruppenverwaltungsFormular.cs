@@ -7,9 +7,10 @@ using System.Data;
 using System.Windows.Forms;
 using DatabaseLibrary;
 using System.ComponentModel;
-using static Fenvito.Globalization.Sprachtools;
+using static WindowsControlLibrary.Globalization.Sprachtools;
 using WindowsControlLibrary;
 using CallaTia;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {
@@ -88,7 +89,7 @@ namespace Benutzerverwaltung
 		/// <summary>das Gruppenobjekt</summary>
 		private Gruppe gruppe;
 
-		private CallaTia.Roles roles;
+		private Roles roles;
 
 		/// <summary>
 		///   zwischenspeichern der Gruppenzuordnungen
@@ -138,7 +139,7 @@ namespace Benutzerverwaltung
 			iName = zdtGroup.GetOrdinal("aName");
 			iBeschreibung = zdtGroup.GetOrdinal("aBeschreibung");
 			iRollenRechte = zdtGroup.GetOrdinal("blobRollenRechte");
-			roles = new CallaTia.Roles();
+			roles = new Roles();
 
 			Editiermodus(false);
 			LeereMaskeLaden(this.tabControl1);	// Maske leeren, nicht abschalten
@@ -1119,11 +1120,11 @@ namespace Benutzerverwaltung
 					int	rollenWert;
 					string rolle;
 					ListViewItem lvi;
-					foreach( DictionaryEntry de in gruppe.slRollenRechte )
+					foreach( KeyValuePair<Rolle, byte> de in gruppe.slRollenRechte )
 					{
 						// slRollenRechte is keyed by role value, so the role name is found by
 						// reverse lookup in Roles.list. Values not in that list are left out.
-						rollenWert = Roles.list.IndexOfValue(de.Key);
+						rollenWert = Roles.list.IndexOfValue((byte)de.Key.Value);
 						if( rollenWert != -1 )
 						{
 							rolle = Roles.list.GetKey( rollenWert ).ToString();

@@ -1,3 +1,4 @@
+using WindowsControlLibrary.Benutzerverwaltung;
 namespace Benutzerverwaltung
 {
     /// <summary>

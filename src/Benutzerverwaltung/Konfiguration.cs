@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Win32;
 using WindowsControlLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung {
 
@@ -103,8 +104,8 @@ namespace Benutzerverwaltung {
 					for (int i=0;i<16;i++) farbsatz[i] = 0xffffff;
 					Farbsatz = farbsatz;
 					EmailSignatur = "";
-					NeuBelegTypEK = BelegeModul.BelegTypenEnum.Bestellung;
-					NeuBelegTypVK = BelegeModul.BelegTypenEnum.Auftrag;
+					NeuBelegTypEK = WindowsControlLibrary.Belege.BelegTypenEnum.Bestellung;
+					NeuBelegTypVK = WindowsControlLibrary.Belege.BelegTypenEnum.Auftrag;
 					NeuPositionsTyp = BelegeModul.NeuPositionsTyp.Artikel;
 					ImmerletztenPositionsTyp = true;
 					ImmerletztenBelegTypEK = false;
@@ -179,14 +180,14 @@ namespace Benutzerverwaltung {
 			}
 		}
 
-		public BelegeModul.BelegTypenEnum NeuBelegTypVK {
+		public WindowsControlLibrary.Belege.BelegTypenEnum NeuBelegTypVK {
 			get {
 				// AlleBelege is a filter, not a creatable type, so it falls back to Auftrag just
 				// like an unknown ID.
-				BelegeModul.BelegTypenEnum	rval = BelegeModul.BelegTypenEnum.GetByID(zdt.GetInt32("eNeuBelegTypVK"));
-				if (rval!=null && rval!=BelegeModul.BelegTypenEnum.AlleBelege)
+				WindowsControlLibrary.Belege.BelegTypenEnum	rval = WindowsControlLibrary.Belege.BelegTypenEnum.GetByID(zdt.GetInt32("eNeuBelegTypVK"));
+				if (rval!=null && rval!=WindowsControlLibrary.Belege.BelegTypenEnum.AlleBelege)
 					return rval;
-				return BelegeModul.BelegTypenEnum.Auftrag;
+				return WindowsControlLibrary.Belege.BelegTypenEnum.Auftrag;
 			}
 			set {
 				zdt["eNeuBelegTypVK"] = value.ID;
@@ -225,12 +226,12 @@ namespace Benutzerverwaltung {
 		/// <summary>
 		/// Same rule as NeuBelegTypVK, with Bestellung as the fallback.
 		/// </summary>
-		public BelegeModul.BelegTypenEnum NeuBelegTypEK {
+		public WindowsControlLibrary.Belege.BelegTypenEnum NeuBelegTypEK {
 			get {
-				BelegeModul.BelegTypenEnum	rval = BelegeModul.BelegTypenEnum.GetByID(zdt.GetInt32("eNeuBelegTypEK"));
-				if (rval!=null && rval!=BelegeModul.BelegTypenEnum.AlleBelege)
+				WindowsControlLibrary.Belege.BelegTypenEnum	rval = WindowsControlLibrary.Belege.BelegTypenEnum.GetByID(zdt.GetInt32("eNeuBelegTypEK"));
+				if (rval!=null && rval!=WindowsControlLibrary.Belege.BelegTypenEnum.AlleBelege)
 					return rval;
-				return BelegeModul.BelegTypenEnum.Bestellung;
+				return WindowsControlLibrary.Belege.BelegTypenEnum.Bestellung;
 			}
 			set {
 				zdt["eNeuBelegTypEK"] = value.ID;

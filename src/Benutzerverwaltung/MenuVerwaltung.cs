@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using DatabaseLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using WindowsControlLibrary;
 using CallaTia;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {
@@ -387,26 +388,31 @@ namespace Benutzerverwaltung
 
         /// <summary>
         /// Both accessors copy, so the caller's array and the internal list never share storage.
-        /// Setting raises no RoleChanged and does not refresh the lists; MaskenLaden does that. A
-        /// null value throws on value.Length.
+        /// Setting raises no RoleChanged and does not refresh the lists; MaskenLaden does that.
+        /// The getter gives a rights blob (Rolle.Roll), the setter takes any stored form
+        /// (Rolle.Unroll).
         /// </summary>
         public byte[] arrayRollenRechte
         {
             get
             {
-                int size = blobRollenRechte.Length;
-                byte[] rr = new byte[size];
-
-                if (size > 0) blobRollenRechte.CopyTo(rr, 0);
-                return rr;
+                return Rolle.Roll(blobRollenRechte);
             }
             set
             {
-                int size = value.Length;
-                blobRollenRechte = new byte[size];
-
-                if (size > 0) value.CopyTo(blobRollenRechte, 0);
+                blobRollenRechte = new byte[0];
+                foreach (var rr in Rolle.Unroll(value))
+                    AddRolePair((byte)rr.Key.Value, rr.Value);
             }
+        }
+
+        void AddRolePair(byte id, byte rechte)
+        {
+            byte[] rr = new byte[blobRollenRechte.Length + 2];
+            blobRollenRechte.CopyTo(rr, 0);
+            rr[rr.Length - 2] = id;
+            rr[rr.Length - 1] = rechte;
+            blobRollenRechte = rr;
         }
 
         void cbRole_Click(object sender, EventArgs e)

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.Drawing;
@@ -24,17 +25,19 @@ using DatabaseLibrary.Misc;
 using Microsoft.Win32;
 
 using WindowsControlLibrary;
+using WindowsControlLibrary.Dal;
+using WindowsControlLibrary.FenvitoEinrichtung;
+using WindowsControlLibrary.Globalization;
+using WindowsControlLibrary.Interfaces;
+using WindowsControlLibrary.Mandanten;
 using CallaTia;
-using Fenvito.Globalization;
-using Fenvito.Dal;
 using Fenvito.Dal.Schema;
 
-using Mandanten;
 using Benutzerverwaltung;
 
 #endregion
 
-namespace Benutzerverwaltung
+namespace WindowsControlLibrary.Benutzerverwaltung
 {
 	
 /// <summary>
@@ -436,39 +439,29 @@ public class User : IDatensatz, IDatabaseRow
 
 		foreach (DictionaryEntry dicRolleBit in hashGB)
 		{
-			if (dicRolleBit.Value != null)
+			if (dicRolleBit.Value is byte[])
 			{
-				byte [] bArray = (byte [])dicRolleBit.Value;
-				if (bArray.Length > 0)
+				foreach (KeyValuePair<Rolle, byte> rr in Rolle.Unroll((byte[])dicRolleBit.Value, Convert.ToInt32(dicRolleBit.Key)))
 				{
-					for (int j = 0; j < bArray.Length; j+=2)
-					{
-						//Abb. Rechte merfen oder ersetzen
-						if (slmerge.ContainsKey(bArray[j]))
-							slmerge[bArray[j]] = (byte)((byte)slmerge[bArray[j]] | bArray[j + 1]);
-						else
-							slmerge.Add(bArray[j], bArray[j + 1]);
-					}
+					byte RolleByte = (byte)rr.Key.Value;
+					//Abb. Rechte merfen oder ersetzen
+					if (slmerge.ContainsKey(RolleByte))
+						slmerge[RolleByte] = (byte)((byte)slmerge[RolleByte] | rr.Value);
+					else
+						slmerge.Add(RolleByte, rr.Value);
 				}
 			}
 		}
 
-		byte[] ublob = null;
-
-		ublob = usr.blobRollenRechte;
-
-		if (ublob.Length > 0)
+		foreach (KeyValuePair<Rolle, byte> rr in Rolle.Unroll(usr.blobRollenRechte, usr.UserID))
 		{
-			for (int ii = 0; ii < ublob.Length; ii+=2)
-			{
-				byte RolleByte = ublob[ii];
+			byte RolleByte = (byte)rr.Key.Value;
 
-				//'User' Rollen-Recht merfen oder ersetzen
-				if (slmerge.ContainsKey(RolleByte))
-					slmerge[RolleByte] = Rechte.EffektiveRechte(ublob[ii + 1], (byte)slmerge[RolleByte]);
-				else
-					slmerge.Add(RolleByte, Rechte.EffektiveRechte(ublob[ii + 1], 0));
-			}
+			//'User' Rollen-Recht merfen oder ersetzen
+			if (slmerge.ContainsKey(RolleByte))
+				slmerge[RolleByte] = Rechte.EffektiveRechte(rr.Value, (byte)slmerge[RolleByte]);
+			else
+				slmerge.Add(RolleByte, Rechte.EffektiveRechte(rr.Value, 0));
 		}
 
 		if (usr.Username == "boss" || usr.Username == "admin")
@@ -476,7 +469,7 @@ public class User : IDatensatz, IDatabaseRow
 			byte RechteByte = 0x0f;	// alle Rechte setzen
 			slmerge.Clear();
 
-			foreach (DictionaryEntry dic in CallaTia.Roles.list)
+			foreach (DictionaryEntry dic in Roles.list)
 			{
 				slmerge.Add((byte)dic.Value, RechteByte);
 			}
@@ -584,7 +577,7 @@ public class User : IDatensatz, IDatabaseRow
 
 				if (typ == null) typ = Benutzertyp.Manuell;
 
-				if (typ == Benutzertyp.Manuell || typ == Benutzertyp.Terminal)
+				if (typ == Benutzertyp.Manuell || typ == Benutzertyp.Kasse_POS || IsTerminalUser(typ))
 				{
 					this.mail = dr.GetString("aEmail");
 					this.anschriftID = dr.GetInt32("AnschriftID");
@@ -986,7 +979,7 @@ public class User : IDatensatz, IDatabaseRow
 		return sb.ToString();
 	}
 
-	internal string MySQL_make_scramble_password(string plaintext)
+	internal static string MySQL_make_scramble_password(string plaintext)
 	{
 		SHA1Managed sha1 = new SHA1Managed();
 			byte[] newpw = sha1.ComputeHash(sha1.ComputeHash(System.Text.Encoding.Default.GetBytes(plaintext)));
@@ -1124,7 +1117,7 @@ public class User : IDatensatz, IDatabaseRow
 				new Parameter("aName", null),
 				new Parameter("aVName", null),
 				new Parameter("persID", null),
-				new Parameter("eTyp", Ref_User.Benutzertyp == Benutzertyp.Terminal ? (int)Benutzertyp.Terminal.ID : (int)Benutzertyp.Manuell.ID),
+				new Parameter("eTyp", IsTerminalUser(Ref_User.Benutzertyp) ? (int)Ref_User.Benutzertyp.ID : (int)Benutzertyp.Manuell.ID),
 				new Parameter("aFunktion", null),
 				new Parameter("aAbteilung", null),
 				new Parameter("aVorTel", null),
@@ -1337,8 +1330,14 @@ public class User : IDatensatz, IDatabaseRow
 				string Where = " WHERE User='" + crypt_user + "' AND Host='%'";
 				string UpdateMysqlUser = " SET User='" + CryptUser + "'" + Where;
 
-				// user
-				dbConn.nonquery("UPDATE mysql.user SET User='" + CryptUser + "',Password=" + MySQL_make_scramble_password(CryptPass) + Where);
+				// user (from MariaDB 10.4 on mysql.user is a view, the server renames the account itself)
+				if (dbConn.ServerVers >= 5000200)
+				{
+					dbConn.nonquery("RENAME USER '" + crypt_user + "'@'%' TO '" + CryptUser + "'@'%'");
+					dbConn.nonquery("SET PASSWORD FOR '" + CryptUser + "'@'%'=" + MySQL_make_scramble_password(CryptPass));
+				}
+				else
+					dbConn.nonquery("UPDATE mysql.user SET User='" + CryptUser + "',Password=" + MySQL_make_scramble_password(CryptPass) + Where);
 
 				// user_info (MySQL-Administrator MySQL-Client 1.0r6)
 				if (dbConn.gettext("SHOW TABLES FROM mysql LIKE 'user_info'") != null)
@@ -1563,6 +1562,26 @@ public class User : IDatensatz, IDatabaseRow
 		return 0;
 	}
 
+	public bool IsInRole(Rolle Rolle)
+	{
+		return Rolle != null && IsInRole(Rolle.LegacyName);
+	}
+
+	public bool RolePermission(Rolle Rolle, RoleAccess ac)
+	{
+		return Rolle != null && RolePermission(Rolle.LegacyName, ac);
+	}
+
+	public void RolePermissionEx(Rolle Rolle, RoleAccess ac)
+	{
+		RolePermissionEx(Rolle == null ? null : Rolle.LegacyName, ac);
+	}
+
+	internal byte RoleByte(Rolle Rolle)
+	{
+		return Rolle == null ? (byte)0 : RoleByte(Rolle.LegacyName);
+	}
+
 	public bool GrantsForTempTable()
 	{
 		try
@@ -1649,6 +1668,7 @@ public class User : IDatensatz, IDatabaseRow
 	public static IIT3800 BCD_Scanner;
 
 	public Hashtable ListViews_HT = new Hashtable(64);
+	public Hashtable DataGridViews_HT = new Hashtable(64);
 
 	static User()
 	{
@@ -1676,6 +1696,50 @@ public class User : IDatensatz, IDatabaseRow
 		}
 	}
 
+	/// <summary>The terminal user types (PPS, WaWi, time recording).</summary>
+	public static bool IsTerminalUser(Benutzertyp Typ)
+	{
+		return Typ == Benutzertyp.Terminal_PPS || Typ == Benutzertyp.Terminal_WaWi || Typ == Benutzertyp.Terminal_Zeit;
+	}
+
+	/// <summary>
+	/// Whether a user of the current mandant is logged in: flagged so, with a session whose last
+	/// sign of life is younger than 5.5 minutes (as Eingeloggt counts it).
+	/// </summary>
+	public static bool IstEingeloggt(int UserID)
+	{
+		DB_Connection conn = Current.Datenbankverbindung;
+		if (conn.gettext("SELECT bEingeloggt FROM " + Current.table + " WHERE UserID=" + UserID) != "1")
+			return false;
+		string connID = conn.gettext("SELECT ConnID FROM DbVerbindungen WHERE UserID=" + UserID + " AND dateLogout IS NULL ORDER BY dateLogin DESC LIMIT 1");
+		if (connID == null)
+			return false;
+		return conn.GetDateTime().Subtract(Lizenzen.GetConnAliveTS(Convert.ToInt32(connID), UserID)) <= new TimeSpan(0, 5, 30);
+	}
+
+	/// <summary>The edition, from the thread slot "FENVITO Avenue" of the start.</summary>
+	public bool Demo
+	{
+		get { return demo; }
+	}
+	readonly bool demo = Convert.ToString(Thread.GetData(Thread.GetNamedDataSlot("FENVITO Avenue"))) == "DEMO";
+
+	/// <summary>Settings key of the edition (HKCU).</summary>
+	public string RegistryBasePath
+	{
+		get { return demo ? @"Software\Valnefen\FENVITO DEMO" : @"Software\Valnefen\FENVITO"; }
+	}
+
+	/// <summary>Whether the external mail client is a 64-bit program (registry "MAPI Client 64Bit").</summary>
+	public bool ExternerEMailClient_64Bit
+	{
+		get
+		{
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryBasePath))
+				return key != null && Convert.ToInt32(key.GetValue("MAPI Client 64Bit", 0)) != 0;
+		}
+	}
+
 	public int ExternerEMailClient
 	{
 		get { return User.externerEMailClient; }
@@ -1699,6 +1763,16 @@ public class User : IDatensatz, IDatabaseRow
 	}
 
 	internal byte[]	blobRollenRechte = new byte[0];
+
+	/// <summary>
+	/// A rights blob (Rolle.Unroll) starts with this UInt16 and a version byte; its low byte 0 is
+	/// no role, so a blob of plain role/rights pairs never starts with it.
+	/// </summary>
+	public const ushort magicHeader = 0xA500;
+	/// <summary>Version byte of a blob whose pairs follow in plain.</summary>
+	public const byte RechteBlobVersion2 = 2;
+	/// <summary>Version byte of a blob whose pairs follow the owner's ID, encrypted.</summary>
+	public const byte RechteBlobVersion3 = 3;
 
 
 	public string SMTP_Username

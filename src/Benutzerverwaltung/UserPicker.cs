@@ -7,6 +7,7 @@ using DatabaseLibrary.SQL;
 using DatabaseLibrary.Base;
 using Benutzerverwaltung;
 using Fenvito.Globalization;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace Benutzerverwaltung
 {
@@ -76,7 +77,7 @@ namespace Benutzerverwaltung
 				Mitarbeiter = null;
 				return;
 			}
-			Mitarbeiter = Benutzerverwaltung.User.UserLaden(tbCode.Text);
+			Mitarbeiter = User.UserLaden(tbCode.Text);
 		}
 	
 		protected override bool Suchen()
@@ -84,7 +85,7 @@ namespace Benutzerverwaltung
 			IBenutzerauswahl form;
 			// Users with UsrRead get the management form; everyone else gets the selection dialog,
 			// preset with the current user.
-			if (Benutzerverwaltung.User.Current.Rechte.Permission(Access.UsrRead))
+			if (User.Current.Rechte.Permission(Access.UsrRead))
 			{
 				form = new BenutzerverwaltungsFormular(this.User, true);
 			}

@@ -6,31 +6,23 @@ namespace CaptureScreen
 	{
 		/// <summary>
 		/// Copies the primary screen (SM_CXSCREEN/SM_CYSCREEN size) into a new Bitmap; returns null
-		/// if no compatible bitmap can be created.
+		/// if the screen has no size. System.Drawing copies the screen on Windows and on X11, where
+		/// the GDI/USER32 calls (GetDC, CreateCompatibleBitmap, BitBlt) don't exist.
 		/// </summary>
 		public static System.Drawing.Bitmap GetDesktopImage() 
 		{
             SIZE size;
-			IntPtr hBitmap;
-            IntPtr hDC = PlatformInvokeUSER32.GetDC(PlatformInvokeUSER32.GetDesktopWindow());
-            IntPtr hMemDC = PlatformInvokeGDI32.CreateCompatibleDC(hDC);
-            size.cx = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CXSCREEN);
-            size.cy = PlatformInvokeUSER32.GetSystemMetrics(PlatformInvokeUSER32.SM_CYSCREEN);
-            hBitmap = PlatformInvokeGDI32.CreateCompatibleBitmap(hDC, size.cx, size.cy);
+            System.Drawing.Rectangle screen = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            size.cx = screen.Width;
+            size.cy = screen.Height;
  
-            if (hBitmap != IntPtr.Zero)
+            if (size.cx > 0 && size.cy > 0)
             {   
-				IntPtr hOld = (IntPtr) PlatformInvokeGDI32.SelectObject(hMemDC, hBitmap);
-                PlatformInvokeGDI32.BitBlt(hMemDC, 0, 0, size.cx, size.cy, hDC, 0, 0, PlatformInvokeGDI32.SRCCOPY);
-                // The original object must be selected back before DeleteDC, and the bitmap must
-                // be deselected before FromHbitmap and DeleteObject.
-                PlatformInvokeGDI32.SelectObject(hMemDC, hOld);
-                PlatformInvokeGDI32.DeleteDC(hMemDC);
-                PlatformInvokeUSER32.ReleaseDC(PlatformInvokeUSER32.GetDesktopWindow(), hDC);
-                // FromHbitmap makes its own GDI+ copy, so the GDI handle can be deleted right
-                // after.
-                System.Drawing.Bitmap bmp = System.Drawing.Image.FromHbitmap(hBitmap);
-                PlatformInvokeGDI32.DeleteObject(hBitmap);
+                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(size.cx, size.cy);
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+                {
+                    g.CopyFromScreen(screen.Location, System.Drawing.Point.Empty, bmp.Size, System.Drawing.CopyPixelOperation.SourceCopy);
+                }
                 GC.Collect();
                 return bmp;
             }

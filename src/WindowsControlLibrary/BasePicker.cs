@@ -5,7 +5,9 @@ using System.Windows.Forms;
 
 using Fenvito.Globalization;
 
-using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.Interfaces;
+using WindowsControlLibrary.SpecialControls;
 
 namespace WindowsControlLibrary
 {
@@ -109,9 +111,14 @@ namespace WindowsControlLibrary
 			// Programmatic text changes still raise ContentChanged.
 			if (((Control)sender).Focused && !Protected)
 				modified = true;  // wird nur im Event 'OnVaildating' ausgewertet.
-			if (ccEvent != null)
+			if (ccEvent != null && FireDirtyOn)
 				ccEvent(this, new EventArgs());
 		}
+
+		/// <summary>
+		/// False while the program sets the value, so that it is not reported as a change.
+		/// </summary>
+		protected bool FireDirtyOn = true;
 
 		/// <summary>
 		/// execute the user's search

@@ -20,7 +20,7 @@ namespace WindowsControlLibrary
 	/// Base for modal dialogs. It restores and saves window placement for sizable dialogs,
 	/// translates controls on load, and handles the help, accept and tab-page keys.
 	/// </summary>
-	public class FenvitoBaseDialog : System.Windows.Forms.Form, Fenvito.Customizing.IBaseForm
+	public class FenvitoBaseDialog : System.Windows.Forms.Form, Customizing.IBaseForm
 	{
 		protected System.Windows.Forms.ToolTip			toolTip;
 		protected bool SupressAutoSave=false;
@@ -88,13 +88,13 @@ namespace WindowsControlLibrary
 		}
 		#endregion
 
-		private Fenvito.Customizing.Base customizing = null;
+		private Customizing.Base customizing = null;
 
 		protected void InitializeCustomizing(Table table)
 		{
 			if (this.customizing == null)
 			{
-                this.customizing = new Fenvito.Customizing.Base(this, table);
+                this.customizing = new Customizing.Base(this, table);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace WindowsControlLibrary
 			return this.Customizing.InitializeSynapse(this.GetType().Module.ToString().Substring(0,this.GetType().Module.ToString().LastIndexOf(".")),this.GetType().Name,MethodenInfo,aktuellesObjekt);
 		}
 		
-		public Fenvito.Customizing.Base Customizing
+		public Customizing.Base Customizing
 		{
 			get
 			{
@@ -139,7 +139,7 @@ namespace WindowsControlLibrary
 		/// <summary>
 		/// IBaseForm.IsLoading implementation method
 		/// </summary>
-		bool Fenvito.Customizing.IBaseForm.IsLoading
+		bool Customizing.IBaseForm.IsLoading
 		{
 			get
 			{

@@ -6,12 +6,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 
-using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Base;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
-using Fenvito.Customizing;
+using WindowsControlLibrary.Customizing;
 using Fenvito.Globalization;
 using CallaTia;
 
@@ -390,15 +390,15 @@ namespace WindowsControlLibrary
             }
         }
 
-        private Fenvito.Customizing.Base _customizing;
+        private Customizing.Base _customizing;
 
         protected void InitializeCustomizing(DatabaseLibrary.Dal.Table table)
         {
             if (_customizing == null)
-                _customizing = new Fenvito.Customizing.Base(this,table);
+                _customizing = new Customizing.Base(this,table);
         }
 
-        public Fenvito.Customizing.Base Customizing { get { return _customizing; } }
+        public Customizing.Base Customizing { get { return _customizing; } }
 
         public bool IsLoading { get { return isLoading; } set { isLoading = value; } }
 
@@ -520,7 +520,7 @@ namespace WindowsControlLibrary
         protected bool isClosing;
         protected bool editiermodus;
 		protected bool isLoading;
-        protected CallaTia.DatensatzPermSet dsPermSet;
+        protected DatensatzPermSet dsPermSet;
 		public HandBuchTyp handBuchTyp = HandBuchTyp.Admin;
         private FocusableGroupBox currentFocusableGroupBox;
 		
@@ -738,7 +738,7 @@ namespace WindowsControlLibrary
 
             // Query-level permissions are requested only for a search dialog with security level
             // 2.
-            this.dsPermSet = new DatensatzPermSet(rolle, lizenzTyp, ( suche && (seclevel == 2) ) );
+            this.dsPermSet = new DatensatzPermSet(rolle, lizenzTyp, ( suche && (seclevel == 2) ), this);
             this.aktRolle = rolle;
             
 
@@ -895,7 +895,7 @@ namespace WindowsControlLibrary
                 // Created on first access when a role and a current user exist.
                 if (!String.IsNullOrEmpty(this.rolle) && dsPermSet == null && Benutzerverwaltung.User.Current != null)
                 {
-                    this.dsPermSet = new CallaTia.DatensatzPermSet(rolle,lizenzTyp, (this.suchDialogModus && (seclevel == 2)) );
+                    this.dsPermSet = new DatensatzPermSet(rolle,lizenzTyp, (this.suchDialogModus && (seclevel == 2)), this);
                 }
 
                 return dsPermSet;

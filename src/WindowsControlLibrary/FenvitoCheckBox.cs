@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary
 {
@@ -10,7 +10,7 @@ namespace WindowsControlLibrary
 	/// CheckBox that can be locked read-only, reports check changes through ContentChanged and
 	/// highlights itself while focused.
 	/// </summary>
-	public class FenvitoCheckBox : System.Windows.Forms.CheckBox, Interfaces.IFenvitoControl, Interfaces.IProtectableControl, Interfaces.IContentchangeableControl, Interfaces.IValidatableControl, Interfaces.IProtectedHelperMessageEnabled, Interfaces.IProtectableSperre
+	public class FenvitoCheckBox : System.Windows.Forms.CheckBox, IFenvitoControl, IProtectableControl, IContentchangeableControl, IValidatableControl, IProtectedHelperMessageEnabled, IProtectableSperre
 	{
 		// Required by Microsoft Visual C# .NET Windows Forms Designer
 		private System.ComponentModel.IContainer components;

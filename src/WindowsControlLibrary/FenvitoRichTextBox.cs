@@ -545,7 +545,7 @@ namespace WindowsControlLibrary
         //Textbausteinaufruf
         private void OnTextbaustein(object sender, EventArgs e)
         {
-            WindowsControlLibrary.Interface.ITextbausteinSuchDialog dlg = (WindowsControlLibrary.Interface.ITextbausteinSuchDialog)WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interface.Dlls.TextModul, "Textmodul.TextModulFormular", new object[] { Benutzerverwaltung.User.Current, true });
+            WindowsControlLibrary.Interfaces.ITextbausteinSuchDialog dlg = (WindowsControlLibrary.Interfaces.ITextbausteinSuchDialog)WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interfaces.Dlls.TextModul, "Textmodul.TextModulFormular", new object[] { Benutzerverwaltung.User.Current, true });
             if (((Form)dlg).ShowDialog() == DialogResult.OK)
             {
                 int start = this.SelectionStart;

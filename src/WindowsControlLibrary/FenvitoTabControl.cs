@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using Fenvito.Globalization;
 
-using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
-using Fenvito.Customizing;
+using WindowsControlLibrary.Customizing;
 
 namespace WindowsControlLibrary
 {	
@@ -199,9 +199,9 @@ namespace WindowsControlLibrary
             {
                 Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
 
-                Form cd = (Form)Interface.ObjectSupport.ObjectLoader(Interface.Dlls.CustomizingModul, "Fenvito.Customizing.Controls.ControlDialog", new string[] { km.Karteikarte_GetText(helppage) });
+                Form cd = (Form)Interfaces.ObjectSupport.ObjectLoader(Interfaces.Dlls.CustomizingModul, "Fenvito.Customizing.Controls.ControlDialog", new string[] { km.Karteikarte_GetText(helppage) });
                 cd.ShowDialog();
-                Interface.IControlDialog icd = (Interface.IControlDialog)cd;
+                Interfaces.IControlDialog icd = (Interfaces.IControlDialog)cd;
 
                 // Any failure here, for example a duplicate page name, shows one generic message
                 // and leaves the page unchanged.

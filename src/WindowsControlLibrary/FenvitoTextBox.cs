@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using Model;
 using Fenvito.Globalization;
 
@@ -248,11 +248,11 @@ namespace WindowsControlLibrary
 
 		private void OnTextbaustein(object sender, EventArgs e)
 		{
-            WindowsControlLibrary.Interface.Dlls dlls = WindowsControlLibrary.Interface.Dlls.TextModul;
+            WindowsControlLibrary.Interfaces.Dlls dlls = WindowsControlLibrary.Interfaces.Dlls.TextModul;
             string formName = "Textmodul.TextModulFormular";
             object[] classArgs = new object[] { User.Current, true };
-            WindowsControlLibrary.Interface.ITextbausteinSuchDialog textbausteinDlg = 
-                (WindowsControlLibrary.Interface.ITextbausteinSuchDialog)WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(dlls, formName, classArgs);
+            WindowsControlLibrary.Interfaces.ITextbausteinSuchDialog textbausteinDlg = 
+                (WindowsControlLibrary.Interfaces.ITextbausteinSuchDialog)WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(dlls, formName, classArgs);
             int pos;
 			if (((Form)textbausteinDlg).ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{

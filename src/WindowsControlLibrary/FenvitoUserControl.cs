@@ -6,7 +6,7 @@ namespace WindowsControlLibrary
 	using System.ComponentModel;
 
 	using Fenvito.Dal.Schema;
-	using Benutzerverwaltung;
+	using WindowsControlLibrary.Benutzerverwaltung;
 	using Fenvito.Globalization;
 	using DatabaseLibrary;
 	using Fenvito.Rechte;

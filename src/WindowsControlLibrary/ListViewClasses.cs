@@ -1,3 +1,5 @@
+using WindowsControlLibrary.SpecialControls;
+
 namespace WindowsControlLibrary
 {
     public delegate void NeuerEintragEventHandler(object sender, NeuerEintragEventArgs e);

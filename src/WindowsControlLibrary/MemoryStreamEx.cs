@@ -39,5 +39,9 @@ namespace WindowsControlLibrary
 		{
 			this.Write(System.BitConverter.GetBytes(v),0,4);
 		}
+		public void WriteUInt16(ushort v)
+		{
+			this.Write(System.BitConverter.GetBytes(v),0,2);
+		}
 	}
 }

@@ -5,13 +5,13 @@ namespace WindowsControlLibrary
 	using System.Collections;
 	using System.ComponentModel;
 
-	using Benutzerverwaltung;
+	using WindowsControlLibrary.Benutzerverwaltung;
 	using DatabaseLibrary;
 	using DatabaseLibrary.Base;
 	using DatabaseLibrary.Enums;
 	using Fenvito.Globalization;
 	using CallaTia;
-	using Fenvito.Customizing;
+	using WindowsControlLibrary.Customizing;
 	using Fenvito.Rechte;
 	using System.Windows.Forms;
 	using Fenvito.Dal;

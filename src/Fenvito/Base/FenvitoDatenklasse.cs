@@ -6,6 +6,7 @@ using DatabaseLibrary.Base;
 using DatabaseLibrary.Misc;
 using Fenvito.Globalization;
 using WindowsControlLibrary;
+using WindowsControlLibrary.Base.Helper;
 
 namespace Fenvito.Base
 {

@@ -93,7 +93,7 @@ namespace Fenvito.BugReports
 		{
             if (String.IsNullOrEmpty(HandleDiagnose))
             {
-                handleDiagnose = WindowsControlLibrary.HC_Support.GetUserHandleCounter();
+                handleDiagnose = WindowsControlLibrary.Misc.HC_Support.GetUserHandleCounter();
             }
             else
             {
@@ -426,7 +426,7 @@ namespace Fenvito.BugReports
 
 		public void Senden()
 		{
-			Fenvito.Mailing.MailMessage msg=new Fenvito.Mailing.MailMessage();
+			WindowsControlLibrary.SmtpMail.MailMessage msg=new WindowsControlLibrary.SmtpMail.MailMessage();
 
 			string absender=User.Current.VollName.Trim();
 			string absenderMail=absender+" <info@vendor.example>";

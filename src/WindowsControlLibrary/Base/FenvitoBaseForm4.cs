@@ -197,7 +197,7 @@ namespace WindowsControlLibrary.Base
             }
         }
 
-        public virtual WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView ActiveListView
+        public virtual WindowsControlLibrary.FenvitoListView ActiveListView
         {
             get { return (this.mySuchPanel != null) ? this.mySuchPanel.ActiveListView : null; }
         }
@@ -946,7 +946,7 @@ namespace WindowsControlLibrary.Base
             BtnBearb.Enabled = User.Current.RolePermission(this.AktRolle, RoleAccess.Write) && this.dsPermSet.Edit;
         }
 
-        protected void ButtonsAnpassen(WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView ActiveList, ToolStripButton BtnBearb)
+        protected void ButtonsAnpassen(WindowsControlLibrary.FenvitoListView ActiveList, ToolStripButton BtnBearb)
         {
             if (ActiveList == null)
             {
@@ -1000,13 +1000,13 @@ namespace WindowsControlLibrary.Base
         #region Ereignisbehandler
         private void itemMenu_Popup(object sender, System.EventArgs e)
         {
-            this.miNeu.Text = Globalization.Sprachtools.Translate("Neu\t{0}", FenvitoTastenBelegung.GetKey(WindowsControlLibrary.Misc.FenvitoKeyActions.Neu).ToString());
-            this.miBearbeiten.Text = Globalization.Sprachtools.Translate("Bearbeiten\t{0}", FenvitoTastenBelegung.GetKey(WindowsControlLibrary.Misc.FenvitoKeyActions.Bearbeiten).ToString());
+            this.miNeu.Text = Globalization.Sprachtools.Translate("Neu\t{0}", FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Neu).ToString());
+            this.miBearbeiten.Text = Globalization.Sprachtools.Translate("Bearbeiten\t{0}", FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Bearbeiten).ToString());
             this.miLöschen.Text = Globalization.Sprachtools.Translate("Löschen");
             this.miLöschen.Shortcut = Shortcut.Del;
             this.miKopieren.Text = Globalization.Sprachtools.Translate("Kopieren");
             this.miKopieren.Shortcut = Shortcut.ShiftF5;
-            this.miDrucken.Text = Globalization.Sprachtools.Translate("Drucken\t{0}", FenvitoTastenBelegung.GetKey(WindowsControlLibrary.Misc.FenvitoKeyActions.Drucken).ToString());
+            this.miDrucken.Text = Globalization.Sprachtools.Translate("Drucken\t{0}", FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Drucken).ToString());
         }
 
         protected void FenvitoBaseForm4_Load(object sender, System.EventArgs e)
@@ -1087,7 +1087,7 @@ namespace WindowsControlLibrary.Base
 
         private void ActiveListView_DoubleClick(object sender, EventArgs e)
         {
-            var listView = (WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView)sender;
+            var listView = (WindowsControlLibrary.FenvitoListView)sender;
             if (listView.SelectedItems?.Count == 0)
             {
                 this.BeforeShowContextMenu(listView);
@@ -1096,7 +1096,7 @@ namespace WindowsControlLibrary.Base
 
         private void ActiveListView_KeyDown(object sender, KeyEventArgs e)
         {
-            var listView = (WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView)sender;
+            var listView = (WindowsControlLibrary.FenvitoListView)sender;
             if (e.KeyData == Keys.Apps)
             {
                 this.BeforeShowContextMenu(listView);
@@ -1105,7 +1105,7 @@ namespace WindowsControlLibrary.Base
 
         private void ActiveListView_MouseUp(object sender, MouseEventArgs e)
         {
-            var listView = (WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView)sender;
+            var listView = (WindowsControlLibrary.FenvitoListView)sender;
             if (e.Button == MouseButtons.Right)
             {
                 this.BeforeShowContextMenu(listView);
@@ -1132,12 +1132,9 @@ namespace WindowsControlLibrary.Base
 
         private void fgb_ActivatedChanged(object sender, EventArgs e)
         {
-            // Without a current group box the event is ignored, so a box only becomes current once
-            // one is already set.
-            if (this.currentFocusableGroupBox == null) return;
-
             BaseControls.FocusableGroupBox fgb = (BaseControls.FocusableGroupBox)sender;
-            this.currentFocusableGroupBox.StateChanged -= this.currentFocusableGroupBox_StateChanged;
+            if (this.currentFocusableGroupBox != null)
+                this.currentFocusableGroupBox.StateChanged -= this.currentFocusableGroupBox_StateChanged;
             if (fgb.Activated && this.editiermodus)
             {
                 this.currentFocusableGroupBox = fgb;
@@ -1248,11 +1245,11 @@ namespace WindowsControlLibrary.Base
         {
         }
 
-        protected virtual void OnContextMenuAnpassen(WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView LV)
+        protected virtual void OnContextMenuAnpassen(WindowsControlLibrary.FenvitoListView LV)
         {
         }
 
-        protected virtual void BeforeShowContextMenu(WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView LV)
+        protected virtual void BeforeShowContextMenu(WindowsControlLibrary.FenvitoListView LV)
         {
             try
             {
@@ -1512,7 +1509,7 @@ namespace WindowsControlLibrary.Base
 
         private void TabControl_Anpassen(object sender, EventArgs e)
         {
-            using (WindowsControlLibrary.SpecialControls.TabControlEditor TCE = new WindowsControlLibrary.SpecialControls.TabControlEditor(this.myTabControl))
+            using (TabControlEditor TCE = new TabControlEditor(this.myTabControl))
             {
                 if (TCE.ShowDialog(this) == DialogResult.OK)
                 {
@@ -2556,7 +2553,7 @@ namespace WindowsControlLibrary.Base
             this.UpdateToolTip(this.tsLöschen, "Entf");
             this.UpdateToolTip(this.tsBeenden, "ESC");
 
-            this.toolTip.SetToolTip(this.buOK, Globalization.Sprachtools.Translate("{0} oder Strg+Enter", FenvitoTastenBelegung.GetKey(WindowsControlLibrary.Misc.FenvitoKeyActions.Speichern).ToString()));
+            this.toolTip.SetToolTip(this.buOK, Globalization.Sprachtools.Translate("{0} oder Strg+Enter", FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Speichern).ToString()));
             this.toolTip.SetToolTip(this.buAbbrechen, Globalization.Sprachtools.Translate("ESC"));
             if (this.myTabControl != null)
                 this.toolTip.SetToolTip(this.myTabControl, Globalization.Sprachtools.Translate("Verwenden Sie Strg+Zifferntaste um einzelne Tabpages auszuwählen."));
@@ -2690,7 +2687,7 @@ namespace WindowsControlLibrary.Base
                 // Activating a list item either confirms the search dialog or opens the edit page.
                 // See lv_ItemActivate.
                 foreach (object cc in mySuchPanel.ListViews)
-                    ((WindowsControlLibrary.BaseControls.ListViewControl.FenvitoListView)cc).ItemActivate += new System.EventHandler(this.lv_ItemActivate);
+                    ((WindowsControlLibrary.FenvitoListView)cc).ItemActivate += new System.EventHandler(this.lv_ItemActivate);
             }
         }
 

@@ -202,7 +202,7 @@ namespace WindowsControlLibrary.Base
 		/// <returns>true, wenn die Datensätze reserviert werden konnten.</returns>
 		/// <exception cref="EditmodeFailedException">Diese Exception wird bei Fehlschlag geworfen. Die Exception enthält
 		/// den Benutzer, der den Datensatz noch benutzt (Unter Umständen BenutzerID=0).</exception>
-		public bool QueryEditMode()
+		public virtual bool QueryEditMode()
 		{
 			// Satz muss gültig sein.
 			Create();
@@ -347,7 +347,7 @@ namespace WindowsControlLibrary.Base
 		/// <summary>
 		/// Methode beendet den exklusiven Zugriff auf den oder die Datensätze und die Anmeldung selber.
 		/// </summary>
-		public void LeaveEditMode()
+		public virtual void LeaveEditMode()
 		{
 			Destroy();
 		}

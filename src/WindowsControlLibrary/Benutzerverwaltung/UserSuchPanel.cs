@@ -11,7 +11,6 @@ using WindowsControlLibrary.BaseControls.ListViewControl;
 using DatabaseLibrary;
 using WindowsControlLibrary.Base;
 using WindowsControlLibrary.Globalization;
-using WindowsControlLibrary.Lizenzen;
 
 #endregion
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using WindowsControlLibrary.Base;
 using WindowsControlLibrary.BaseControls;
 using WindowsControlLibrary.Globalization;
+using Fenvito.BugReports;
 
 namespace WindowsControlLibrary.BugReporterDialoge
 {

@@ -11,6 +11,7 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Text;
 using WindowsControlLibrary.Base;
+using Fenvito.Base;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Dal;
 using WindowsControlLibrary.Misc;

@@ -15,7 +15,7 @@ namespace WindowsControlLibrary.Globalization
     using WindowsControlLibrary.Interfaces;
     using WindowsControlLibrary.Misc;
 
-    public sealed class Sprachtools
+    public class Sprachtools
     {
         /// <summary>
         /// Language set through Setze_Sprache. When it is not null it takes precedence over the

@@ -652,7 +652,7 @@ namespace WindowsControlLibrary.Interfaces
         void ChangedHandlerDeinstallieren(Control container);
         void Erweitern();
         IDatensatz GetDatensatz();
-        void RegisterEditableListView(FocusableGroupBox fgb);
+        void RegisterEditableListView(BaseControls.FocusableGroupBox fgb);
         void RegisterListView(ListView lv);
         void UpdateButtonLocation();
         /// <summary>

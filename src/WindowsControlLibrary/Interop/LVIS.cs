@@ -2,20 +2,19 @@ using System;
 
 namespace WindowsControlLibrary.Interop
 {
-    [Flags]
-    public enum LVIS
+    public static class LVIS
     {
         /// <summary>
         /// Value 0 is a custom entry; the mask values cover bit groups, not single flags.
         /// </summary>
-        LVIS_NULL = 0x0000,     // custom
-        FOCUSED = 0x0001,
-        SELECTED = 0x0002,
-        CUT = 0x0004,
-        DROPHILITED = 0x0008,
-        GLOW = 0x0010,
-        ACTIVATING = 0x0020,
-        OVERLAYMASK = 0x0F00,
-        STATEIMAGEMASK = 0xF000
+        public const int LVIS_NULL = 0x0000;     // custom
+        public const int FOCUSED = 0x0001;
+        public const int SELECTED = 0x0002;
+        public const int CUT = 0x0004;
+        public const int DROPHILITED = 0x0008;
+        public const int GLOW = 0x0010;
+        public const int ACTIVATING = 0x0020;
+        public const int OVERLAYMASK = 0x0F00;
+        public const int STATEIMAGEMASK = 0xF000;
     }
 }

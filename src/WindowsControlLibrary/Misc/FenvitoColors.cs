@@ -52,5 +52,13 @@ namespace WindowsControlLibrary.Misc
       {
          cache.Clear();
       }
+
+      /// <summary>
+      /// The name the user configuration calls after a colour change.
+      /// </summary>
+      public static void ResetColors()
+      {
+         ResetCache();
+      }
    }
 }

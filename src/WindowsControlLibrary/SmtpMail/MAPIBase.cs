@@ -2,6 +2,11 @@ namespace WindowsControlLibrary.SmtpMail
 {
     public abstract class MAPIBase
     {
+        /// <summary>
+        /// Name of the pipe on which the 64-bit Simple MAPI proxy (MapiNpProxyServer_x64.exe) listens.
+        /// </summary>
+        public const string NamedpipeProxy = "FenvitoMapiNpProxy";
+
         protected MAPIBase()
         {
 
@@ -19,7 +24,16 @@ namespace WindowsControlLibrary.SmtpMail
             Originator = 0,
             TO = 1,
             CC = 2,
-            BCC = 3
+            BCC = 3,
+            // The names under which the mail classes and the named-pipe client use the same values.
+            MAPI_ORIG = Originator,
+            MAPI_TO = TO,
+            MAPI_CC = CC,
+            MAPI_BCC = BCC,
+            RcpOriginator = Originator,
+            RcpTo = TO,
+            RcpCC = CC,
+            RcpBcc = BCC
         }
     }
 }

@@ -33,8 +33,7 @@ namespace WindowsControlLibrary.SmtpMail
                 // Created only once per process; later instances reuse the same application object
                 // until Restart clears it.
                 if (app == null)
-                    app = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(
-                        Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                    app = new Microsoft.Office.Interop.Outlook.Application();
 
                 if (nspc == null)
                     nspc = app.GetNamespace("MAPI");

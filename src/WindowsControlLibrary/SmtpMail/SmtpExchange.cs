@@ -13,7 +13,7 @@ namespace WindowsControlLibrary.SmtpMail
     internal class SmtpExchange : I_MAPI
     {
         SmtpClient client;
-        MailMessage msg;
+        System.Net.Mail.MailMessage msg;
         string username;
         string password;
         string errormsg;
@@ -77,7 +77,7 @@ namespace WindowsControlLibrary.SmtpMail
             }
 
             // new mail message object
-            this.msg = new MailMessage();
+            this.msg = new System.Net.Mail.MailMessage();
 
             return true;
         }

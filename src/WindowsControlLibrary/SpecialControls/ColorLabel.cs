@@ -11,8 +11,8 @@ namespace WindowsControlLibrary.SpecialControls
     /// a colour dialog, and a confirmed choice raises ContentChanged.
     /// </summary>
     public class ColorLabel : WindowsControlLibrary.BaseControls.FenvitoLabel, WindowsControlLibrary.BaseControls.IFenvitoControl, 
-    WindowsControlLibrary.BaseControls.IProtectableControl, WindowsControlLibrary.BaseControls.IContentchangeableControl, 
-    WindowsControlLibrary.BaseControls.IValidatableControl, WindowsControlLibrary.BaseControls.IProtectableSperre
+    IProtectableControl, IContentchangeableControl, 
+    IValidatableControl, IProtectableSperre
     {
         private ColorDialog colordialog;
         private System.Windows.Forms.ContextMenu contextMenu;

@@ -1,3 +1,5 @@
+using DatabaseLibrary.Dal;
+
 namespace Fenvito.Dal.Schema
 {
     /// <summary>

@@ -1,0 +1,9 @@
+namespace WindowsControlLibrary.BaseControls
+{
+	/// <summary>
+	/// The marker under the name the BaseControls files use.
+	/// </summary>
+	public interface IFenvitoControl : WindowsControlLibrary.IFenvitoControl
+	{
+	}
+}

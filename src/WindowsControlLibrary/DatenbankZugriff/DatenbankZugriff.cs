@@ -1,0 +1,4 @@
+// Named by a using (SmtpMail/SimpleMAPI_NP_Client.cs); no type of it is used.
+namespace WindowsControlLibrary.DatenbankZugriff
+{
+}
