@@ -4,9 +4,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 using WindowsControlLibrary;
 using Fenvito.Globalization;
+using WindowsControlLibrary.BankenControls.KontenControls;
 
 
 namespace BankenModul
@@ -53,6 +55,14 @@ namespace BankenModul
             this.bankverbindung = bankverbindung;
             MaskenLaden(bankverbindung);
             tbKontonummer.Focus();
+        }
+
+        /// <summary>
+        /// As above, for the account list of a mandant (true) or of a business partner (false).
+        /// </summary>
+        public BankverbindungEintragFormular(Bankverbindung bankverbindung, bool mandantenverbindung)
+            : this(bankverbindung)
+        {
         }
 
         public Bankverbindung Bankverbindung

@@ -9,6 +9,7 @@ using WindowsControlLibrary;
 using Fenvito.Personen;
 using WindowsControlLibrary.AnschriftControls;
 using WindowsControlLibrary.Interfaces;
+using WindowsControlLibrary.Interfaces.Personen;
 using WindowsControlLibrary.SpecialControls;
 using Fenvito.Globalization;
 using CallaTia;
@@ -155,9 +156,9 @@ namespace Benutzerverwaltung
 
 			// The area picker is loaded at runtime from the personnel module and takes the place
 			// of tbAbteilung on the form. It is one pixel taller than the text box it replaces.
-			bereichsPicker = (IBereichsPicker) WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interface.Dlls.PersonalModul, "Unternehmensstruktur.BereichePicker");
+			bereichsPicker = (IBereichsPicker) WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interfaces.Dlls.PersonalModul, "Unternehmensstruktur.BereichePicker");
 
-			WindowsControlLibrary.Interface.ObjectSupport.SwapControls(tbAbteilung, bereichsPicker as Control);
+			WindowsControlLibrary.Interfaces.ObjectSupport.SwapControls(tbAbteilung, bereichsPicker as Control);
 			Size s = (bereichsPicker as Control).Size;
 			s.Height ++;
 			(bereichsPicker as Control).Size = s;
@@ -266,7 +267,7 @@ namespace Benutzerverwaltung
 
 				// SMTP credentials can only be edited if the client's mail server uses
 				// authentication and the password fields are editable at all.
-				bool sm = (selUser.Mandant.SMTP_Auth == Smtp.AuthenticationType.None);
+				bool sm = (selUser.Mandant.SMTP_Auth == WindowsControlLibrary.Smtp.AuthenticationType.None);
 				tbSMTP_User.Protected = (pro || sm);
 				tbSMTP_Password.Protected = (pro || sm);
 
@@ -439,9 +440,9 @@ namespace Benutzerverwaltung
 			userNummer = selUser.UserNummer;	//speichern
 			tbUsernummer.Text = selUser.UserNummer;
 			DateTime d = DateTime.Now;
-			dtpAngelegt.Value = d;
-			dtpÄnderung.Value = d;
 			FenvitoDate zd = new FenvitoDate(d);
+			dtpAngelegt.FenvitoValue = zd;
+			dtpÄnderung.FenvitoValue = zd;
 			selUser.AngelegtAm = zd;
 			selUser.GeändertAm = zd;
 			// False means the empty password fields count as entered. A new user is therefore
@@ -1883,32 +1884,32 @@ namespace Benutzerverwaltung
 				if (cobBenutzertyp.Text == Benutzertyp.Personal.Bezeichnung)
 				{
 					aktBenutzertyp = Benutzertyp.Personal;
-					ucBenutzer = (BasePicker) WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interface.Dlls.PersonalModul, "PersonalModul.PersonalPicker");
+					ucBenutzer = (BasePicker) WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interfaces.Dlls.PersonalModul, "PersonalModul.PersonalPicker");
 					if (ucBenutzer == null)
 					{
 						throw new System.ApplicationException(Sprachtools.Translate("Der Personalpicker konnte nicht geladen werden."));
 					}
-					WindowsControlLibrary.Interface.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
+					WindowsControlLibrary.Interfaces.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
 				}
 				else if (cobBenutzertyp.Text == Benutzertyp.Fremdarbeiter.Bezeichnung)
 				{
 					aktBenutzertyp = Benutzertyp.Fremdarbeiter;
-					ucBenutzer = (BasePicker) WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interface.Dlls.PersonalModul, "PersonalModul.LeiharbeiterPicker");
+					ucBenutzer = (BasePicker) WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interfaces.Dlls.PersonalModul, "PersonalModul.LeiharbeiterPicker");
 					if (ucBenutzer == null)
 					{
 						throw new System.ApplicationException(Sprachtools.Translate("Der Fremdpersonalpicker konnte nicht geladen werden."));
 					}
-					WindowsControlLibrary.Interface.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
+					WindowsControlLibrary.Interfaces.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
 				}
 				else if (cobBenutzertyp.Text == Benutzertyp.Lieferant.Bezeichnung)
 				{
 					aktBenutzertyp = Benutzertyp.Lieferant;
-					ucBenutzer = (BasePicker) WindowsControlLibrary.Interface.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interface.Dlls.WaWi, "LieferantenModul.LieferantenPicker");
+					ucBenutzer = (BasePicker) WindowsControlLibrary.Interfaces.ObjectSupport.ObjectLoader(WindowsControlLibrary.Interfaces.Dlls.WaWi, "LieferantenModul.LieferantenPicker");
 					if (ucBenutzer == null)
 					{
 						throw new System.ApplicationException(Sprachtools.Translate("Der Lieferantenpicker konnte nicht geladen werden."));
 					}
-					 WindowsControlLibrary.Interface.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
+					 WindowsControlLibrary.Interfaces.ObjectSupport.SwapControls(ucBenutzerDummy, ucBenutzer);
 				}
 				else
 				{

@@ -273,7 +273,7 @@ public class User : IDatensatz, IDatabaseRow
 		}
 
 		IList queryResult = dbConn.getSingleColumn_Raw(string.Format("SELECT UserID FROM {0} WHERE aUserName=?", table), new Parameter("aUserName", Username));
-		if (queryResult == null)
+		if (queryResult == null || queryResult.Count == 0)
 		{
 			MessageBox.Show(Sprachtools.Translate("Der User '{0}' konnte im Mandant '{1}' nicht gefunden werden.\nBitte wenden sie sich an ihren Datenbankadministrator.", username, this.dbConn.Database), Sprachtools.Translate(" Fehler"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			userID = 0;
@@ -1133,7 +1133,7 @@ public class User : IDatensatz, IDatabaseRow
 				new Parameter("CurrentIP", ""),
 				new Parameter("CurrentPort", 0),
 				new Parameter("bEingeloggt", 0),
-				new Parameter("Rechte_UsrGrpMnd", null),
+				new Parameter("Rechte_UsrGrpMnd", 0),
 				new Parameter("MenuVersID", null),
 				new Parameter("MenuBitArray", null),
 				new Parameter("blobRollenRechte", null),

@@ -85,7 +85,7 @@ CREATE TABLE `dbverbindungen` (
   `Ticks` BIGINT,
   `dateLogin` DATETIME,
   `dateLogout` DATETIME,
-  `UID` VARCHAR(64),
+  `UID` INT,
   `aComment` VARCHAR(255),
   `MandantenspracheID` INT,
   PRIMARY KEY (`ConnID`)
@@ -118,7 +118,7 @@ CREATE TABLE `menuliste` (
 ) ENGINE=InnoDB;
 
 CREATE TABLE `userwindows` (
-  `ProfileID` INT,
+  `ProfileID` INT NOT NULL,
   `ProgrammModulID` INT,
   `SuchDialog` INT,
   `XPos` INT,
@@ -127,7 +127,7 @@ CREATE TABLE `userwindows` (
   `Height` INT,
   `WindowState` INT,
   `UserID` INT,
-  KEY (`UserID`, `ProgrammModulID`, `SuchDialog`)
+  PRIMARY KEY (`ProfileID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `usereinstellungen` (
@@ -136,7 +136,7 @@ CREATE TABLE `usereinstellungen` (
   `Value` TEXT,
   `ProfileID` INT,
   `UserID` INT,
-  KEY (`UserID`, `SettingsKeyID`)
+  PRIMARY KEY (`SettingsKeyID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `settingskey` (
@@ -392,37 +392,37 @@ CREATE TABLE `transportversicherung` (
 ) ENGINE=InnoDB;
 
 CREATE TABLE `finanzaemter` (
-  `BUFA_Nr` INT,
-  `Finanzamtsname` INT,
-  `Ergaenzung_FAName` INT,
-  `Strasse` INT,
-  `PLZ` INT,
-  `Ort` INT,
-  `Telefon` INT,
-  `FAX` INT,
-  `PLZ_Grosskunden` INT,
-  `PLZ_Postfach` INT,
-  `Postfach_Nr` INT,
-  `BLZ_1` INT,
-  `Kontonummer_1` INT,
-  `Bankbezeichnung_1` INT,
-  `IBAN_1` INT,
-  `BIC_1` INT,
-  `Kontoinhaber_1_BUFA_Nr` INT,
-  `BLZ_oertlich` INT,
-  `Kontonummer_oertlich` INT,
-  `Bankbezeichnung_oertlich` INT,
-  `IBAN_oertlich` INT,
-  `BIC_oertlich` INT,
-  `Kontoinhaber_oertlich_BUFA_Nr` INT,
-  `Oeffnungszeiten` INT,
-  `EMAIL_Adresse` INT,
-  `EMAIL_Adresse_neuerDS` INT,
-  `URL` INT,
-  `URL_neuerDS` INT,
-  `Bemerkung` INT,
-  `Hauptstelle_BUFA_Nr` INT,
-  `Hauptstelle_Aussenstellen` INT,
+  `BUFA_Nr` VARCHAR(255),
+  `Finanzamtsname` VARCHAR(255),
+  `Ergaenzung_FAName` VARCHAR(255),
+  `Strasse` VARCHAR(255),
+  `PLZ` VARCHAR(255),
+  `Ort` VARCHAR(255),
+  `Telefon` VARCHAR(255),
+  `FAX` VARCHAR(255),
+  `PLZ_Grosskunden` VARCHAR(255),
+  `PLZ_Postfach` VARCHAR(255),
+  `Postfach_Nr` VARCHAR(255),
+  `BLZ_1` VARCHAR(255),
+  `Kontonummer_1` VARCHAR(255),
+  `Bankbezeichnung_1` VARCHAR(255),
+  `IBAN_1` VARCHAR(255),
+  `BIC_1` VARCHAR(255),
+  `Kontoinhaber_1_BUFA_Nr` VARCHAR(255),
+  `BLZ_oertlich` VARCHAR(255),
+  `Kontonummer_oertlich` VARCHAR(255),
+  `Bankbezeichnung_oertlich` VARCHAR(255),
+  `IBAN_oertlich` VARCHAR(255),
+  `BIC_oertlich` VARCHAR(255),
+  `Kontoinhaber_oertlich_BUFA_Nr` VARCHAR(255),
+  `Oeffnungszeiten` VARCHAR(255),
+  `EMAIL_Adresse` VARCHAR(255),
+  `EMAIL_Adresse_neuerDS` VARCHAR(255),
+  `URL` VARCHAR(255),
+  `URL_neuerDS` VARCHAR(255),
+  `Bemerkung` VARCHAR(255),
+  `Hauptstelle_BUFA_Nr` VARCHAR(255),
+  `Hauptstelle_Aussenstellen` VARCHAR(255),
   `FinanzamtID` INT NOT NULL AUTO_INCREMENT,
   `LandID` INT,
   `VersionHash` BIGINT UNSIGNED NOT NULL DEFAULT 0,
@@ -803,7 +803,7 @@ CREATE TABLE `history` (
 CREATE TABLE `ppseinheit` (
   `EinheitID` INT NOT NULL AUTO_INCREMENT,
   `KategorieID` INT,
-  `fpFaktor` DECIMAL(20,6),
+  `fpFaktor` DECIMAL(30,15),
   `bDefault` TINYINT DEFAULT 0,
   `bSystem` TINYINT DEFAULT 0,
   `aBez` VARCHAR(255),
@@ -812,6 +812,8 @@ CREATE TABLE `ppseinheit` (
   `bGesperrt` TINYINT DEFAULT 0,
   `aERechnungKolumbienCode` VARCHAR(255),
   `aERechnungUNN20N21Code` VARCHAR(255),
+  `aMatchCode` VARCHAR(255),
+  `aMatchCode2` VARCHAR(255),
   PRIMARY KEY (`EinheitID`)
 ) ENGINE=InnoDB;
 
@@ -974,3 +976,65 @@ INSERT INTO `zephireinrichtung` (`FenvitoEinrichtungID`, `MengenangabenNKS`, `Me
   (1, 2, 0, 2, 2, 300);
 INSERT INTO `lockedtables` (`LockedTableID`, `aTabelle`, `UserID`, `Version`) VALUES
   (1, 'benutzergruppen', 0, 0), (2, 'benutzergruppenref', 0, 0), (3, 'user_gruppen', 0, 0);
+-- The system units (their IDs are fixed in EinheitenTabelle; the factor is the size in the
+-- category's standard unit), the roots of the category trees (ID = KategorienTyp) and of the
+-- structure trees (ID = StrukturTyp).
+INSERT INTO `ppseinheit` (`EinheitID`, `KategorieID`, `fpFaktor`, `bDefault`, `bSystem`, `aEinheitenzeichen`, `aBez`, `aBezeichnungMZ`) VALUES
+  (1, 1, 0.000000001, 0, 1, '{"ger":"nm"}', '{"ger":"Nanometer"}', '{"ger":"Nanometer"}'),
+  (2, 1, 0.000001, 0, 1, '{"ger":"\\u00b5m"}', '{"ger":"Mikrometer"}', '{"ger":"Mikrometer"}'),
+  (3, 1, 0.001, 0, 1, '{"ger":"mm"}', '{"ger":"Millimeter"}', '{"ger":"Millimeter"}'),
+  (4, 1, 0.01, 0, 1, '{"ger":"cm"}', '{"ger":"Zentimeter"}', '{"ger":"Zentimeter"}'),
+  (5, 1, 0.1, 0, 1, '{"ger":"dm"}', '{"ger":"Dezimeter"}', '{"ger":"Dezimeter"}'),
+  (6, 1, 1, 1, 1, '{"ger":"m"}', '{"ger":"Meter"}', '{"ger":"Meter"}'),
+  (7, 1, 1000, 0, 1, '{"ger":"km"}', '{"ger":"Kilometer"}', '{"ger":"Kilometer"}'),
+  (8, 2, 0.000000001, 0, 1, '{"ger":"ns"}', '{"ger":"Nanosekunde"}', '{"ger":"Nanosekunde"}'),
+  (9, 2, 0.000001, 0, 1, '{"ger":"\\u00b5s"}', '{"ger":"Mikrosekunde"}', '{"ger":"Mikrosekunde"}'),
+  (10, 2, 0.001, 0, 1, '{"ger":"ms"}', '{"ger":"Millisekunde"}', '{"ger":"Millisekunde"}'),
+  (11, 2, 1, 1, 1, '{"ger":"s"}', '{"ger":"Sekunde"}', '{"ger":"Sekunde"}'),
+  (12, 2, 60, 0, 1, '{"ger":"min"}', '{"ger":"Minute"}', '{"ger":"Minute"}'),
+  (13, 2, 3600, 0, 1, '{"ger":"h"}', '{"ger":"Stunde"}', '{"ger":"Stunde"}'),
+  (14, 2, 86400, 0, 1, '{"ger":"d"}', '{"ger":"Tag"}', '{"ger":"Tag"}'),
+  (15, 2, 31536000, 0, 1, '{"ger":"a"}', '{"ger":"Jahr"}', '{"ger":"Jahr"}'),
+  (16, 3, 0.000000001, 0, 1, '{"ger":"\\u00b5g"}', '{"ger":"Mikrogramm"}', '{"ger":"Mikrogramm"}'),
+  (17, 3, 0.000001, 0, 1, '{"ger":"mg"}', '{"ger":"Milligramm"}', '{"ger":"Milligramm"}'),
+  (18, 3, 0.001, 0, 1, '{"ger":"g"}', '{"ger":"Gramm"}', '{"ger":"Gramm"}'),
+  (19, 3, 1, 1, 1, '{"ger":"kg"}', '{"ger":"Kilogramm"}', '{"ger":"Kilogramm"}'),
+  (20, 3, 1000, 0, 1, '{"ger":"t"}', '{"ger":"Tonne"}', '{"ger":"Tonne"}'),
+  (21, 4, 0.000001, 0, 1, '{"ger":"mm\\u00b2"}', '{"ger":"Quadratmillimeter"}', '{"ger":"Quadratmillimeter"}'),
+  (22, 4, 0.0001, 0, 1, '{"ger":"cm\\u00b2"}', '{"ger":"Quadratzentimeter"}', '{"ger":"Quadratzentimeter"}'),
+  (23, 4, 1, 1, 1, '{"ger":"m\\u00b2"}', '{"ger":"Quadratmeter"}', '{"ger":"Quadratmeter"}'),
+  (24, 4, 10000, 0, 1, '{"ger":"ha"}', '{"ger":"Hektar"}', '{"ger":"Hektar"}'),
+  (25, 4, 1000000, 0, 1, '{"ger":"km\\u00b2"}', '{"ger":"Quadratkilometer"}', '{"ger":"Quadratkilometer"}'),
+  (26, 5, 0.000000001, 0, 1, '{"ger":"nl"}', '{"ger":"Nanoliter"}', '{"ger":"Nanoliter"}'),
+  (27, 5, 0.000001, 0, 1, '{"ger":"\\u00b5l"}', '{"ger":"Mikroliter"}', '{"ger":"Mikroliter"}'),
+  (28, 5, 0.001, 0, 1, '{"ger":"ml"}', '{"ger":"Milliliter"}', '{"ger":"Milliliter"}'),
+  (29, 5, 1, 1, 1, '{"ger":"l"}', '{"ger":"Liter"}', '{"ger":"Liter"}'),
+  (30, 5, 100, 0, 1, '{"ger":"hl"}', '{"ger":"Hektoliter"}', '{"ger":"Hektoliter"}'),
+  (31, 5, 1000000, 0, 1, '{"ger":"Ml"}', '{"ger":"Megaliter"}', '{"ger":"Megaliter"}'),
+  (32, 6, 1, 1, 1, '{"ger":"Stk"}', '{"ger":"St\\u00fcck"}', '{"ger":"St\\u00fcck"}'),
+  (33, 6, 12, 0, 1, '{"ger":"Dtz"}', '{"ger":"Dutzend"}', '{"ger":"Dutzend"}');
+INSERT INTO `kategorien` (`KategorienID`, `aBez`, `lft`, `rgt`, `root`) VALUES
+  (1, '{"ger":"Artikelkategorien"}', 1, 2, 1),
+  (2, '{"ger":"Kundenkategorien"}', 1, 2, 2),
+  (3, '{"ger":"Lieferantenkategorien"}', 1, 2, 3),
+  (4, '{"ger":"Herstellerkategorien"}', 1, 2, 4),
+  (5, '{"ger":"Interessentenkategorien"}', 1, 2, 5),
+  (6, '{"ger":"Eventkategorien"}', 1, 2, 6),
+  (7, '{"ger":"Formularkategorien"}', 1, 2, 7),
+  (8, '{"ger":"Tourkategorien"}', 1, 2, 8),
+  (9, '{"ger":"Personalkategorien"}', 1, 2, 9),
+  (10, '{"ger":"St\\u00fccklistenkategorien"}', 1, 2, 10),
+  (2000, '{"ger":"Aufgabenkategorien"}', 1, 2, 2000);
+INSERT INTO `strukturtyp` (`StrukturTypID`, `aBezeichnung`, `lft`, `rgt`, `root`, `bLoeschsperre`) VALUES
+  (1, '{"ger":"Material"}', 1, 2, 1, 1),
+  (2, '{"ger":"Werkzeuge"}', 1, 2, 2, 1),
+  (3, '{"ger":"Maschine"}', 1, 2, 3, 1),
+  (4, '{"ger":"Arbeitskraft"}', 1, 2, 4, 1),
+  (5, '{"ger":"Arbeitskraftgruppe"}', 1, 2, 5, 1),
+  (6, '{"ger":"Werkbereich"}', 1, 2, 6, 1),
+  (7, '{"ger":"Arbeitskraftpool"}', 1, 2, 7, 1),
+  (8, '{"ger":"Maschinenpool"}', 1, 2, 8, 1),
+  (9, '{"ger":"Betriebskalender"}', 1, 2, 9, 1),
+  (10, '{"ger":"PPSSt\\u00fcckliste"}', 1, 2, 10, 1),
+  (11, '{"ger":"Arbeitsgang"}', 1, 2, 11, 1),
+  (12, '{"ger":"Nutzungskategorien"}', 1, 2, 12, 1);

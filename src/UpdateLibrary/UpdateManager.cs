@@ -10,3 +10,6 @@ namespace UpdateLibrary
     public delegate void ParserEventHandler(object sender, ParserEventArgs e);
     public delegate void TabStructChangedEventHandler(object sender, TabStructChangedEventArgs e);
 }
+
+// Imported above; no type of the fragment lives in it.
+namespace FenvitoBase { }

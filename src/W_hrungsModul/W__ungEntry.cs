@@ -6,6 +6,7 @@ namespace WährungsModul
 	using DatabaseLibrary.Base;
 	using DatabaseLibrary.Enums;
 	using Benutzerverwaltung;
+	using WindowsControlLibrary.Benutzerverwaltung;
 	using Fenvito.Änderungsverfolgung;
 	using Fenvito.Base;
 	using Fenvito.Util;

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Data;
 using DatabaseLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary
 {

@@ -8,6 +8,7 @@ namespace WindowsControlLibrary
     using Fenvito.Globalization;
     using DatabaseLibrary;
     using DatabaseLibrary.Base;
+    using WindowsControlLibrary.SpecialControls;
 
     /// <summary>
     /// Zusammenfassung für ComboContentEdit.
@@ -176,6 +177,11 @@ namespace WindowsControlLibrary
             get => this.isNew;
             set => this.isNew = value;
         }
+
+        /// <summary>
+        /// The chart of accounts setting of the combo box (table buchungstext), given by the combo box.
+        /// </summary>
+        public bool SKRKolumbienEingestellt { get; set; }
 
         /// <summary>
         /// Geschütztet Standard-Konstruktor
@@ -417,9 +423,9 @@ namespace WindowsControlLibrary
                 }
                 else
                 {
-                    // The id is read from the static EditableComboBox.id right after a successful
+                    // The id of the new row is read from the combo box right after a successful
                     // AddText.
-                    this.listView.Items[e.Item].Tag = EditableComboBox.id;
+                    this.listView.Items[e.Item].Tag = this.ecob.id;
                 }
             }
             else

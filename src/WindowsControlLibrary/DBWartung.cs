@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Fenvito;
 using DatabaseLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using System.Data;
 
 namespace WindowsControlLibrary

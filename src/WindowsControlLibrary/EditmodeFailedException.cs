@@ -20,5 +20,9 @@ namespace WindowsControlLibrary
 			// The user holding the lock, so callers can show who it is.
 			User = user;
 		}
+
+		public EditmodeFailedException(string Username, string VollName) :
+			base("Der Datensatz wird bereits vom Benutzer " + Username + " (" + VollName + ") bearbeitet und ist somit gesperrt."){
+		}
     }
 }

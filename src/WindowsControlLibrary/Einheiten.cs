@@ -6,6 +6,7 @@ using DatabaseLibrary.Base;
 using Fenvito;
 using Fenvito.Globalization;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary 
 {

@@ -11,6 +11,7 @@ using Fenvito.Globalization;
 using WindowsControlLibrary.SpecialControls.Einheiten;
 using WindowsControlLibrary.CustomizedControls;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary
 {

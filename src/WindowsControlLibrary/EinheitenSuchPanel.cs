@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using WindowsControlLibrary.SpecialControls.Einheiten;
 
 namespace WindowsControlLibrary
 {
@@ -21,13 +22,13 @@ namespace WindowsControlLibrary
         public FenvitoComboBox cobSuchArt;
         private FenvitoLabel laSuche;
         private GroupBox groupBox1;
-        private FenvitoListView lvEinheiten;
+        public FenvitoListView lvEinheiten;
         public ColumnHeader chBezeichnung;
         public ColumnHeader chMatch;
         private ColumnHeader chFaktor;
         private FenvitoLabel label1;
         private FenvitoTextBox tbSuche;
-        public Einheiten Einheiten;
+        public EinheitenTabelle Einheiten;
         public int ID;
         
         #endregion Eigenschaften
@@ -217,14 +218,14 @@ namespace WindowsControlLibrary
 
         #region Methoden
 
-        public void SetFesteEinheitenkategorie(bool keinesuche, EinheitKategorie kategorie)
+        public void SetFesteEinheitenkategorie(bool Permanent, EinheitKategorie kategorie)
         {
             // Selecting the category raises SelectedIndexChanged, so the list is refreshed right
             // away.
             this.cobSuchArt.SelectedItem = kategorie;
-            // With keinesuche true the combo box is protected, which keeps the panel tied to the
+            // With Permanent true the combo box is protected, which keeps the panel tied to the
             // given category.
-            cobSuchArt.Protected = keinesuche;
+            cobSuchArt.Protected = Permanent;
         }
 
         #endregion Methoden
@@ -272,7 +273,7 @@ namespace WindowsControlLibrary
 
         private void SucheBeginnen(object Art)
         {
-            System.Collections.IList Einheiten = WindowsControlLibrary.Einheiten.GetEinheitenByKategorie(Art as EinheitKategorie);
+            System.Collections.IList Einheiten = EinheitenTabelle.GetEinheitenByKategorie(Art as EinheitKategorie);
 
             IList<ListViewItem> Zuordnungen = new List<ListViewItem>(100);
 
@@ -283,11 +284,11 @@ namespace WindowsControlLibrary
             // units of the chosen category are listed.
             if (search == "*") search = "";
 
-            foreach (WindowsControlLibrary.Einheit einheit in Einheiten)
+            foreach (Einheit einheit in Einheiten)
             {
-                // A unit matches when either match code or the description begins with the
+                // A unit matches when its symbol or the description begins with the
                 // lower-cased term. This is a prefix test, not a substring test.
-                if (einheit.MatchCode.ToLower().StartsWith(search) || einheit.MatchCode2.ToLower().StartsWith(search) || einheit .Bezeichnung.ToLower().StartsWith(search))
+                if (einheit.Einheitenzeichen.ToLower().StartsWith(search) || einheit .Bezeichnung.ToLower().StartsWith(search))
                 {
                     // Every subitem slot is created up front so UpdateListViewItem can write by
                     // column index.
@@ -313,9 +314,9 @@ namespace WindowsControlLibrary
         /// </summary>
         /// <param name="lvi">Das zu aktualisierende ListViewItem</param>
         /// <param name="einheit">Die Einheit mit den Einheitendaten</param>
-        public void UpdateListViewItem(ListViewItem lvi, WindowsControlLibrary.Einheit einheit)
+        public void UpdateListViewItem(ListViewItem lvi, Einheit einheit)
         {
-            lvi.SubItems[chMatch.Index].Text = einheit.MatchCode;
+            lvi.SubItems[chMatch.Index].Text = einheit.Einheitenzeichen;
             lvi.SubItems[chBezeichnung.Index].Text = einheit.Bezeichnung;
             lvi.SubItems[chFaktor.Index].Text = einheit.Faktor.ToString();
             // The Tag holds the unit itself, so callers read the selection from the Tag and not

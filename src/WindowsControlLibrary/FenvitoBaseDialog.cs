@@ -10,6 +10,7 @@ using Fenvito.Globalization;
 using Benutzerverwaltung.Rechtestruktur;
 
 using WindowsControlLibrary.Base;
+using WindowsControlLibrary.Misc;
 using DatabaseLibrary.Dal;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;

@@ -9,6 +9,7 @@ using System.Reflection;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Base;
+using WindowsControlLibrary.Misc;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
 using WindowsControlLibrary.Customizing;
@@ -55,7 +56,7 @@ namespace WindowsControlLibrary
 
             base.Dispose(disposing);
             // Runs after the base dispose, so the form's controls are already released.
-            WindowsControlLibrary.HC_Support.ForceGC();
+            WindowsControlLibrary.Misc.HC_Support.ForceGC();
         }
 
         #region Vom Windows Form Designer generierter Code

@@ -1153,6 +1153,46 @@ namespace WindowsControlLibrary
 		}
 		#endregion Protected
 
+		#region Designer-Einstellungen, Suchzustand, Neu-Eintrag
+
+		// Set by the designer code of the forms; kept so those forms load.
+		public bool SpalteAnpassen { get; set; }
+		public int[] SpaltenGeschützt { get; set; }
+
+		// State of SucheInListViewAdvanced between two openings (backupValues stores, RecoverAllValues reads).
+		public int[] RecoverIndexes { get; set; } = new int[] { -1, -1 };
+		public bool[] RecoverConditions { get; set; } = new bool[5];
+		public string RecoverText { get; set; } = "";
+		public Color RecoverBackgroundColor { get; set; } = Color.Empty;
+
+		public void backupValues(int sIndex, int pIndex, bool changeDirection, bool wortGefunden, bool reInit, bool bypass, bool fensterWasClosed, string pText, Color backColor)
+		{
+			RecoverIndexes = new int[] { sIndex, pIndex };
+			RecoverConditions = new bool[] { changeDirection, wortGefunden, reInit, bypass, fensterWasClosed };
+			RecoverText = pText;
+			RecoverBackgroundColor = backColor;
+		}
+
+		[DefaultValue(false)]
+		public bool EnableColorListView { get; set; }
+
+		ListViewItem neuItem;
+		/// <summary>Die "Neu"-Zeile der Liste, mit der ein neuer Eintrag begonnen wird.</summary>
+		public ListViewItem NeuItem
+		{
+			get
+			{
+				if (neuItem == null)
+				{
+					neuItem = new ListViewItem(Sprachtools.Translate("Neu"));
+					neuItem.ForeColor = Color.Blue;
+				}
+				return neuItem;
+			}
+		}
+
+		#endregion
+
 		#region SortOnHeaderClick
 		[DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
 		[System.ComponentModel.Browsable(true)]

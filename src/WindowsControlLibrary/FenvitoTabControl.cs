@@ -120,7 +120,7 @@ namespace WindowsControlLibrary
 
         protected virtual void KarteikartenLaden()
         {
-            Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
+            Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
             km.KarteikartenLaden();
         }
 
@@ -138,7 +138,7 @@ namespace WindowsControlLibrary
 
         protected virtual void TabControl_MouseUp(object sender, MouseEventArgs e)
         {
-            Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
+            Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
 
             TabPage helppage = km.LadeTabPage(new Point(e.X, e.Y));
             if (helppage != null)
@@ -197,7 +197,7 @@ namespace WindowsControlLibrary
 		{
             try
             {
-                Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
+                Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
 
                 Form cd = (Form)Interfaces.ObjectSupport.ObjectLoader(Interfaces.Dlls.CustomizingModul, "Fenvito.Customizing.Controls.ControlDialog", new string[] { km.Karteikarte_GetText(helppage) });
                 cd.ShowDialog();
@@ -231,7 +231,7 @@ namespace WindowsControlLibrary
                     + this.ControlGuid.ToString() + "' AND UserID=" + User.Current.ID + " AND Tabindex>" + this.TabPages.IndexOf(this.helppage));
             }
 
-            Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
+            Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
             km.Karteikarte_delete(this.helppage);
 		}
 
@@ -249,7 +249,7 @@ namespace WindowsControlLibrary
 
         protected virtual void TabControl_newTab(object sender, EventArgs e)
         {
-            Base.KarteiManagement km = new Base.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
+            Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
             TabPage tp = km.neueKartei();
 
             //das Anlegen der Karteikarten in db erfolgt hier

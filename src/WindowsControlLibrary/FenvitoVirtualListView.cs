@@ -1681,6 +1681,9 @@ namespace WindowsControlLibrary
 			get{return sekundärSortierung;}
 		}
 
+		// Set by the designer code of the forms; kept so those forms load.
+		public bool ZweiteSortierungZulassen { get; set; }
+
 		public event EventHandler Reload;
 
 		private void OnReload()

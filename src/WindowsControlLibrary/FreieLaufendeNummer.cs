@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 
 

@@ -4,8 +4,11 @@ using System.Collections.Generic;
 using Fenvito.Globalization;
 using Fenvito.BusinessLogic;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using Fenvito.Änderungsverfolgung;
 using DatabaseLibrary;
+using DatabaseLibrary.JSON;
+using WindowsControlLibrary.KategorienControls;
 
 namespace WindowsControlLibrary
 {
@@ -25,7 +28,7 @@ namespace WindowsControlLibrary
 
 		public static readonly KategorienTyp
 			None = new KategorienTyp(0,"Unbekannt"),
-			WarenKategorien = new KategorienTyp(1, "Artikelkategorien"),
+			ArtikelKategorien = new KategorienTyp(1, "Artikelkategorien"),
 			KundenKategorien= new KategorienTyp(2, "Kundenkategorien"),
 			LieferantenKategorien=new KategorienTyp(3, "Lieferantenkategorien"),
 			HerstellerKategorien=new KategorienTyp(4, "Herstellerkategorien"),
@@ -61,7 +64,7 @@ namespace WindowsControlLibrary
 			// Nested-set walk: the ancestor with the largest lft below k.Left is the direct
 			// parent, so the path is built outward one level at a time.
 			while ( (l = user.Datenbankverbindung.getSingleRow("select KategorienID, aBez from Kategorien where lft<" + k.Left + " and rgt>" + k.Right + " and root=" + k.Root + " order by lft desc limit 1") ) != null){
-					ret = l[1].ToString() + Kategorien.Separators[0] + ret;
+					ret = new ZJson(user.ISO639_2B, l[1].ToString()).GetString() + Kategorien.Separators[0] + ret;
 					k = new Kategorie(user, int.Parse(l[0].ToString()));
 			}
 			ret = ret.Trim(Separators);
@@ -70,6 +73,44 @@ namespace WindowsControlLibrary
 			if (k.KategorienID == kategorienTyp)
 				ret = ret.Substring(ret.IndexOfAny(Separators)+1);
 			return ret;
+		}
+
+		/// <summary>
+		/// Writes aFullSubPath (the path below the root, per language, as JSON) for Kat and the
+		/// categories under it, or for every category when Kat is null.
+		/// </summary>
+		public static bool UpdateFullPath(User user, Kategorie Kat)
+		{
+			DB_Connection db = user.Datenbankverbindung;
+			string q = "SELECT k1.KategorienID,k2.aBez FROM kategorien k1 JOIN kategorien k2 ON k2.root=k1.root AND k2.lft<=k1.lft AND k2.rgt>=k1.rgt AND k2.KategorienID<>k2.root";
+			List<Parameter> p = new List<Parameter>();
+			if (Kat != null){
+				q += " WHERE k1.root=? AND k1.lft>=? AND k1.rgt<=?";
+				p.Add(new Parameter("root", Kat.Root));
+				p.Add(new Parameter("lft", Kat.Left));
+				p.Add(new Parameter("rgt", Kat.Right));
+			}
+			SortedList<int, List<ZJson>> pfade = new SortedList<int, List<ZJson>>();
+			using (DataReaderEx rd = db.getResultReaderEx(q + " ORDER BY k1.KategorienID,k2.lft", p.ToArray()))
+				while (rd.Read()){
+					List<ZJson> l;
+					if (!pfade.TryGetValue(rd.GetInt32(0), out l))
+						pfade.Add(rd.GetInt32(0), l = new List<ZJson>());
+					l.Add(new ZJson(user.ISO639_2B, rd.GetString(1)));
+				}
+			foreach (KeyValuePair<int, List<ZJson>> e in pfade){
+				ZJson pfad = new ZJson(user.ISO639_2B);
+				foreach (ZJson seg in e.Value)
+					foreach (string iso in seg.Keys)
+						if (pfad.GetString(iso) == null){
+							List<string> teile = new List<string>();
+							foreach (ZJson s in e.Value)
+								teile.Add(s.GetString(iso) ?? s.ToString());
+							pfad.SetString(iso, string.Join(Separators[0].ToString(), teile.ToArray()));
+						}
+				db.UpdateValues("kategorien", "KategorienID=" + e.Key, new Parameter("aFullSubPath", pfad.JSON));
+			}
+			return true;
 		}
 
 		/// <summary>
@@ -86,7 +127,7 @@ namespace WindowsControlLibrary
 					q += " and lieferantID is null";
 				else
 					q += " and lieferantID=" + lieferantID;
-				string id = user.Datenbankverbindung.gettext(q, new Parameter("aBez", paths[0]));
+				string id = user.Datenbankverbindung.gettext(q, new Parameter("aBez", new ZJson(user.ISO639_2B, paths[0]).JSON));
 				Kategorie k;
 
 				int start;
@@ -109,7 +150,7 @@ namespace WindowsControlLibrary
 					else
 						q += " and lieferantID=" + lieferantID;
 					q += " order by lft asc limit 1";
-					id = user.Datenbankverbindung.gettext(q, new Parameter("aBez", paths[i]));
+					id = user.Datenbankverbindung.gettext(q, new Parameter("aBez", new ZJson(user.ISO639_2B, paths[i]).JSON));
 					k = new Kategorie(user, int.Parse(id));
 				}
 				return k.KategorienID;
@@ -145,7 +186,7 @@ namespace WindowsControlLibrary
 			this.idcol = idcol;
 			this.lieferantID = lieferantID;
 
-			ArrayList kategorien = Kategorie.GetKategorien(user, ID, zwischentabelle, idcol);
+			IList kategorien = Kategorie.GetKategorien(user, ID, zwischentabelle, idcol, false);
 			this.history = history;
 			foreach (Kategorie k in kategorien){
 					Items.Add(k);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Fenvito;
 using Fenvito.Globalization;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary
 {

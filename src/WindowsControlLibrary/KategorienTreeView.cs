@@ -5,6 +5,7 @@ using System.ComponentModel;
 using Fenvito.Globalization;
 using DatabaseLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using System.Collections;
 
 namespace WindowsControlLibrary

@@ -4,6 +4,7 @@ using System.Data;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 using Fenvito.Globalization;
 using System.Data.Common;

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DatabaseLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using Fenvito.Globalization;
 
 namespace WindowsControlLibrary

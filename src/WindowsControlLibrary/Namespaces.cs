@@ -17,3 +17,6 @@ namespace WindowsControlLibrary.SpecialControls.Zeiterfassung { }
 namespace WindowsControlLibrary.DBDesign { }
 namespace WindowsControlLibrary.Berichtsgenerator { }
 namespace WindowsControlLibrary.Interfaces.PPSLagerverwaltung { }
+namespace WindowsControlLibrary.Interface { }
+namespace Fenvito.Exceptions { }
+namespace WindowsControlLibrary.Änderungsverfolgung { }

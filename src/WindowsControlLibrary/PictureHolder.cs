@@ -115,6 +115,12 @@ namespace WindowsControlLibrary
 			}
 		}
 
+		// Set by the designer code of the forms; the picture is always fitted into the control and centred.
+		public bool Zentrieren { get; set; }
+		public bool Größeändern { get; set; }
+		public int Maxbreite { get; set; }
+		public int Maxhöhe { get; set; }
+
 		public string Title
 		{
 			get

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
+using WindowsControlLibrary.SpecialControls.ProgressDialoge;
 namespace WindowsControlLibrary {
 	/// <summary>
 	/// Summary description for ProgressDialogAsync.

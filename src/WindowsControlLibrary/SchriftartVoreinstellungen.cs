@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using System.Text;
 using DatabaseLibrary;
 using System.Data;

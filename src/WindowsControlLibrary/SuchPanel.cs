@@ -499,14 +499,14 @@ namespace WindowsControlLibrary
 				while(colNames.Read())
 				{
 					string fieldName = colNames.GetString("Field");
-					if(fieldName.StartsWith(Base.CustomColumnPrefix, StringComparison.OrdinalIgnoreCase))
+					if(fieldName.StartsWith(Customizing.Base.CustomColumnPrefix, StringComparison.OrdinalIgnoreCase))
 					{
 						newCustomColumsQuery += ", " + (tableNameShortcut!=null?tableNameShortcut+".":"") + fieldName + " ";
 						newCustomColumnsTypes.Add(colNames.GetString("Type"));
 						count++;
 
 						ColumnHeader colHeader = new ColumnHeader();
-						colHeader.Text = fieldName.Substring(Base.CustomColumnPrefix.Length);
+						colHeader.Text = fieldName.Substring(Customizing.Base.CustomColumnPrefix.Length);
 						colHeader.Width = 100;
 						newCustomColumnHeaders.Add(colHeader);
 					}

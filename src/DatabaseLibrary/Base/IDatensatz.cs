@@ -4,9 +4,8 @@ using System.Reflection;
 namespace DatabaseLibrary.Base
 {
 	/// <summary>A record of a data class: loaded by ID, changed, saved or deleted.</summary>
-	public interface IDatensatz
+	public interface IDatensatz : IDatabaseRow
 	{
-		int ID { get; }
 		bool IsNew { get; }
 		bool Modified { get; }
 		void SetModified();

@@ -1,6 +1,7 @@
 using System;
 using DatabaseLibrary.Dal;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
 using DatabaseLibrary.Misc;

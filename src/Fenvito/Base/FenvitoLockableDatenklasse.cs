@@ -1,5 +1,6 @@
 using System;
 using WindowsControlLibrary;
+using WindowsControlLibrary.Base.Helper;
 using DatabaseLibrary.Base;
 using DatabaseLibrary.Misc;
 using DatabaseLibrary;
@@ -26,7 +27,7 @@ namespace Fenvito.Base
             {
                 if (this.ID.IsValidID() && rowLocker == null)
                 {
-                    this.rowLocker = new DataRowLocker(Benutzerverwaltung.User.Current, this.EntityParameter.Tabelle.TableName, this.EntityParameter.Tabelle.PrimaryKey.ColumnName, this.ID);
+                    this.rowLocker = new DataRowLocker(WindowsControlLibrary.Benutzerverwaltung.User.Current, this.EntityParameter.Tabelle.TableName, this.EntityParameter.Tabelle.PrimaryKey.ColumnName, this.ID);
                 }
                 return rowLocker;
             }

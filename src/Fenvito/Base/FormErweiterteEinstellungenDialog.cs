@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 using Fenvito.Globalization;
 using WindowsControlLibrary;

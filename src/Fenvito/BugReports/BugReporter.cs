@@ -6,6 +6,7 @@ using System.Reflection;
 using System.IO;
 using System.Data.Odbc;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 using System.Text;
 using System.Drawing.Imaging;

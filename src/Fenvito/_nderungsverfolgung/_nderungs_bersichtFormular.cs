@@ -6,6 +6,7 @@ using DatabaseLibrary;
 
 using WindowsControlLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 using Fenvito.Globalization;
 

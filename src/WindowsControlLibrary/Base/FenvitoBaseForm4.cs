@@ -26,7 +26,7 @@ namespace WindowsControlLibrary.Base
         #region Konstruktoren
         public FenvitoBaseForm4()
         {
-            Measure.StartSequence("FormStart", this, null);
+            Measure.StartSequence("FormStart", this, (Control)null);
             this.InitializeComponent();
 
             // Without a logged-on user (for example in the designer), only the designer parts are
@@ -61,7 +61,7 @@ namespace WindowsControlLibrary.Base
 
         public FenvitoBaseForm4(LizenzTyp[] Lizenztypen, Rolle Rolle)
         {
-            Measure.StartSequence("FormStart", this, null);
+            Measure.StartSequence("FormStart", this, (Control)null);
             this.InitializeComponent();
 
             if (User.Current == null) return;
@@ -1205,7 +1205,7 @@ namespace WindowsControlLibrary.Base
 
         public new DialogResult ShowDialog(IWin32Window DlgOwner)
         {
-            Measure.StartSequence("FormShow", this, null);
+            Measure.StartSequence("FormShow", this, (Control)null);
             this.Showdialogmodus = true;
 
             // An existing owner that is not disposed is kept. Otherwise the passed owner or its
@@ -1236,7 +1236,7 @@ namespace WindowsControlLibrary.Base
                     this.Editiermodus(false);
             }
 
-            ((this.Datensatz as ILockableDatensatz)?.LeaveEditmode());
+            (this.Datensatz as ILockableDatensatz)?.LeaveEditmode();
 
             this.UpdateButtons();
         }
@@ -2231,7 +2231,7 @@ namespace WindowsControlLibrary.Base
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
-            WindowsControlLibrary.SpecialControls.ProgressDialoge.ProgressDialogAsync.DisposeProgressbar();
+            ProgressDialogAsync.DisposeProgressbar();
             this.isClosing = true;
             // If the user cancels the save prompt or saving fails, the form stays open. isClosing
             // is true only while the prompt is running.

@@ -1,4 +1,5 @@
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 using System;
 using System.Collections;

@@ -853,7 +853,7 @@ namespace WindowsControlLibrary.BaseControls
                     // Assigning Text moves the caret, so the position is saved and restored. The
                     // caret then stands in front of the inserted text.
                     int akt = this.SelectionStart;
-                    this.Text = this.Text.Insert(this.SelectionStart, Misc.Converter.ConvertRtfToText((TextModulForm as ITextbausteinSuchDialog).SelectedRtf));
+                    this.Text = this.Text.Insert(this.SelectionStart, Converter.ConvertRtfToText((TextModulForm as ITextbausteinSuchDialog).SelectedRtf));
                     this.SelectionStart = akt;
                     this.ScrollToCaret();
                 }

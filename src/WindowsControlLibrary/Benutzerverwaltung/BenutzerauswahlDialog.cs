@@ -63,10 +63,10 @@ namespace WindowsControlLibrary.Benutzerverwaltung
             }
             // Column types are indexed by column position, so sorting treats "Nr." as a number and
             // the name columns as text.
-            WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes[] inttypes = new WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes[this.lvBenutzer.Columns.Count];
-            inttypes[this.chNr.Index] = WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes.INT;
-            inttypes[this.chName.Index] = WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes.STRING;
-            inttypes[this.chVorname.Index] = WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes.STRING;
+            WindowsControlLibrary.FenvitoColumnTypes[] inttypes = new WindowsControlLibrary.FenvitoColumnTypes[this.lvBenutzer.Columns.Count];
+            inttypes[this.chNr.Index] = WindowsControlLibrary.FenvitoColumnTypes.INT;
+            inttypes[this.chName.Index] = WindowsControlLibrary.FenvitoColumnTypes.STRING;
+            inttypes[this.chVorname.Index] = WindowsControlLibrary.FenvitoColumnTypes.STRING;
             this.lvBenutzer.SetColumnTypes(inttypes);
         }
 
@@ -145,13 +145,13 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         {
             // Return starts a search only while the search box or button has focus, so elsewhere
             // it keeps the dialog's default handling.
-            if (keyData == Misc.FenvitoTastenBelegung.GetKey(Misc.FenvitoKeyActions.SucheBeginnen) ||
+            if (keyData == Misc.FenvitoTastenBelegung.GetKey(FenvitoKeyActions.SucheBeginnen) ||
                 (keyData == System.Windows.Forms.Keys.Return && (buAktualisieren.Focused || tbSuche.Focused)))
             {
                 Suchen();
                 return true;
             }
-            else if (keyData == Misc.FenvitoTastenBelegung.GetKey(Misc.FenvitoKeyActions.Listenwechsel))
+            else if (keyData == Misc.FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Listenwechsel))
             {
                 if (lvBenutzer.Focused)
                 {

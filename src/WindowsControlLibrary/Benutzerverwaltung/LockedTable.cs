@@ -77,7 +77,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                     if ( lockedUserID != user.ID
                     &&   puname.Eingeloggt)
                     {
-                        throw new Base.EditmodeFailedException(puname);
+                        throw new EditmodeFailedException(puname);
                     }
                     // The holder is remembered so that the next pass can confirm it is still the
                     // same before taking over.

@@ -216,15 +216,15 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         /// </summary>
         private IContainer components = null;
 
-		public FenvitoListView lvBenutzer;
+		public BaseControls.ListViewControl.FenvitoListView lvBenutzer;
 		public ColumnHeader chNr;
 		public ColumnHeader chName;
 		public ColumnHeader chVorname;
 		public TextBox tbSearchResult;
 		public GroupBox gbSuche;
-		public FenvitoComboBox cobSuchArt;
-		public FenvitoTextBox tbSuche;
-		public FenvitoLabel laSuche;
+		public BaseControls.FenvitoComboBox cobSuchArt;
+		public BaseControls.FenvitoTextBox tbSuche;
+		public BaseControls.FenvitoLabel laSuche;
 		private ColumnHeader chUsername;
 		private GroupBox groupBox1;
 		public TextBox laMultiselect;

@@ -306,7 +306,7 @@ namespace WindowsControlLibrary.FinanzamtControls
             this.vlvFinanzamt.UseCompatibleStateImageBehavior = false;
             this.vlvFinanzamt.View = System.Windows.Forms.View.Details;
             this.vlvFinanzamt.ZweiteSortierungZulassen = true;
-            this.vlvFinanzamt.QueryItem += new WindowsControlLibrary.SpecialControls.QueryItemHandler(this.vlvFinanzamt_QueryItem);
+            this.vlvFinanzamt.QueryItem += new WindowsControlLibrary.QueryItemHandler(this.vlvFinanzamt_QueryItem);
             this.chNummer.Text = "Nummer";
             this.chNummer.Width = 64;
             this.chBezeichung.Text = "Bezeichnung";

@@ -1,13 +1,14 @@
-namespace WindowsControlLibrary.Globalization
+namespace WindowsControlLibrary
 {
 	/// <summary>
-	/// "Text".Translate() for Sprachtools.Translate("Text").
+	/// "Text".Translate() for Sprachtools.Translate("Text"); in the root namespace, so that every
+	/// WindowsControlLibrary namespace sees it without a using.
 	/// </summary>
 	public static class SprachtoolsExtensions
 	{
 		public static string Translate(this string Key)
 		{
-			return Sprachtools.Translate(Key);
+			return Globalization.Sprachtools.Translate(Key);
 		}
 	}
 }

@@ -5,6 +5,7 @@ namespace WindowsControlLibrary.ImportExport
 {
     using DatabaseLibrary;
     using Benutzerverwaltung;
+    using WindowsControlLibrary.Benutzerverwaltung;
     using WindowsControlLibrary.ImportExport.Definitions;
 
     /// <summary>

@@ -29,7 +29,7 @@ namespace WindowsControlLibrary.Interfaces
         /// <summary>
         /// Lädt ein Objektvon einer DLL
         /// </summary>
-        public static object ObjectLoader(Dlls dll, string className, object[] args)
+        public static object ObjectLoader(Dlls dll, string className, params object[] args)
         {
             try
             {

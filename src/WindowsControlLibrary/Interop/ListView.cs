@@ -112,6 +112,14 @@ namespace WindowsControlLibrary.Interop
 	}
 
 	/// <summary>
+	/// List view window styles.
+	/// </summary>
+	public enum VirtualListViewStyles
+	{
+		LVS_OWNERDATA = 0x1000
+	}
+
+	/// <summary>
 	/// Window messages.
 	/// </summary>
 	public static class WM

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using WindowsControlLibrary.Base;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
+using UpdateLibrary;
 
 namespace WindowsControlLibrary.Mandanten
     {
@@ -76,8 +77,9 @@ namespace WindowsControlLibrary.Mandanten
                     }
 
                 // The scripts may have switched the database, so the connection is switched back
-                // to the current user's database.
-                dbConn.nonquery("USE `" + User.Current.Datenbankverbindung.Database + "`");
+                // to the current user's database (there is none when no one is logged in).
+                if (User.Current != null)
+                    dbConn.nonquery("USE `" + User.Current.Datenbankverbindung.Database + "`");
                 }
 
             return sql_err;

@@ -13,6 +13,8 @@ using WindowsControlLibrary.BankenControls.KreditkartenControls;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Änderungsverfolgung;
 using WindowsControlLibrary.SmtpMail;
+using WindowsControlLibrary.Smtp;
+using Fenvito.Änderungsverfolgung;
 using DatabaseLibrary.JSON;
 using CallaTia.Benutzerverwaltung;
 using WindowsControlLibrary.Base;

@@ -27,6 +27,7 @@ namespace WindowsControlLibrary.Mandanten
   using WindowsControlLibrary.Globalization;
   using WindowsControlLibrary.Misc;
   using WindowsControlLibrary.SmtpMail;
+  using WindowsControlLibrary.Smtp;
   using WindowsControlLibrary.SpecialControls;
   using CallaTia;
 
@@ -2299,7 +2300,7 @@ namespace WindowsControlLibrary.Mandanten
       this.tbTelefon = new WindowsControlLibrary.BaseControls.FenvitoTextBox();
       this.tbVorwahl = new WindowsControlLibrary.BaseControls.FenvitoTextBox();
       this.zcbSperre = new WindowsControlLibrary.BaseControls.FenvitoCheckBox();
-      this.pictureHolder1 = new WindowsControlLibrary.SpecialControls.PictureHolder();
+      this.pictureHolder1 = new WindowsControlLibrary.PictureHolder();
       this.tbNotizen = new WindowsControlLibrary.BaseControls.FenvitoTextBox();
       this.tbHomepage = new WindowsControlLibrary.BaseControls.FenvitoTextBox();
       this.laHome = new WindowsControlLibrary.BaseControls.FenvitoLabel();

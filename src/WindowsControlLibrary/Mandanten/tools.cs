@@ -486,7 +486,7 @@ namespace WindowsControlLibrary.Mandanten
 	/// <summary>
 	/// Summary description for MandantenSuchpanel.
 	/// </summary>
-	public class MandSuchpanel : WindowsControlLibrary.Base.SuchPanel
+	public class MandSuchpanel : WindowsControlLibrary.SuchPanel
 	{
 		internal DB_Connection dbMandanten; // DAtenbankverbindung zu den Mandantendaten
 		internal FenvitoDataTable zdtMandanten; // RecordSet mit dichter Gruppe aller zu berücksichtigenden Mandanten

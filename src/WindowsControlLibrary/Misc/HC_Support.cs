@@ -47,22 +47,25 @@ namespace WindowsControlLibrary.Misc
 
 
       /// <summary>
-      /// The type lookups pass true to throw, so if the framework's internal types are missing, the
-      /// first use of this class fails with a type initialization error.
+      /// Where the framework lacks the internal handle collector (Mono), the handle counts per type
+      /// stay unknown and GetUserHandleCounter reports none.
       /// </summary>
       static HC_Support()
       {
          // To access the handle count we need to use reflection, because
          // the HandleCollector is internal (System.Internal).
          Assembly windowsForms = typeof( Form ).Assembly;
-         System.Type t_handleCollector = windowsForms.GetType("System.Internal.HandleCollector", true);
-         System.Type t_handleType	  = windowsForms.GetType("System.Internal.HandleCollector+HandleType", true);
+         System.Type t_handleCollector = windowsForms.GetType("System.Internal.HandleCollector", false);
+         System.Type t_handleType	  = windowsForms.GetType("System.Internal.HandleCollector+HandleType", false);
 
          BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-         HC_Support.handleCollector_handleTypes = t_handleCollector.GetField("handleTypes", BindingFlags.Static | BindingFlags.NonPublic);
-         HC_Support.hT_handleCount = t_handleType.GetMethod("GetHandleCount", flags);
-         HC_Support.hT_threshHold	 = t_handleType.GetField("threshHold", flags);
-         HC_Support.hT_name		 = t_handleType.GetField("name", flags);
+         if (t_handleCollector != null && t_handleType != null)
+         {
+            HC_Support.handleCollector_handleTypes = t_handleCollector.GetField("handleTypes", BindingFlags.Static | BindingFlags.NonPublic);
+            HC_Support.hT_handleCount = t_handleType.GetMethod("GetHandleCount", flags);
+            HC_Support.hT_threshHold	 = t_handleType.GetField("threshHold", flags);
+            HC_Support.hT_name		 = t_handleType.GetField("name", flags);
+         }
 
          try
          {

@@ -29,5 +29,8 @@ namespace WindowsControlLibrary.Properties
 		internal static Bitmap neu2 => Blank();
 		internal static Bitmap Search2 => Blank();
 		internal static Bitmap Search3 => Blank();
+
+		/// <summary>The sRGB ICC profile of the PDF/A output intent.</summary>
+		internal static byte[] sRGBProfile => PDFA.SRgbProfile.Build();
 	}
 }

@@ -122,10 +122,10 @@ namespace WindowsControlLibrary.SpecialControls
                 // Up and Down move focus to the previous or next control instead of being passed
                 // to the label.
                 case Keys.Up:
-                    WindowsControlLibrary.Misc.Toolkit.Prev(this);
+                    Toolkit.Prev(this);
                     break;
                 case Keys.Down:
-                    WindowsControlLibrary.Misc.Toolkit.Next(this);
+                    Toolkit.Next(this);
                     break;
                 case Keys.Return:
                     // Return opens the dialog only while enabled. Protection is checked inside
@@ -135,7 +135,7 @@ namespace WindowsControlLibrary.SpecialControls
                     break;
                 // Shift+Enter moves focus backwards, the reverse of Return.
                 case Keys.Enter | Keys.Shift:
-                    WindowsControlLibrary.Misc.Toolkit.Prev(this);
+                    Toolkit.Prev(this);
                     break;
                 default:
                     return base.ProcessCmdKey(ref msg, keyData);

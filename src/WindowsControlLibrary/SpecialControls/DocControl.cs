@@ -1346,7 +1346,7 @@ namespace WindowsControlLibrary.SpecialControls
             this.pcname = new System.Windows.Forms.ColumnHeader();
             this.destinationpath = new System.Windows.Forms.ColumnHeader();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.lvDateien = new WindowsControlLibrary.SpecialControls.EditableListView();
+            this.lvDateien = new WindowsControlLibrary.EditableListView();
             this.splitter2 = new WindowsControlLibrary.SpecialControls.FenvitoSplitter();
             this.dtv = new WindowsControlLibrary.SpecialControls.DirectoryTreeView(this.components);
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
@@ -1446,7 +1446,7 @@ namespace WindowsControlLibrary.SpecialControls
             this.lvDateien.FullRowSelect = true;
             this.lvDateien.GridLines = true;
             this.lvDateien.HideSelection = false;
-            this.lvDateien.ItemActivateAktion = WindowsControlLibrary.SpecialControls.ItemActivateAktion.Beabeiten;
+            this.lvDateien.ItemActivateAktion = WindowsControlLibrary.ItemActivateAktion.Beabeiten;
             this.lvDateien.Location = new System.Drawing.Point(132, 0);
             this.lvDateien.Name = "lvDateien";
             this.lvDateien.Protected = false;
@@ -1454,12 +1454,12 @@ namespace WindowsControlLibrary.SpecialControls
             this.lvDateien.TabIndex = 2;
             this.lvDateien.UseCompatibleStateImageBehavior = false;
             this.lvDateien.View = System.Windows.Forms.View.Details;
-            this.lvDateien.ItemLöschen += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(this.lvDateien_ItemLöschen);
-            this.lvDateien.ItemHinzufügen += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(this.lvDateien_ItemHinzufügen);
+            this.lvDateien.ItemLöschen += new WindowsControlLibrary.ListViewEditEventHandler(this.lvDateien_ItemLöschen);
+            this.lvDateien.ItemHinzufügen += new WindowsControlLibrary.ListViewEditEventHandler(this.lvDateien_ItemHinzufügen);
             this.lvDateien.ItemActivate += new System.EventHandler(this.lvDateien_ItemActivate);
             this.lvDateien.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvDateien_DragDrop);
             this.lvDateien.SelectedIndexChanged += new System.EventHandler(this.lvDateien_SelectedIndexChanged);
-            this.lvDateien.ItemBearbeiten += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(this.lvDateien_ItemBearbeiten);
+            this.lvDateien.ItemBearbeiten += new WindowsControlLibrary.ListViewEditEventHandler(this.lvDateien_ItemBearbeiten);
             this.lvDateien.DragEnter += new System.Windows.Forms.DragEventHandler(this.lvDateien_DragEnter);
             // 
             // splitter2

@@ -4,6 +4,7 @@ using System.Diagnostics;
 
 using DatabaseLibrary;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary;
 
 namespace WindowsControlLibrary.SpecialControls {

@@ -6,6 +6,7 @@ using DatabaseLibrary.JSON;
 using LicenseLibrary;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WindowsControlLibrary.BaseControls;
@@ -368,7 +369,7 @@ namespace WindowsControlLibrary.SpecialControls
             if (this.autoInc)
             {
               p.InsertFirst(new Parameter(AbfrageID, null));
-              dbConn.InsertValues_ID(Tabelle, (Parameter[])p);
+              this.id = dbConn.InsertValues_ID(Tabelle, (Parameter[])p);
             }
             else
             {
@@ -875,6 +876,13 @@ namespace WindowsControlLibrary.SpecialControls
     protected System.Windows.Forms.MenuItem miLöschen;
     protected internal int id = 0;
     protected internal string description = "";
+
+    // The source of the list under the names the edit dialogs (ComboContentEdit,
+    // TitelComboContentEdit) read.
+    internal string table => Tabelle;
+    internal string idCol => AbfrageID;
+    internal string textCol => Abfragespalte;
+    internal string appendix => Where;
     protected ErrorProvider errorProvider1;
     private System.ComponentModel.IContainer components;
     public System.Windows.Forms.ContextMenu contextMenu1;

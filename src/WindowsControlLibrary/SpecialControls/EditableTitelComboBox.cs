@@ -34,7 +34,7 @@ namespace WindowsControlLibrary.SpecialControls {
 				}
 				return true;
 			} catch (DatabaseLibrary.Base.FenvitoDuplicateEntryException) {
-				Misc.FenvitoEvents.Notification(Globalization.Sprachtools.Translate("Es existiert bereits ein Eintrag mit diesem Namen."));
+				FenvitoEvents.Notification(Globalization.Sprachtools.Translate("Es existiert bereits ein Eintrag mit diesem Namen."));
 				return false;
 			}
 		}

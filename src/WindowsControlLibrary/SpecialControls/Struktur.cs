@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using DatabaseLibrary;
 using Fenvito.Globalization;
 

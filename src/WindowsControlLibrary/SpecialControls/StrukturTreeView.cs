@@ -8,6 +8,7 @@ using Fenvito;
 using WindowsControlLibrary.SpecialControls;
 using Fenvito.Globalization;
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary.SpecialControls
 {

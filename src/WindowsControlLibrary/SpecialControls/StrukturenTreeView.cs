@@ -10,6 +10,7 @@ using DatabaseLibrary.Db_Access;
 using DatabaseLibrary.Db_Access.Base;
 
 using Benutzerverwaltung;
+using WindowsControlLibrary.Benutzerverwaltung;
 using Fenvito.Globalization;
 
 namespace WindowsControlLibrary.SpecialControls

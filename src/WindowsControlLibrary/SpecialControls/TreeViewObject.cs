@@ -1,3 +1,5 @@
+using WindowsControlLibrary.Strukturen;
+
 namespace WindowsControlLibrary.SpecialControls
 {
 	/// <summary>

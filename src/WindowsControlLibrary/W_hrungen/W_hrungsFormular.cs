@@ -344,6 +344,11 @@ namespace WindowsControlLibrary.Währungen
 				{
 					neueKurse = new Hashtable();
 					string URL = "https://wechselkurse-euro.de/";
+					// The setting "Wechselkurse URL" points the download at another address.
+					using (Microsoft.Win32.RegistryKey rkUser = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(user.RegistryBasePath))
+					{
+						if (rkUser != null) URL = rkUser.GetValue("Wechselkurse URL", URL).ToString();
+					}
 					LeseDaten(URL);
 					ShowNewKurse(neueKurse);
 					tabKurse.Focus();

@@ -18,6 +18,8 @@ namespace Fenvito.Dal.Schema
         public readonly TableColumn bGesperrt;
         public readonly TableColumn aERechnungKolumbienCode;
         public readonly TableColumn aERechnungUNN20N21Code;
+        public readonly TableColumn aMatchCode;
+        public readonly TableColumn aMatchCode2;
         public PpseinheitTable(string alias) : base("ppseinheit", alias)
         {
 			EinheitID = new TableColumn(this, "EinheitID");
@@ -37,6 +39,8 @@ namespace Fenvito.Dal.Schema
 			// own unit code.
 			aERechnungKolumbienCode = new TableColumn(this, "aERechnungKolumbienCode");
 			aERechnungUNN20N21Code = new TableColumn(this, "aERechnungUNN20N21Code");
+			aMatchCode = new TableColumn(this, "aMatchCode");
+			aMatchCode2 = new TableColumn(this, "aMatchCode2");
         }
     }
 }

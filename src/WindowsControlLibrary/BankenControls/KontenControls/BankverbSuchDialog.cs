@@ -8,6 +8,7 @@ using WindowsControlLibrary.Misc;
 using WindowsControlLibrary.Änderungsverfolgung;
 using WindowsControlLibrary.SpecialControls;
 using CallaTia;
+using BankenModul;
 
 namespace WindowsControlLibrary.BankenControls.KontenControls
 {

@@ -51,9 +51,9 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 			kreditkartenSuchPanel1.Datenbankverbindung = dbConn;
 
 			kreditkartenSuchPanel1.KreditkartenListView.SelectedIndexChanged += new System.EventHandler(KreditkartenListView_SelectedIndexChanged);
-			kreditkartenSuchPanel1.KreditkartenListView.ItemBearbeiten += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(KreditkartenListView_ItemBearbeiten);
-			kreditkartenSuchPanel1.KreditkartenListView.ItemLöschen += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(KreditkartenListView_ItemLöschen);
-			kreditkartenSuchPanel1.KreditkartenListView.ItemHinzufügen += new WindowsControlLibrary.SpecialControls.ListViewEditEventHandler(KreditkartenListView_ItemHinzufügen);
+			kreditkartenSuchPanel1.KreditkartenListView.ItemBearbeiten += new WindowsControlLibrary.ListViewEditEventHandler(KreditkartenListView_ItemBearbeiten);
+			kreditkartenSuchPanel1.KreditkartenListView.ItemLöschen += new WindowsControlLibrary.ListViewEditEventHandler(KreditkartenListView_ItemLöschen);
+			kreditkartenSuchPanel1.KreditkartenListView.ItemHinzufügen += new WindowsControlLibrary.ListViewEditEventHandler(KreditkartenListView_ItemHinzufügen);
 
 			// Loading also selects and focuses the row marked as default.
 			kreditkartenSuchPanel1.LadenListView(kreditkarten.KreditkartenID);

@@ -142,7 +142,7 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 		private void InitializeComponent()
 		{
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.lvKreditkarten = new WindowsControlLibrary.SpecialControls.EditableListView();
+			this.lvKreditkarten = new WindowsControlLibrary.EditableListView();
 			this.chOrg = new System.Windows.Forms.ColumnHeader();
 			this.chIName = new System.Windows.Forms.ColumnHeader();
 			this.chNummer = new System.Windows.Forms.ColumnHeader();
@@ -177,7 +177,7 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 			this.lvKreditkarten.FullRowSelect = true;
 			this.lvKreditkarten.GridLines = true;
 			this.lvKreditkarten.HideSelection = false;
-			this.lvKreditkarten.ItemActivateAktion = WindowsControlLibrary.SpecialControls.ItemActivateAktion.Beabeiten;
+			this.lvKreditkarten.ItemActivateAktion = WindowsControlLibrary.ItemActivateAktion.Beabeiten;
 			this.lvKreditkarten.Location = new System.Drawing.Point(3, 17);
 			this.lvKreditkarten.Name = "lvKreditkarten";
 			this.lvKreditkarten.Protected = false;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,7 +11,7 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 	/// derived collections change what Add, Remove, Clear and Count mean. AddOptimiert collects
 	/// items, ShowAddedListViewItems puts them into the list in one step.
 	/// </summary>
-	public class ListViewItemsBase : IEnumerable
+	public class ListViewItemsBase : ICollection
 	{
 		protected IList list;
 		private readonly List<ListViewItem> pending = new List<ListViewItem>();
@@ -101,6 +102,21 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 		public IEnumerator GetEnumerator()
 		{
 			return list.GetEnumerator();
+		}
+
+		public void CopyTo(Array Array, int Index)
+		{
+			list.CopyTo(Array, Index);
+		}
+
+		public bool IsSynchronized
+		{
+			get { return false; }
+		}
+
+		public object SyncRoot
+		{
+			get { return list.SyncRoot; }
 		}
 	}
 }

@@ -493,7 +493,7 @@ namespace WindowsControlLibrary.Export.Excel
                 // property equals FenvitoColumnTypes.DATE. Without the property it keeps the full
                 // DateTime style. A value that cannot be unboxed to FenvitoColumnTypes makes this
                 // cast throw, which aborts the export.
-                string bezeichnung = ZpColTyp != null && (WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes)ZpColTyp == WindowsControlLibrary.BaseControls.ListViewControl.FenvitoColumnTypes.DATE ? "ShortDate" : "DateTime";
+                string bezeichnung = ZpColTyp != null && (WindowsControlLibrary.FenvitoColumnTypes)ZpColTyp == WindowsControlLibrary.FenvitoColumnTypes.DATE ? "ShortDate" : "DateTime";
 
                 if (gradzahligeZeile == false)
                 {

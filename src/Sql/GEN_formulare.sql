@@ -1,0 +1,5 @@
+TRUNCATE formulare;
+
+TRUNCATE formulartor_subrpt;
+
+TRUNCATE formulartor_obj;
