@@ -5,6 +5,7 @@ namespace BelegeModul
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using WindowsControlLibrary;
+	using WindowsControlLibrary.Belege;
 
 	/// <summary>
 	/// Summary description for StücklistenImportTypeControl.

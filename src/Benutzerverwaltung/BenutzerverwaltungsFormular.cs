@@ -210,9 +210,9 @@ namespace Benutzerverwaltung
 			}
 		}
 
-		DialogResult IBenutzerauswahl.ShowDialog()
+		DialogResult IBenutzerauswahl.ShowDialog(IWin32Window owner)
 		{
-			return ShowDialog();
+			return ShowDialog(owner);
 		}
 
 		#region DatenSatzPflege

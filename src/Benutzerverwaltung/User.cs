@@ -76,6 +76,13 @@ public class User : IDatensatz, IDatabaseRow
 		return new User(Current, int.Parse(id));
 	}
 	
+	/// <summary>The ID of the user with this user number; 0 when there is none.</summary>
+	public static int Exists(string usernummer)
+	{
+		string id = Current.Datenbankverbindung.gettext("SELECT UserID FROM "+Current.table+" WHERE aUserNummer=?", new Parameter("aUserNummer", usernummer));
+		return id == null ? 0 : int.Parse(id);
+	}
+
 	#endregion
 
 	#region Kopieren des aktuellen Benutzers
@@ -152,6 +159,7 @@ public class User : IDatensatz, IDatabaseRow
 		}
 
 		this.UpdateUser = UpdateUser;
+		primaryUser = true;
 
 		username = Username;
 
@@ -1567,6 +1575,11 @@ public class User : IDatensatz, IDatabaseRow
 		return Rolle != null && IsInRole(Rolle.LegacyName);
 	}
 
+	public bool IsInRole_FullAccess(Rolle Rolle)
+	{
+		return Rolle != null && IsInRole_FullAccess(Rolle.LegacyName);
+	}
+
 	public bool RolePermission(Rolle Rolle, RoleAccess ac)
 	{
 		return Rolle != null && RolePermission(Rolle.LegacyName, ac);
@@ -1797,8 +1810,73 @@ public class User : IDatensatz, IDatabaseRow
 	Sprache sprache = null;
 	public Sprache Sprache
 	{
-		get{ if (sprache == null) sprache = new Sprache(Konfig.SpracheID); return sprache;}
+		get{ if (sprache == null) sprache = new Sprache(CurrentSprachID); return sprache;}
 	}
+
+	/// <summary>The user's profile (window, list and colour settings, language of the profile).</summary>
+	public Profile Profile
+	{
+		get { if (profile == null) profile = new Profile(ID, this); return profile; }
+	}
+	Profile profile;
+
+	public int ProfileID
+	{
+		get { return Profile.ID; }
+	}
+
+	public FenvitoColorSet FenvitoColorSet
+	{
+		get { return Profile.FenvitoColorSet; }
+	}
+
+	/// <summary>
+	/// The mandant language the user works in (UserKonfig.SpracheID; read from the table while
+	/// the login still makes Konfig).
+	/// </summary>
+	public int CurrentSprachID
+	{
+		get
+		{
+			if (Konfig != null)
+				return Konfig.SpracheID;
+			string id = dbConn.gettext("SELECT SpracheID FROM UserKonfig WHERE UserID=" + ID);
+			return id == null ? 1 : Convert.ToInt32(id);
+		}
+	}
+
+	/// <summary>
+	/// ISO 639-2/B code of the user's language, from its row in mandantensprache (a Sprache reads
+	/// it while it is being made).
+	/// </summary>
+	public ISOcode ISO639_2B
+	{
+		get
+		{
+			int id = CurrentSprachID;
+			if (id != isoSprachID)
+			{
+				string code = dbConn.gettext("SELECT ISO639_2B FROM mandantensprache WHERE MandantenspracheID=" + id);
+				iso = code == null || code == "ger" ? ISOcode.GER : new ISOcode(code);
+				isoSprachID = id;
+			}
+			return iso;
+		}
+	}
+	ISOcode iso;
+	int isoSprachID = -1;
+
+	public string CultureName
+	{
+		get { return dbConn.gettext("SELECT aCultureName FROM mandantensprache WHERE MandantenspracheID=" + CurrentSprachID); }
+	}
+
+	/// <summary>The user object of a login (not one loaded to be shown or edited).</summary>
+	public bool PrimaryUser
+	{
+		get { return primaryUser; }
+	}
+	bool primaryUser;
 
 	public void ReloadSprache ()
 	{
@@ -2022,6 +2100,12 @@ public class User : IDatensatz, IDatabaseRow
 	}
 
 	public string Mail
+	{
+		get { return mail; }
+		set { mail = value; }
+	}
+
+	public string EMail
 	{
 		get { return mail; }
 		set { mail = value; }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace DatabaseLibrary
@@ -98,6 +99,45 @@ namespace DatabaseLibrary
 
 		public void Dispose()
 		{
+		}
+	}
+
+	/// <summary>
+	/// A transaction level for a using block: Isolate begins it, Dispose commits it unless
+	/// Rollback was called.
+	/// </summary>
+	public sealed class TransactionWrapper : IDisposable
+	{
+		private readonly DB_Connection conn;
+		private bool done;
+
+		private TransactionWrapper(DB_Connection conn)
+		{
+			this.conn = conn;
+			conn.BeginTransaction();
+		}
+
+		public static TransactionWrapper Isolate(DB_Connection conn)
+		{
+			return new TransactionWrapper(conn);
+		}
+
+		public void Rollback()
+		{
+			if (!this.done)
+			{
+				this.done = true;
+				this.conn.Rollback();
+			}
+		}
+
+		public void Dispose()
+		{
+			if (!this.done)
+			{
+				this.done = true;
+				this.conn.Commit();
+			}
 		}
 	}
 }

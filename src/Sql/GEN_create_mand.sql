@@ -32,11 +32,11 @@ CREATE TABLE `user` (
   `CurrentPort` INT,
   `bEingeloggt` TINYINT DEFAULT 0,
   `dateEingeloggt` DATETIME,
-  `Rechte_UsrGrpMnd` INT,
+  `Rechte_UsrGrpMnd` INT NOT NULL DEFAULT 0,
   `MenuVersID` INT,
   `MenuBitArray` BLOB,
   `blobRollenRechte` LONGBLOB,
-  `logins` INT,
+  `logins` INT NOT NULL DEFAULT 0,
   `eTyp` INT,
   `aSMTP_User` VARCHAR(255),
   `blobSMTP_Password` LONGBLOB,
@@ -85,7 +85,7 @@ CREATE TABLE `dbverbindungen` (
   `Ticks` BIGINT,
   `dateLogin` DATETIME,
   `dateLogout` DATETIME,
-  `UID` INT,
+  `UID` VARCHAR(64),
   `aComment` VARCHAR(255),
   `MandantenspracheID` INT,
   PRIMARY KEY (`ConnID`)
@@ -108,6 +108,7 @@ CREATE TABLE `userkonfig` (
   `txtBgrdColor` INT,
   `protColor` INT,
   `blobFarbsatz` LONGBLOB,
+  `aEmailSignatur` TEXT,
   PRIMARY KEY (`UserID`)
 ) ENGINE=InnoDB;
 
@@ -118,7 +119,7 @@ CREATE TABLE `menuliste` (
 ) ENGINE=InnoDB;
 
 CREATE TABLE `userwindows` (
-  `ProfileID` INT NOT NULL,
+  `ProfileID` INT,
   `ProgrammModulID` INT,
   `SuchDialog` INT,
   `XPos` INT,
@@ -127,16 +128,16 @@ CREATE TABLE `userwindows` (
   `Height` INT,
   `WindowState` INT,
   `UserID` INT,
-  PRIMARY KEY (`ProfileID`)
+  KEY (`UserID`, `ProgrammModulID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `usereinstellungen` (
-  `SettingsKeyID` INT NOT NULL,
+  `SettingsKeyID` INT,
   `ProgrammModulID` INT,
   `Value` TEXT,
   `ProfileID` INT,
   `UserID` INT,
-  PRIMARY KEY (`SettingsKeyID`)
+  KEY (`UserID`, `SettingsKeyID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `settingskey` (
@@ -833,6 +834,131 @@ CREATE TABLE `einheithistoryzuordnung` (
   PRIMARY KEY (`HistoryID`,`EinheitID`)
 ) ENGINE=InnoDB;
 
+-- The link tables of the other modules with a change history, and the columns of their records
+-- that the change overview shows (History.GetHistoryQuery).
+CREATE TABLE `artikelhistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `ArtikelID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`ArtikelID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `lieferantenartikelhistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `LieferantenartikelID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`LieferantenartikelID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `beleghistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `BelegID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`BelegID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `aufgabenhistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `AufgabenID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`AufgabenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `geschaeftspartnerhistoriezuordnung` (
+  `HistoryID` INT NOT NULL,
+  `GeschaeftspartnerID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`GeschaeftspartnerID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `stuecklistenhistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `StuecklisteID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`StuecklisteID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `inventurhistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `InventurID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`InventurID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `sendunghistoryzuordnung` (
+  `HistoryID` INT NOT NULL,
+  `SendungID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`SendungID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `projekthistoriezuordnung` (
+  `HistoryID` INT NOT NULL,
+  `ProjektID` INT NOT NULL,
+  PRIMARY KEY (`HistoryID`,`ProjektID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `varianten` (
+  `VariantenID` INT NOT NULL AUTO_INCREMENT,
+  `aArtikelNummer` VARCHAR(255),
+  PRIMARY KEY (`VariantenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `lieferantenartikelstamm` (
+  `LieferantenArtikelstammID` INT NOT NULL AUTO_INCREMENT,
+  `VariantenID` INT,
+  `aBestellnummer` VARCHAR(255),
+  `WarengruppenID` INT,
+  PRIMARY KEY (`LieferantenArtikelstammID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `einkaufbeleg` (
+  `BelegID` INT NOT NULL AUTO_INCREMENT,
+  `BelegNummer` VARCHAR(255),
+  PRIMARY KEY (`BelegID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `aufgaben` (
+  `AufgabenID` INT NOT NULL AUTO_INCREMENT,
+  `AufgabenNummer` VARCHAR(255),
+  `KategorienID` INT,
+  PRIMARY KEY (`AufgabenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `kunden` (
+  `KundenID` INT NOT NULL AUTO_INCREMENT,
+  `Nummer` VARCHAR(255),
+  `TourID` INT,
+  PRIMARY KEY (`KundenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `stuecklisten` (
+  `StuecklistenID` INT NOT NULL AUTO_INCREMENT,
+  `aNummer` VARCHAR(255),
+  `GruppeID` INT,
+  PRIMARY KEY (`StuecklistenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `inventur` (
+  `InventurID` INT NOT NULL AUTO_INCREMENT,
+  PRIMARY KEY (`InventurID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `sendung` (
+  `SendungID` INT NOT NULL AUTO_INCREMENT,
+  PRIMARY KEY (`SendungID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `projekte` (
+  `ProjektID` INT NOT NULL AUTO_INCREMENT,
+  `aBezeichnung` VARCHAR(255),
+  PRIMARY KEY (`ProjektID`)
+) ENGINE=InnoDB;
+
+-- Settings kept in the database (GlobalRegistryHelper): per name and group, for all users (UserID NULL)
+-- or for one user.
+CREATE TABLE `globalregistry` (
+  `GlobalRegistryID` INT NOT NULL AUTO_INCREMENT,
+  `aName` VARCHAR(255),
+  `aValue` VARCHAR(255),
+  `eGroup` INT,
+  `UserID` INT,
+  `DateTimeChanged` DATETIME,
+  PRIMARY KEY (`GlobalRegistryID`)
+) ENGINE=InnoDB;
+
 CREATE TABLE `kategorien` (
   `KategorienID` INT NOT NULL AUTO_INCREMENT,
   `aBez` VARCHAR(255),
@@ -842,6 +968,57 @@ CREATE TABLE `kategorien` (
   `LieferantID` INT,
   `aFullSubPath` VARCHAR(255),
   PRIMARY KEY (`KategorienID`)
+) ENGINE=InnoDB;
+
+-- The records a category is assigned to (KategorienListe), and the tables that refer to categories.
+CREATE TABLE `ansprechpartnerkategorienzuordnung` (
+  `AnspID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`AnspID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `kundenkategorienzuordnung` (
+  `KundenID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`KundenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `artikelkategorienzuordnung` (
+  `BasisArtikelID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  `bStruktur` TINYINT DEFAULT 0,
+  KEY (`BasisArtikelID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `lieferantenartikelkategorienzuordnung` (
+  `LieferantenArtikelstammID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`LieferantenArtikelstammID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `staffeldefinitionkategorienzuordnung` (
+  `StaffeldefinitionID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`StaffeldefinitionID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `personalkategorienzuordnung` (
+  `PersonalID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`PersonalID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `stuecklistenkategorienzuordnung` (
+  `StuecklistenID` INT NOT NULL,
+  `KategorienID` INT NOT NULL,
+  KEY (`StuecklistenID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `rabatte` (
+  `RabattID` INT NOT NULL AUTO_INCREMENT,
+  `ArtikelKategorieID` INT,
+  `KundenKategorieID` INT,
+  PRIMARY KEY (`RabattID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `strukturtyp` (
@@ -1038,3 +1215,6 @@ INSERT INTO `strukturtyp` (`StrukturTypID`, `aBezeichnung`, `lft`, `rgt`, `root`
   (10, '{"ger":"PPSSt\\u00fcckliste"}', 1, 2, 10, 1),
   (11, '{"ger":"Arbeitsgang"}', 1, 2, 11, 1),
   (12, '{"ger":"Nutzungskategorien"}', 1, 2, 12, 1);
+-- The standard profile (protected) that a user without a profile of his own gets.
+INSERT INTO `profiles` (`ProfileID`, `aBezeichnung`, `bProtected`, `bDefault`, `UserID`, `MandSprachID`, `SearchDelay`, `dateCreated`) VALUES
+  (1, '{"ger":"Standard"}', 1, 0, 0, 1, 500, NOW());

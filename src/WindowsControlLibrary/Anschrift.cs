@@ -20,7 +20,7 @@ namespace WindowsControlLibrary
         internal DB_Connection dbConn;
         int anschriftID, landID, bundID;
         bool isnew;
-        private Fenvito.Änderungsverfolgung.History history;
+        private WindowsControlLibrary.Änderungsverfolgung.History history;
         /// <summary>
         /// Text fields are never null after CreateNew or a load; GetAsString and the formatting
         /// methods compare them against "" rather than checking for null.
@@ -34,8 +34,13 @@ namespace WindowsControlLibrary
         string oldAnschriftString;
 
         public int AnschriftID { get { return anschriftID; } }
-        public int LandID { get { return landID; } }
-        public int BundID { get { return bundID; } }
+        /// <summary>
+        /// Setting the country also sets the ID that Save writes (landidtemp); setting the state
+        /// takes over its name, by which Save finds the state again.
+        /// </summary>
+        public int LandID { get { return landID; } set { landID = landidtemp = value; } }
+        public int BundID { get { return bundID; } set { bundID = value; Bundesland = value > 0 ? new DataTableMap("bundesland", "BundID", "aBundname").GetName(value) : ""; } }
+        public string Landname { get { return Land; } }
 
         /// <summary>
         /// Appends with a single space, so calling this twice gives "Straße 12 12".
@@ -190,11 +195,11 @@ namespace WindowsControlLibrary
         /// Lädt Anschrift aus der Datenbank
         /// </summary>
         /// <param name="anschriftID"></param>
-        public Anschrift(int anschriftID, Fenvito.Änderungsverfolgung.History history)
+        public Anschrift(int anschriftID, WindowsControlLibrary.Änderungsverfolgung.History history)
             : this(anschriftID, history, User.Current)
         {
         }
-        public Anschrift(int anschriftID, Fenvito.Änderungsverfolgung.History history, User user)
+        public Anschrift(int anschriftID, WindowsControlLibrary.Änderungsverfolgung.History history, User user)
         {
             // A null user falls back to User.Current.
             this.user = user == null ? User.Current : user;

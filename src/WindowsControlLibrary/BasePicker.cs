@@ -348,7 +348,7 @@ namespace WindowsControlLibrary
 
 						// For this specific Win32 error, the search is retried exactly once after
 						// a forced garbage collection. Any other error is rethrown.
-						GC_Support.ForceGC();
+						Misc.GC_Support.ForceGC();
 						Suchen();
 					}
 					else

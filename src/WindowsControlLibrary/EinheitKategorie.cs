@@ -93,5 +93,11 @@ namespace WindowsControlLibrary
         /// Sonstiges
         /// </summary>
         public static EinheitKategorie Sonstige = new EinheitKategorie(7, "Sonstige");
+
+        /// <summary>
+        /// Die Kategorien, in denen ein Wert auch ohne Einheit angegeben werden kann
+        /// </summary>
+        public static readonly System.Collections.Generic.List<EinheitKategorie> LeereEinheitZulässig =
+            new System.Collections.Generic.List<EinheitKategorie> { Sonstige };
     }
 }

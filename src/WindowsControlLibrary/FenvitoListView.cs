@@ -22,6 +22,7 @@ using Microsoft.Win32;
 using Dokumentenverwaltung;
 
 using WindowsControlLibrary.Interop;
+using WindowsControlLibrary.SpecialControls.Einheiten;
 
 
 namespace WindowsControlLibrary
@@ -1828,7 +1829,7 @@ namespace WindowsControlLibrary
 		#endregion SortBy
 
 		#region SetColumnTypes
-		virtual public void SetColumnTypes(FenvitoColumnTypes[] typeArray)
+		virtual public void SetColumnTypes(params FenvitoColumnTypes[] typeArray)
 		{
 			int n = Columns.Count;
 			if (typeArray.Length != n)

@@ -311,6 +311,13 @@ namespace WindowsControlLibrary
 			lvic_sid = new SelectedIndicesBase(new ArrayList());
 			lvic.LVItemCollChanged+=new LVItemCollChangedHandler(OnLVItemCollChanged);
 
+			if (monoHost)
+			{
+				base.VirtualMode = true;
+				RetrieveVirtualItem += OnRetrieveVirtualItem;
+				CacheVirtualItems += (s, e) => OnCacheHint(e.StartIndex, e.EndIndex);
+			}
+
 			if (columnHeaderContextMenu!=null && columnHeaderContextMenu.MenuItems!=null)
 				for (int i=columnHeaderContextMenu.MenuItems.Count-1;i>=0;i--)
 					if (columnHeaderContextMenu.MenuItems[i].Text=="Spalten automatisch anpassen") {
@@ -402,6 +409,7 @@ namespace WindowsControlLibrary
 			}
 
 		public void SelectItem(int index, bool selected) {
+			if (monoHost) { MonoSetItemState(index, selected, null); return; }
 			IntPtr pItem = IntPtr.Zero;
 			try {
 				int state = (selected ? LVIS.SELECTED : 0);
@@ -428,6 +436,7 @@ namespace WindowsControlLibrary
 			}
 
 		public void FocusItem(int index, bool focused) {
+			if (monoHost) { MonoSetItemState(index, null, focused); return; }
 			IntPtr pItem = IntPtr.Zero;
 			try {
 				int state = (focused ? LVIS.FOCUSED : 0);
@@ -454,6 +463,7 @@ namespace WindowsControlLibrary
 			}
 
 		private void SetVirtualItemCount() {
+			if (monoHost) { base.VirtualListSize = itemCount; return; }
 			WindowsFunction.SendMessage(this.Handle, LVM2.SETITEMCOUNT, itemCount, 0);
 			}
 
@@ -732,6 +742,7 @@ namespace WindowsControlLibrary
 
 		public override void EnsureVisible(int Index)
 		{
+			if (monoHost) { ((ListView)this).EnsureVisible(Index); return; }
 			WindowsFunction.SendMessage(this.Handle,(int)LVMCodes.ENSUREVISIBLE,Index,0);
 		}
 
@@ -902,7 +913,7 @@ namespace WindowsControlLibrary
 				int offset=s.Length-20;
 				offset=s.IndexOf("LIMIT",offset<0 ? 0 : offset,StringComparison.OrdinalIgnoreCase);
 				if (offset!=-1) s=s.Remove(offset);
-				s+=dbConn.Functions.Limit(iFrom, maxRange);
+				s+=dbConn.Functions.Limit(maxRange, iFrom);
 				}
 			else
 				{
@@ -1155,7 +1166,7 @@ namespace WindowsControlLibrary
 				int offset=s.Length-20;
 				offset=s.IndexOf("LIMIT",offset<0 ? 0 : offset,StringComparison.OrdinalIgnoreCase);
 				if (offset!=-1) s=s.Remove(offset);
-				s+=dbConn.Functions.Limit(start, maxRange);
+				s+=dbConn.Functions.Limit(maxRange, start);
 				}
 			else
 				s="FETCH ABSOLUTE "+start.ToString()+" FROM "+dbCursor;
@@ -1226,6 +1237,7 @@ namespace WindowsControlLibrary
 			lvitem.mask=(int) LVIF.STATE;
 			lvitem.state=State ? LVIS.FOCUSED : 0;
 			lvitem.stateMask=LVIS.FOCUSED;
+			if (monoHost) { MonoSetItemState(index, null, State); return; }
 			SendMessage(this.Handle,(int)LVM2.SETITEMSTATE,index,ref lvitem);
 			}
 
@@ -1241,6 +1253,7 @@ namespace WindowsControlLibrary
 			lvitem.mask=(int) LVIF.STATE;
 			lvitem.state=State ? LVIS.SELECTED : 0;
 			lvitem.stateMask=LVIS.SELECTED;
+			if (monoHost) { MonoSetItemState(index, State, null); return; }
 			SendMessage(this.Handle,(int)LVM2.SETITEMSTATE,index,ref lvitem);
 			}
 
@@ -1256,6 +1269,7 @@ namespace WindowsControlLibrary
 			lvitem.mask=(int) LVIF.STATE;
 			lvitem.state=(State ? LVIS.SELECTED : 0) | (State ? LVIS.FOCUSED : 0);
 			lvitem.stateMask=LVIS.SELECTED | LVIS.FOCUSED;
+			if (monoHost) { MonoSetItemState(index, State, State); return; }
 			SendMessage(this.Handle,(int)LVM2.SETITEMSTATE,index,ref lvitem);
 			}
 
@@ -1779,7 +1793,7 @@ namespace WindowsControlLibrary
 			int oldIndex=SelectedIndices[0];
 
 			// Page size is the client height divided by the height of the first row.
-			int rows=this.ClientSize.Height/Items[0].Bounds.Height;
+			int rows=this.ClientSize.Height/ZeilenHöhe;
 			int newIndex=oldIndex-rows;
 			if (newIndex<0) newIndex=0;
 			SetFocusSelection(lvic[newIndex],true);
@@ -1798,7 +1812,7 @@ namespace WindowsControlLibrary
 
 			int oldIndex=SelectedIndices[0];
 
-			int rows=this.ClientSize.Height/Items[0].Bounds.Height;
+			int rows=this.ClientSize.Height/ZeilenHöhe;
 			int newIndex=oldIndex+rows;
 			if (newIndex>=Items.Count) newIndex=Items.Count-1;
 			SetFocusSelection(lvic[newIndex],true);
@@ -1806,6 +1820,113 @@ namespace WindowsControlLibrary
 		}
 
         #endregion
+
+		#region Mono
+
+		// Under Mono the list is a managed control that neither knows LVS_OWNERDATA nor sends the
+		// LVN_* notices; there the list runs in VirtualMode and the same handlers are fed from its
+		// events.
+		private static readonly bool monoHost = Type.GetType("Mono.Runtime") != null;
+		private bool monoSetzt;
+		private int monoSync;
+
+		private int ZeilenHöhe
+		{
+			get { return monoHost ? ((ListView)this).Items[0].Bounds.Height : Items[0].Bounds.Height; }
+		}
+
+		/// <summary>
+		/// Mono's counterpart of LVN_GETDISPINFO: the row with the texts and the image of the cache.
+		/// </summary>
+		private void OnRetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
+		{
+			int item = e.ItemIndex;
+			int sit = item - minCache;
+			if (item < maxResults && (minCache == -1 || sit < 0 || sit >= item_list.Length || item_list[sit] == null))
+				OnCacheHint(item, Math.Min(maxResults - 1, item + minSrchLen));
+
+			string[] texte = new string[Math.Max(1, Columns.Count)];
+			for (int i = 0; i < texte.Length; i++)
+			{
+				string text;
+				if (QueryItemText == null)
+					OnQueryItemText(item, i, out text);
+				else
+					QueryItemText(item, i, out text);
+				texte[i] = text ?? "";
+			}
+			ListViewItem lvi = new ListViewItem(texte);
+			int image;
+			if (QueryItemImage == null)
+				OnQueryItemImage(item, 0, out image);
+			else
+				QueryItemImage(item, 0, out image);
+			lvi.ImageIndex = image;
+			e.Item = lvi;
+		}
+
+		/// <summary>
+		/// Sets selection and focus of a row (-1: all rows) in Mono's list, as LVM_SETITEMSTATE does.
+		/// </summary>
+		private void MonoSetItemState(int index, bool? selected, bool? focused)
+		{
+			ListView lv = this;
+			monoSetzt = true;
+			try
+			{
+				if (index == -1)
+				{
+					if (selected == false) lv.SelectedIndices.Clear();
+				}
+				else if (index < ItemCount)
+				{
+					ListViewItem lvi = lv.Items[index];
+					if (selected.HasValue) lvi.Selected = selected.Value;
+					if (focused.HasValue) lvi.Focused = focused.Value;
+				}
+			}
+			finally
+			{
+				monoSetzt = false;
+			}
+			MonoItemChanged();
+		}
+
+		/// <summary>
+		/// Mono's counterpart of LVN_ITEMCHANGED: hands the selected and focused row to OnItemChanged.
+		/// </summary>
+		private void MonoItemChanged()
+		{
+			ListView lv = this;
+			int selIdx = lv.SelectedIndices.Count > 0 ? lv.SelectedIndices[0] : -1;
+			int focIdx = lv.FocusedItem != null ? lv.FocusedItem.Index : -1;
+			NMLISTVIEW nm = new NMLISTVIEW();
+			nm.iItem = selIdx != -1 ? selIdx : focIdx;
+			nm.uNewState = (uint) ((nm.iItem != -1 && nm.iItem == focIdx ? 1 : 0) | (selIdx != -1 ? 2 : 0));
+			monoSync++;
+			try
+			{
+				OnItemChanged(ref nm);
+			}
+			finally
+			{
+				monoSync--;
+			}
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			if (monoHost)
+			{
+				// The changes of Mono's list itself are mirrored first; they reach the handlers
+				// through OnItemChanged.
+				if (monoSetzt) return;
+				if (monoSync == 0) { MonoItemChanged(); return; }
+			}
+			base.OnSelectedIndexChanged(e);
+		}
+
+		#endregion
 
 		#region Zugriff via Reflection
 
@@ -1816,8 +1937,9 @@ namespace WindowsControlLibrary
 		private static FieldInfo fiItemCount = tListView.GetField("itemCount", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		private static FieldInfo fiText = tListViewSubItem.GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
-		private static FieldInfo fiListView = tListViewItem.GetField("listView", BindingFlags.NonPublic | BindingFlags.Instance);
-		private static FieldInfo fiLastIndex = tListViewItem.GetField("lastIndex", BindingFlags.NonPublic | BindingFlags.Instance);
+		// The names under Mono: owner and display_index.
+		private static FieldInfo fiListView = tListViewItem.GetField("listView", BindingFlags.NonPublic | BindingFlags.Instance) ?? tListViewItem.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+		private static FieldInfo fiLastIndex = tListViewItem.GetField("lastIndex", BindingFlags.NonPublic | BindingFlags.Instance) ?? tListViewItem.GetField("display_index", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		#endregion
 	}

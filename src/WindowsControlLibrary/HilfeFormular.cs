@@ -18,6 +18,7 @@ namespace WindowsControlLibrary
     private Panel panel1;
     private Panel panel2;
     private HandBuchTyp hbt;
+    private Base.Helper.HandBuchTyp? handBuch;
     #region Constructor/Destructos
     protected override void Dispose(bool disposing)
     {
@@ -160,6 +161,29 @@ namespace WindowsControlLibrary
         this.label1.Visible = true;
       }
     }
+    /// <summary>
+    /// The manual of the newer base forms (Base.Helper.HilfeToolkit), which open the one manual
+    /// FENVITO_Avenue for every area.
+    /// </summary>
+    public HilfeFormular(Base.Helper.HandBuchTyp Hbt):this()
+    {
+      if(Hbt != Base.Helper.HandBuchTyp.FENVITO_Avenue)
+        throw new ArgumentOutOfRangeException("Hbt");
+      this.Location = new Point(16, 16);
+      this.Size = new Size(800, 600);
+      handBuch = Hbt;
+      string PathName = Application.StartupPath + "\\Handbuch FENVITO Avenue.pdf";
+      if(System.IO.File.Exists(PathName))
+      {
+        axAcroPDF1.LoadFile(PathName);
+        this.label1.Visible = false;
+      }
+      else
+      {
+        this.axAcroPDF1.Hide();
+        this.label1.Visible = true;
+      }
+    }
     public HilfeFormular(string PathName, string HandbuchTitel):this(PathName, HandbuchTitel, false)
     {}
     /// <summary>
@@ -242,6 +266,14 @@ namespace WindowsControlLibrary
       get
       {
         return hbt;
+      }
+    }
+    /// <summary>The manual type of the newer base forms, when the form was opened with one.</summary>
+    public Base.Helper.HandBuchTyp? HandBuch
+    {
+      get
+      {
+        return handBuch;
       }
     }
 

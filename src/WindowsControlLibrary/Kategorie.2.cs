@@ -5,7 +5,7 @@ using Fenvito.Globalization;
 using Fenvito.BusinessLogic;
 using Benutzerverwaltung;
 using WindowsControlLibrary.Benutzerverwaltung;
-using Fenvito.Änderungsverfolgung;
+using WindowsControlLibrary.Änderungsverfolgung;
 using DatabaseLibrary;
 using DatabaseLibrary.JSON;
 using WindowsControlLibrary.KategorienControls;
@@ -229,8 +229,15 @@ namespace WindowsControlLibrary
 		}
 
 		public void Remove(Kategorie k){
+			Remove(k, false);
+		}
+
+		/// <summary>
+		/// Artikelkategorie: the link table also holds structures (bStruktur=1), which stay.
+		/// </summary>
+		public void Remove(Kategorie k, bool Artikelkategorie){
 			Items.Remove(k);
-			User.Current.Datenbankverbindung.nonquery("delete from " + zwischentabelle + " where " + idcol + "=" + ID + " and KategorienID=" + k.KategorienID);
+			User.Current.Datenbankverbindung.nonquery("delete from " + zwischentabelle + " where " + idcol + "=" + ID + " and KategorienID=" + k.KategorienID + (Artikelkategorie ? " and bStruktur=0" : ""));
 			if (history != null)
 				history.LogItemGelöscht("Kategorie", k.FullPath, true);
 		}

@@ -34,7 +34,7 @@ namespace WindowsControlLibrary
 		/// </summary>
 		private int InternalIndex(int idx) { return idx - owner.ItemCount + list.Count; }
   
-		public System.Windows.Forms.ListViewItem this [int idx]
+		public override System.Windows.Forms.ListViewItem this [int idx]
 		{
 			get 
 			{

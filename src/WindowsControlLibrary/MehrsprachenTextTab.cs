@@ -8,6 +8,7 @@ using DatabaseLibrary;
 using Benutzerverwaltung;
 using WindowsControlLibrary.Benutzerverwaltung;
 using Fenvito.Globalization;
+using WindowsControlLibrary.SpecialControls;
 
 namespace WindowsControlLibrary
 {

@@ -37,7 +37,7 @@ namespace WindowsControlLibrary
 		public bool NoAutoFocus;
 		#endregion
 
-		private System.Windows.Forms.Timer suchTimer;
+		protected System.Windows.Forms.Timer suchTimer;
 		private System.ComponentModel.IContainer components;
 
 		#region Eigenschaften
@@ -221,8 +221,12 @@ namespace WindowsControlLibrary
 			if ( parent as ListView != null )
 			{
 				list.Add(parent);
-				FenvitoBaseForm frm = (FenvitoBaseForm)FindForm();
-				frm.RegisterListView((ListView)parent);
+				// The panel also serves the newer base forms (FenvitoBaseForm4).
+				Form frm = FindForm();
+				if (frm is FenvitoBaseForm)
+					((FenvitoBaseForm)frm).RegisterListView((ListView)parent);
+				else if (frm is Interfaces.IFenvitoBaseForm)
+					((Interfaces.IFenvitoBaseForm)frm).RegisterListView((ListView)parent);
 			}
 
 			Control[] arr = new Control[parent.Controls.Count];

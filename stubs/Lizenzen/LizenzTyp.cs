@@ -101,6 +101,13 @@ namespace CallaTia
 	}
 }
 
+/// <summary>Extended features that the code asks for by name (Lizenzen.CheckExtendedFeature).</summary>
+public enum LicFunktionsIndex
+{
+	/// <summary>Defining the units of measure of the system.</summary>
+	UnitDefinition = 99999
+}
+
 namespace CallaTia.Benutzerverwaltung
 {
 	/// <summary>Marks the mandant classes that the licence library accounts for.</summary>

@@ -68,6 +68,11 @@ namespace CallaTia
 			return false;
 		}
 
+		public static bool CheckExtendedFeature(LicFunktionsIndex Feature)
+		{
+			return CheckExtendedFeature((int)Feature);
+		}
+
 		public static int GetFeatureID(LizenzTyp Typ)
 		{
 			return unchecked((int)(uint)Typ);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Web.Script.Serialization;
 using WindowsControlLibrary.Globalization;
@@ -87,6 +88,28 @@ namespace DatabaseLibrary.JSON
 		public List<string> Values
 		{
 			get { return new List<string>(this.dict.Values); }
+		}
+
+		/// <summary>The languages that have a text.</summary>
+		public List<ISOcode> IsoCodeKeys
+		{
+			get { return this.dict.Keys.Select(k => new ISOcode(k)).ToList(); }
+		}
+
+		/// <summary>A text to show when the wanted language has none: the object's language, the Joker, German, else the first text.</summary>
+		public string GetTempString()
+		{
+			return GetString() ?? GetString(ISOcode.GER) ?? (this.dict.Count > 0 ? this.Values[0] : "");
+		}
+
+		/// <summary>
+		/// A LIKE pattern that finds the text as the whole text of the language (of any language
+		/// when lang is null) in a column holding ZJson objects.
+		/// </summary>
+		public static string SubSearchString(ISOcode lang, string text)
+		{
+			string t = (text ?? "").Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_");
+			return lang == null ? "%\"" + t + "\"%" : "%\"" + lang + "\":\"" + t + "\"%";
 		}
 
 		/// <summary>True when no language has a text.</summary>

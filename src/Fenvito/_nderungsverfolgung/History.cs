@@ -294,7 +294,7 @@ namespace Fenvito.Änderungsverfolgung
         /// </summary>
         public void Delete()
         {
-            Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery(
+            WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery(
                                "delete h, z from history h, " + Zuordnungstabelle.TableName +
                                " z where h.historyID=z." + historyFK.ColumnName +
                                " and z." + datensatzFK.ColumnName + "=?",
@@ -318,7 +318,7 @@ namespace Fenvito.Änderungsverfolgung
         {
             Dal.Schema.HistoryTable tblHistory = Dal.Schema.Tables.History;
             Dal.SelectQuery q = new Dal.SelectQuery();
-            q.Select(Benutzerverwaltung.User.Current.Datenbankverbindung.Functions.Count());
+            q.Select(WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.Functions.Count());
             q.From(tblHistory, Zuordnungstabelle);
             q.Where(DatensatzFK == aliasedHauptTabelle.PrimaryKey & tblHistory.PrimaryKey == HistoryFK
                 & tblHistory.aFeld == feldname);
@@ -351,7 +351,7 @@ namespace Fenvito.Änderungsverfolgung
             {
                 arrayList.Insert(0, entry);
             }
-            using (IDataReaderEx reader = Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx(q.QueryString))
+            using (IDataReaderEx reader = WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx(q.QueryString))
             {
                 while (reader.Read())
                 {
@@ -577,7 +577,7 @@ namespace Fenvito.Änderungsverfolgung
             // newest entries first.
             query = query + " order by " + tblHistory.HistoryID.ColumnName + " desc";
             ArrayList arrayList = new ArrayList();
-            using (IDataReaderEx reader = Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx(query))
+            using (IDataReaderEx reader = WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx(query))
             {
                 while (reader.Read())
                 {
@@ -599,10 +599,10 @@ namespace Fenvito.Änderungsverfolgung
         public static void CleanHistory(DateTime upto, HistoryModul modul)
         {
             if (modul == null)
-                Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery("delete from history where dateZeit<?",
+                WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery("delete from history where dateZeit<?",
                                                      new Parameter("dateZeit", upto));
             else
-                Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery(
+                WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery(
                     "delete from history where dateZeit<? and historyid IN (SELECT historyid FROM " + modul.Table.TableName +
                     ")", new Parameter("dateZeit", upto));
         }

@@ -2,10 +2,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WindowsControlLibrary;
-using Fenvito.Änderungsverfolgung;
 using Fenvito.Globalization;
 
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
 	public class HistoryAnzeigeDialog : FenvitoDialog
 	{
@@ -14,7 +13,7 @@ namespace Fenvito.Änderungsverfolgung
 
 		private void InitializeComponent()
 		{
-			this.ucHistory = new Fenvito.Änderungsverfolgung.HistoryControl();
+			this.ucHistory = new HistoryControl();
 			this.SuspendLayout();
 			// 
 			// ucHistory

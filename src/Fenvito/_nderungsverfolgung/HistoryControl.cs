@@ -5,9 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindowsControlLibrary;
 using Fenvito.Globalization;
-using Fenvito.Änderungsverfolgung;
 
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
 	public class HistoryControl : UserControl
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
 	/// <summary>
 	/// Ein Eintrag in der Änderungshistorie eines Datensatzes.
@@ -10,7 +10,7 @@ namespace Fenvito.Änderungsverfolgung
 		private int userID;
 		private ÄnderungsStatus status;
 		private History history;
-		private string ursprungsDatensatz;
+		private DatabaseLibrary.JSON.ZJson ursprungsDatensatz;
 		public string Bezeichnung;
 		public string Modul;
 		private string username = "";
@@ -38,7 +38,7 @@ namespace Fenvito.Änderungsverfolgung
 		/// ursprungsDatensatz, when set, replaces Wert on save (see GetSaveFields), e.g. to name
 		/// the record a copy was made from.
 		/// </summary>
-		internal HistoryEntry(DatabaseLibrary.Base.IDatensatz parent, History history, string ursprungsDatensatz)
+		internal HistoryEntry(DatabaseLibrary.Base.IDatensatz parent, History history, DatabaseLibrary.JSON.ZJson ursprungsDatensatz)
 			: this(parent, history)
 		{
 			this.ursprungsDatensatz = ursprungsDatensatz;
@@ -50,10 +50,10 @@ namespace Fenvito.Änderungsverfolgung
 			this.history = history;
 		}
 
-		protected override void CreateEntityParameter(Fenvito.Base.EntityParams parms)
+		protected override void CreateEntityParameter(WindowsControlLibrary.Base.Helper.EntityParams parms)
 		{
 			parms.Tabelle = Fenvito.Dal.Schema.Tables.History;
-			parms.EntityGeschlecht = Fenvito.Base.Geschlecht.Weiblich;
+			parms.EntityGeschlecht = WindowsControlLibrary.Base.Helper.Geschlecht.Weiblich;
 		}
 
 		protected override DatabaseLibrary.Parameter[] GetSaveFields()
@@ -61,7 +61,7 @@ namespace Fenvito.Änderungsverfolgung
 			return new DatabaseLibrary.Parameter[]
 			{
 				new DatabaseLibrary.Parameter("aFeld", Feld),
-				new DatabaseLibrary.Parameter("aWert", ursprungsDatensatz == null ? Wert : (Wert = ursprungsDatensatz)),
+				new DatabaseLibrary.Parameter("aWert", ursprungsDatensatz == null ? Wert : (Wert = ursprungsDatensatz.ToString())),
 				new DatabaseLibrary.Parameter("eStatus", status),
 				new DatabaseLibrary.Parameter("dateZeit", Zeit),
 				new DatabaseLibrary.Parameter("UserID", userID)

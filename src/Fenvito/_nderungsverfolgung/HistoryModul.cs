@@ -3,7 +3,7 @@ using DatabaseLibrary.Dal;
 using Fenvito.Dal;
 using Fenvito.Dal.Schema;
 
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
     /// <summary>
     /// Modules with change tracking; each pairs a fixed ID and display name with the table that
@@ -34,6 +34,7 @@ namespace Fenvito.Änderungsverfolgung
         public static readonly HistoryModul Versand = new HistoryModul(8, "Versand", Tables.Sendunghistoryzuordnung);
         public static readonly HistoryModul Einheit = new HistoryModul(9, "Einheiten", Tables.Einheithistoryzuordnung);
         public static readonly HistoryModul Projekt = new HistoryModul(10, "Projekt", Tables.Projekthistoriezuordnung);
+        public static readonly HistoryModul Lieferantenkatalog = new HistoryModul(11, "Lieferantenkatalog", Tables.Lieferantenartikelhistoryzuordnung);
         /// <summary>
         /// Hides the base lookups with typed versions; the casts require the base to return
         /// HistoryModul instances.

@@ -1,4 +1,4 @@
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
 	partial class ÄnderungsübersichtFormular
 	{

@@ -10,7 +10,7 @@ using WindowsControlLibrary.Benutzerverwaltung;
 
 using Fenvito.Globalization;
 
-namespace Fenvito.Änderungsverfolgung
+namespace WindowsControlLibrary.Änderungsverfolgung
 {
 	/// <summary>
 	/// Zusammenfassung für ÄnderungsübersichtFormular.

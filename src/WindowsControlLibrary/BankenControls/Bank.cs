@@ -15,9 +15,9 @@ namespace WindowsControlLibrary.BankenControls
     /// </summary>
     public class Bank : DatabaseLibrary.Base.IDatensatz, DatabaseLibrary.IDatabaseRow, DatabaseLibrary.Base.ILockableDatensatz
     {
-        private AnschriftControls.Anschrift anschrift;
+        private Anschrift anschrift;
 
-        public AnschriftControls.Anschrift Anschrift
+        public Anschrift Anschrift
         {
             get
             {
@@ -120,7 +120,7 @@ namespace WindowsControlLibrary.BankenControls
             try
             {
                 dbConn.BeginTransaction();
-                this.Anschrift = new AnschriftControls.Anschrift();
+                this.Anschrift = new Anschrift();
                 this.BankID = dbConn.NextAvailableID("Bank", "BankID");
                 dbConn.nonquery("INSERT INTO bank (BankId, AnschriftID) VALUES (" + BankID.ToString() + ", " + this.Anschrift.AnschriftID.ToString() + ")");
 
@@ -150,7 +150,7 @@ namespace WindowsControlLibrary.BankenControls
                 dbConn.BeginTransaction();
                 if (anschriftsave == true)
                 {
-                    this.Anschrift = new AnschriftControls.Anschrift();
+                    this.Anschrift = new Anschrift();
                 }
                 this.BankID = dbConn.NextAvailableID("bank", "BankID");
                 dbConn.nonquery("INSERT INTO bank (BankID,AnschriftID) VALUES (" + BankID.ToString() + "," + this.Anschrift.ID.ToString() + ")");
@@ -182,7 +182,7 @@ namespace WindowsControlLibrary.BankenControls
             this.telefon = bank.Telefon;
             this.ansprechpartner = bank.Ansprechpartner;
             this.swift = bank.Swift;
-            this.anschrift = new AnschriftControls.Anschrift(bank.Anschrift);
+            this.anschrift = new Anschrift(bank.Anschrift);
             this.rowVersionInfo = CreateRowVersionInfo();
         }
 
@@ -487,7 +487,7 @@ namespace WindowsControlLibrary.BankenControls
                     swift = row[8].ToString();
                     ansprechpartner = (string)row[9].ToString();
                     bbID =  row[10]==null ? 0 : Convert.ToInt32(row[10]);
-                    anschrift = new AnschriftControls.Anschrift(Convert.ToInt32(row[11]));
+                    anschrift = new Anschrift(Convert.ToInt32(row[11]));
                     // The locker is created anew, so any edit lock held through the previous
                     // locker is no longer tracked by this object.
                     rowVersionInfo = CreateRowVersionInfo();

@@ -5,36 +5,49 @@ namespace WindowsControlLibrary.Base
 {
 	/// <summary>
 	/// The base form of the newer screens with search panel and tab pages: everything it offers is
-	/// the one of FenvitoBaseForm4.
+	/// the one of FenvitoBaseForm4, but the OK, Abbrechen and Erweitern buttons stand on the form
+	/// itself, where the derived screens place and order them.
 	/// </summary>
 	public class FenvitoBaseForm2 : FenvitoBaseForm4
 	{
 		public FenvitoBaseForm2()
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(LizenzTyp Lizenztyp, string Role) : base(Lizenztyp, Role)
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(LizenzTyp Lizenztyp, Rolle Rolle) : base(Lizenztyp, Rolle)
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(LizenzTyp[] Lizenztypen, string Role) : base(Lizenztypen, Role)
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(LizenzTyp[] Lizenztypen, Rolle Rolle) : base(Lizenztypen, Rolle)
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(User User, LizenzTyp Lizenztyp, string Role) : base(User, Lizenztyp, Role)
 		{
+			KnöpfeAufsFormular();
 		}
 
 		public FenvitoBaseForm2(User User, LizenzTyp Lizenztyp, Rolle Rolle) : base(User, Lizenztyp, Rolle)
 		{
+			KnöpfeAufsFormular();
+		}
+	
+		private void KnöpfeAufsFormular()
+		{
+			Controls.AddRange(new System.Windows.Forms.Control[] { buErweitern, buOK, buAbbrechen });
 		}
 	}
 }

@@ -49,7 +49,7 @@ namespace WindowsControlLibrary.Base
                     hilfeForm.TopMost = false;
                 }
             }
-            catch (AxInterop.AcroPDFLib.AxAcroPDF.InvalidActiveXStateException icsex)
+            catch (AxHost.InvalidActiveXStateException icsex)
             {
                 MessageBox.Show(Sprachtools.Translate("Bitte installieren sie zur korrekten Anzeige der Hilfe den Adobe Acrobat Reader 7.\nDieser befindet sich auf der FENVITO Avenue Installations-CD oder kann über http://www.adobe.com kostenfrei bezogen werden.\n\n[ {0} ]", icsex.Message), Sprachtools.Translate(" Fehler beim Öffnen der Hilfe"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -157,7 +157,7 @@ namespace WindowsControlLibrary.Base
                     neueHilfeForm.TopMost = false;
                 }
             }
-            catch (AxInterop.AcroPDFLib.AxAcroPDF.InvalidActiveXStateException icsex)
+            catch (AxHost.InvalidActiveXStateException icsex)
             {
                 MessageBox.Show(Sprachtools.Translate("Bitte installieren sie zur korrekten Anzeige der Hilfe den Adobe Acrobat Reader 7.\nDieser befindet sich auf der FENVITO Avenue Installations-CD oder kann über http://www.adobe.com kostenfrei bezogen werden.\n\n[ {0} ]", icsex.Message), Sprachtools.Translate(" Fehler beim Öffnen der Hilfe"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

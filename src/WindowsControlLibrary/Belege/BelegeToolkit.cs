@@ -47,7 +47,7 @@ namespace WindowsControlLibrary.Belege
                     KurZ = Sprachtools.TranslateDom(Domain.Belege, "AU");
                     break;
 
-                case Belege.BelegTyp.Abrufauftrag:
+                case Belege.BelegTyp.AbrufAuftrag:
                     KurZ = Sprachtools.TranslateDom(Domain.Belege, "AA");
                     break;
 
@@ -215,7 +215,7 @@ namespace WindowsControlLibrary.Belege
                     return "AN";
                 case Belege.BelegTyp.Auftrag:
                     return "AU";
-                case Belege.BelegTyp.Abrufauftrag:
+                case Belege.BelegTyp.AbrufAuftrag:
                     return "AA";
                 case Belege.BelegTyp.Bestellung:
                     return "BE";

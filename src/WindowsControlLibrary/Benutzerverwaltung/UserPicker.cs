@@ -6,6 +6,7 @@ using System.ComponentModel;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
 using WindowsControlLibrary.Base;
+using Benutzerverwaltung;
 
 namespace WindowsControlLibrary.Benutzerverwaltung {
 	/// <summary>Auswahl für Kunden und Sachbearbeiter</summary>

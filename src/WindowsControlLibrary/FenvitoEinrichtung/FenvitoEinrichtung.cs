@@ -10,6 +10,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
     using WindowsControlLibrary.Benutzerverwaltung;
     using WindowsControlLibrary.Globalization;
     using WindowsControlLibrary.FenvitoEinrichtung.ImportExport;
+    using WindowsControlLibrary.ImportExport;
     using WindowsControlLibrary.RegistryHelper;
     using Fenvito.Dal.Schema;
 

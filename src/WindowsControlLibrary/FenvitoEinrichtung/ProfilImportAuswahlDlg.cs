@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
+using static WindowsControlLibrary.FenvitoEinrichtung.Profile;
 
 namespace WindowsControlLibrary.FenvitoEinrichtung
 {

@@ -429,13 +429,15 @@ namespace WindowsControlLibrary.FenvitoEinrichtung {
         /// </summary>
         [Flags]
         public enum ProfilKats {
+            None = 0,
             Signatur = 0x1,
             Farbtabelle = 0x2,
             ListviewcolumnIndices = 0x4,
             ListViewColumnSort = 0x8,
             TabcontrolOrder = 0x10,
             UserEinstellungen = 0x20,
-            UserWindows = 0x40
+            UserWindows = 0x40,
+            All = 0x7F
         }
 
         /// <summary>

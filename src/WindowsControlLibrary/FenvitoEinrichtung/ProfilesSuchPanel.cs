@@ -36,7 +36,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 
 		public GroupBox gbSuche;
 
-		public FenvitoTextBox tbSuche;
+		public WindowsControlLibrary.BaseControls.FenvitoTextBox tbSuche;
 
 		public FenvitoComboBox cobSuchArt;
 

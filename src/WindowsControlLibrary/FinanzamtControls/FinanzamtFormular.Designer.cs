@@ -27,7 +27,7 @@ namespace WindowsControlLibrary.FinanzamtControls
             this.laBez = new BaseControls.FenvitoLabel();
             this.laKontoNr = new BaseControls.FenvitoLabel();
             this.gbKontakt = new System.Windows.Forms.GroupBox();
-            this.tbWeb = new BaseControls.FenvitoTextBox();
+            this.tbWeb = new FenvitoTextBox();
             this.tbMail = new SpecialControls.EMailTextBox();
             this.tbFax = new BaseControls.FenvitoTextBox();
             this.tbTelefon = new BaseControls.FenvitoTextBox();
@@ -519,7 +519,7 @@ namespace WindowsControlLibrary.FinanzamtControls
         private BaseControls.FenvitoLabel laWeb;
         private BaseControls.FenvitoLabel laEmail;
         private SpecialControls.EMailTextBox tbMail;
-        private BaseControls.FenvitoTextBox tbWeb;
+        private FenvitoTextBox tbWeb;
         private BaseControls.FenvitoTextBox tbOrt;
         private BaseControls.FenvitoLabel laPostfach;
         private BaseControls.FenvitoTextBox tbPostfach;

@@ -127,7 +127,7 @@ namespace WindowsControlLibrary.FinanzamtControls
                         UpdateButtons();
                     }
                     catch (ApplicationException exc) {
-                        misc.FenvitoEvents.Notification(exc);
+                        FenvitoEvents.Notification(exc);
                     }
                 }
             }
@@ -189,7 +189,7 @@ namespace WindowsControlLibrary.FinanzamtControls
                 UpdateButtons();
             }
             catch (ApplicationException exc) {
-                misc.FenvitoEvents.Notification(exc);
+                FenvitoEvents.Notification(exc);
             }
         }
 
@@ -218,7 +218,7 @@ namespace WindowsControlLibrary.FinanzamtControls
                 inserting = false;
             }
             catch (ApplicationException exc) {
-                misc.FenvitoEvents.Notification(exc);
+                FenvitoEvents.Notification(exc);
                 return false;
             }
 
@@ -247,7 +247,7 @@ namespace WindowsControlLibrary.FinanzamtControls
                         ucSuchPanel.FinanzamtListview.DeleteItem(finanzamt.ID);
                     }
                     catch (ApplicationException) {
-                        misc.FenvitoEvents.Notification(sprache.Sprachtools.Translate("Das Finanzamt konnte nicht gelöscht werden."));
+                        FenvitoEvents.Notification(sprache.Sprachtools.Translate("Das Finanzamt konnte nicht gelöscht werden."));
                     }
                 }
             }

@@ -809,7 +809,13 @@ namespace WindowsControlLibrary.Globalization
             int ende = 26;
             // The page is fetched before the empty-text check, so even an empty Text costs one web
             // request.
-            inputText = getHTML("https://translate.google.com/m?hl=de&sl=" +
+            // The setting "Übersetzer URL" points the request at another address.
+            string url = "https://translate.google.com/m";
+            using (Microsoft.Win32.RegistryKey rkUser = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(User.Current.RegistryBasePath))
+            {
+                if (rkUser != null) url = rkUser.GetValue("Übersetzer URL", url).ToString();
+            }
+            inputText = getHTML(url + "?hl=de&sl=" +
                 SpracheFuerGoogleUebersetzer(OrigSprache) + "&tl=" + SpracheFuerGoogleUebersetzer(FRSprache) +
                 "&ie=UTF-8&prev=_m&q=" + Text);
 

@@ -10,5 +10,10 @@ namespace WindowsControlLibrary
 		{
 			return Globalization.Sprachtools.Translate(Key);
 		}
+
+		public static string Translate(this string Key, params object[] Variablen)
+		{
+			return Globalization.Sprachtools.Translate(Key, Variablen);
+		}
 	}
 }

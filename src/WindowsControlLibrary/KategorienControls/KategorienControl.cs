@@ -21,7 +21,7 @@ namespace WindowsControlLibrary.KategorienControls
         private string suchText = "";
 
         private System.ComponentModel.IContainer components;
-        private FenvitoTextBox tbSuche;
+        private WindowsControlLibrary.BaseControls.FenvitoTextBox tbSuche;
         private FenvitoButton buNext;
         public KategorienTreeView tvGrouptree;
         private System.Windows.Forms.Label label1;

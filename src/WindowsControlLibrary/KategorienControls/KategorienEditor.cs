@@ -283,7 +283,7 @@ namespace WindowsControlLibrary.KategorienControls
 				if ( e.KeyCode == FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Neu) )
 				{
 					e.Handled = true;
-					lvKundengruppen.InsertNode(Kategorie.NeuerStamm, kategorienTyp);
+					lvKundengruppen.InsertNode(Kategorie.NeuerStamm, kategorienTyp.ID);
 				}
 			else
 					if ( e.KeyCode == Keys.Delete )
@@ -327,7 +327,7 @@ namespace WindowsControlLibrary.KategorienControls
 			}
 			else
 			{
-				lvKundengruppen.InsertNode(Kategorie.NeuerStamm, kategorienTyp);
+				lvKundengruppen.InsertNode(Kategorie.NeuerStamm, kategorienTyp.ID);
 			}
 		}
 

@@ -439,7 +439,7 @@ namespace WindowsControlLibrary.KategorienControls
                 }
                 catch (ApplicationException ex)
                 {
-                    WindowsControlLibrary.Misc.FenvitoEvents.Notification(ex);
+                    WindowsControlLibrary.FenvitoEvents.Notification(ex);
                     // In the Struktur branch the edit is not cancelled. The rejected label stays
                     // while editing restarts.
                     e.Node.BeginEdit();
@@ -463,7 +463,7 @@ namespace WindowsControlLibrary.KategorienControls
                 }
                 catch (ApplicationException ex)
                 {
-                    WindowsControlLibrary.Misc.FenvitoEvents.Notification(ex);
+                    WindowsControlLibrary.FenvitoEvents.Notification(ex);
                     // Cancels the edit and puts back the stored name, then reopens editing so the
                     // user can retry.
                     e.CancelEdit = true;
@@ -505,7 +505,7 @@ namespace WindowsControlLibrary.KategorienControls
             }
             catch (FenvitoConstraintException)
             {
-                WindowsControlLibrary.Misc.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie kann nicht gelöscht werden, da sie bereits verwendet wird."));
+                WindowsControlLibrary.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie kann nicht gelöscht werden, da sie bereits verwendet wird."));
             }
 
             return false;
@@ -564,11 +564,11 @@ namespace WindowsControlLibrary.KategorienControls
         /// </summary>
         /// <param name="bez">Bezeichnung bzw. Name der Kategorie.</param>
         /// <param name="parentID">PK der die vorhandene Kategorie.</param>
-        public void InsertNode(String bez, int parentID , bool struktur)
+        public void InsertNode(String bez, int parentID , bool strukturkat)
         {
             try
             {
-                if (struktur)
+                if (strukturkat)
                 {
                     Struktur k = new Struktur(user, parentID);
                     TreeNode node = new TreeNode(bez);
@@ -605,7 +605,7 @@ namespace WindowsControlLibrary.KategorienControls
             }
             catch
             {
-                WindowsControlLibrary.Misc.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
+                WindowsControlLibrary.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
             }
         }
 
@@ -650,17 +650,17 @@ namespace WindowsControlLibrary.KategorienControls
             }
             catch
             {
-                WindowsControlLibrary.Misc.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
+                WindowsControlLibrary.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
                 return "";
             }
         }
 
 
-        public void InsertNode(String bez, int parentID, ref TreeNode tr, bool struktur)
+        public void InsertNode(String bez, int parentID, ref TreeNode tr, bool strukturkat)
         {
             try
             {
-                if (struktur)
+                if (strukturkat)
                 {
                     Struktur k = new Struktur(user, parentID);
                     TreeNode node = new TreeNode(bez);
@@ -693,7 +693,7 @@ namespace WindowsControlLibrary.KategorienControls
             }
             catch
             {
-                WindowsControlLibrary.Misc.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
+                WindowsControlLibrary.FenvitoEvents.Notification(WindowsControlLibrary.Globalization.Sprachtools.Translate("Die Kategorie konnte nicht erstellt werden."));
             }
         }
 

@@ -14,7 +14,6 @@ using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Änderungsverfolgung;
 using WindowsControlLibrary.SmtpMail;
 using WindowsControlLibrary.Smtp;
-using Fenvito.Änderungsverfolgung;
 using DatabaseLibrary.JSON;
 using CallaTia.Benutzerverwaltung;
 using WindowsControlLibrary.Base;
@@ -319,8 +318,7 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 			}
 
 			// A window that crosses midnight, for example 22:00 to 02:00, has its end pushed to
-			// the next day. Note that the current time is also anchored on 1 Jan 2000 and is not
-			// shifted, so times after midnight fall before start.
+			// the next day, and so has a current time before the start (01:00 lies in it).
 			while (start > end)
 			{
 				end = end.AddDays(1);
@@ -330,6 +328,10 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 			{
 				var now = DateTime.Now;
 				timeSpan = new DateTime(now.Subtract(now.Date).Ticks).AddYears(1999);
+			}
+			if (timeSpan < start)
+			{
+				timeSpan = timeSpan.AddDays(1);
 			}
 			return start <= timeSpan && timeSpan <= end;
 		}
@@ -802,8 +804,7 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 
 	internal void ChangeDbConnection(DB_Connection NewDbConn)
 	{
-		// The return value is discarded, so the call is made only for its side effects.
-		_ = User.Current.RolePermissionEx("43", RoleAccess.CDRW);
+		User.Current.RolePermissionEx("43", RoleAccess.CDRW);
 
 		dbConn = NewDbConn;
 		zdtMandant.ChangeDbConnection(NewDbConn);

@@ -279,7 +279,7 @@ namespace WindowsControlLibrary.Misc
 		/// <param name="Limit2">Zweite Grenze (auch gerne im reversen Fall  Limit2 &lt; Limit1)</param>
 		/// <code><![CDATA[int a = FMath.Clamp(EinInt, 5, AndererInt);]]></code>
 		/// <returns>Der geclampte Wert (auch hier: reversed, wenn Limit2 &lt;  Limit1)</returns>
-		public static T Clamp<T>(T Val, T Limit1, T Limit2)
+		public static T Clamp<T>(this T Val, T Limit1, T Limit2)
 		where T : IComparable<T>
 		{
 			int iCompLimit;

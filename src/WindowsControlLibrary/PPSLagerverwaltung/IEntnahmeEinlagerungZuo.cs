@@ -1,3 +1,5 @@
+using WindowsControlLibrary.SpecialControls.Einheiten;
+
 namespace WindowsControlLibrary.PPSLagerverwaltung
 {
     public interface IEntnahmeEinlagerungZuo

@@ -15,6 +15,7 @@ namespace WindowsControlLibrary.Properties
 
 		internal static Bitmap abbrechen => Blank();
 		internal static Bitmap bearbeiten1 => Blank();
+		internal static Bitmap currency1 => Blank();
 		internal static Bitmap Diskette_grau => Blank();
 		internal static Bitmap drucker => Blank();
 		internal static Bitmap exit => Blank();

@@ -66,9 +66,13 @@ namespace WindowsControlLibrary.SmtpMail
 			SmtpClient client = new SmtpClient(mandant.SMTP_Server, mandant.SMTP_Port);
 			client.DeliveryMethod = SmtpDeliveryMethod.Network;
 
-			// An empty user name falls back to the Windows credentials of the process.
-			client.UseDefaultCredentials = String.IsNullOrEmpty(username);
-			if (!client.UseDefaultCredentials)
+			// An empty user name falls back to the Windows credentials of the process (what
+			// UseDefaultCredentials sets; Mono refuses that setter, not these credentials).
+			if (String.IsNullOrEmpty(username))
+			{
+				client.Credentials = CredentialCache.DefaultNetworkCredentials;
+			}
+			else
 			{
 				int sep = username.IndexOf('\\');
 				if (sep == -1)

@@ -64,9 +64,10 @@ namespace WindowsControlLibrary.SmtpMail
 
             // setup the standard authentication method for username or 
             // Windows credentials...
-            client.UseDefaultCredentials = (username == null || username.Length == 0);
-
-            if (!client.UseDefaultCredentials)
+            // (what UseDefaultCredentials sets; Mono refuses that setter, not these credentials)
+            if (username == null || username.Length == 0)
+                client.Credentials = CredentialCache.DefaultNetworkCredentials;
+            else
             {
                 int p = username.IndexOf('\\');
 

@@ -6,6 +6,7 @@ using DatabaseLibrary;
 using WindowsControlLibrary.Base;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
+using WindowsControlLibrary.SpecialControls;
 
 namespace WindowsControlLibrary.Strukturen;
 

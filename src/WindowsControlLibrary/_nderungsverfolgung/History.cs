@@ -14,6 +14,7 @@ using WindowsControlLibrary.Dal;
 using WindowsControlLibrary.Misc;
 using WindowsControlLibrary.Workflow;
 using Fenvito.Dal.Schema;
+using Fenvito.Base;
 
 namespace WindowsControlLibrary.Änderungsverfolgung
 {
@@ -442,6 +443,26 @@ namespace WindowsControlLibrary.Änderungsverfolgung
 				selectQuery.Where((Expression)history.eStatus == (object)Änderung);
 			}
 			return selectQuery;
+		}
+
+		/// <summary>
+		/// The entries that GetHistoryQuery finds, each with the name of its record (Bezeichnung)
+		/// and its module. They have neither parent nor History attached.
+		/// </summary>
+		public static HistoryEntry[] GetHistoryEntries(User User, FenvitoDate Von, FenvitoDate Bis, ÄnderungsStatus Änderung, HistoryModul Modul)
+		{
+			List<HistoryEntry> list = new List<HistoryEntry>();
+			using (IDataReaderEx reader = WindowsControlLibrary.Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx(GetHistoryQuery(User, Von, Bis, Änderung, Modul)))
+			{
+				while (reader.Read())
+				{
+					HistoryEntry entry = new HistoryEntry(null, reader, null);
+					entry.Bezeichnung = reader.GetString("Bezeichnung");
+					entry.Modul = reader.GetString("Modul");
+					list.Add(entry);
+				}
+			}
+			return list.ToArray();
 		}
 
 		/// <summary>

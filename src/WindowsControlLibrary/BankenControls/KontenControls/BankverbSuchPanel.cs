@@ -31,15 +31,15 @@ namespace WindowsControlLibrary.BankenControls.KontenControls
             if (User.Current == null) { return; }
 
             // One type per column, in the same order as the Columns.AddRange call.
-            ListViewControl.FenvitoColumnTypes[] colums =
+            FenvitoColumnTypes[] colums =
             {
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING,
-                ListViewControl.FenvitoColumnTypes.STRING
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING,
+                FenvitoColumnTypes.STRING
             };
             lvBankverb1.SetColumnTypes(colums);
             chStandard.Text = Sprachtools.TranslateDom(Domain.Fibu, "Std.");

@@ -189,17 +189,17 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 		}
 
 		#region Component Designer generated code
-		private void KreditkartenListView_ItemBearbeiten(object sender, WindowsControlLibrary.SpecialControls.ListViewEditEventArgs e)
+		private void KreditkartenListView_ItemBearbeiten(object sender, WindowsControlLibrary.ListViewEditEventArgs e)
 		{
 			Bearbeiten();
 		}
 
-		private void KreditkartenListView_ItemLöschen(object sender, WindowsControlLibrary.SpecialControls.ListViewEditEventArgs e)
+		private void KreditkartenListView_ItemLöschen(object sender, WindowsControlLibrary.ListViewEditEventArgs e)
 		{
 			Löschen();
 		}
 
-		private void KreditkartenListView_ItemHinzufügen(object sender, WindowsControlLibrary.SpecialControls.ListViewEditEventArgs e)
+		private void KreditkartenListView_ItemHinzufügen(object sender, WindowsControlLibrary.ListViewEditEventArgs e)
 		{
 			Neu();
 		}

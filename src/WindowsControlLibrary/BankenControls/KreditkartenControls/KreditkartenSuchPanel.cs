@@ -10,7 +10,6 @@ using WindowsControlLibrary.Base.Interfaces;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
 using WindowsControlLibrary.SpecialControls;
-using static WindowsControlLibrary.BaseControls.ListViewControl;
 
 namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 {

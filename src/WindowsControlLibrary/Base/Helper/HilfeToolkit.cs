@@ -210,7 +210,7 @@ namespace WindowsControlLibrary.Base.Helper
             if (sender == null || !(sender is HilfeFormular))
                 return;
 
-            switch ((sender as HilfeFormular).HandBuchTyp)
+            switch ((sender as HilfeFormular).HandBuch)
             {
                 // Clears the cached form only for the type it was created for.
                 case HandBuchTyp.FENVITO_Avenue: HF_FENVITO_Avenue = null; break;

@@ -26,7 +26,7 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 			get { return list.Count; }
 		}
 
-		public ListViewItem this[int Index]
+		public virtual ListViewItem this[int Index]
 		{
 			get { return (ListViewItem)list[Index]; }
 			set { list[Index] = value; }

@@ -33,7 +33,7 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
             : base(LizenzTyp.Reports, "00")
         {
             InitializeComponent();
-            Initialize2nd(1);
+            Initialize2nd(user, 1);
         }
 
         /// <summary>
@@ -43,14 +43,14 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
             : base(lizenztyp, rolle)
         {
             InitializeComponent();
-            Initialize2nd(3);
+            Initialize2nd(user, 3);
         }
 
         /// <summary>
         /// nbArguments selects the document set: 1 means client documents and 3 means accounting
         /// documents. Any other value leaves docControl1 uninitialized before Activate.
         /// </summary>
-        private void Initialize2nd(int nbArguments)
+        private void Initialize2nd(WindowsControlLibrary.Benutzerverwaltung.User user, int nbArguments)
         {
             // Entsperrung nicht mehr notwendig
             InitFenvitoBaseClass(null, null, false);

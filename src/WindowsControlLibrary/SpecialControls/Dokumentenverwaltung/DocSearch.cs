@@ -20,7 +20,7 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
         private WindowsControlLibrary.BaseControls.FenvitoTextBox fenvitoTextBox1;
         private WindowsControlLibrary.BaseControls.FenvitoComboBox fenvitoComboBox1;
 
-        public DocSearch():base(Helper.HandBuchTyp.WaWi)
+        public DocSearch():base(HandBuchTyp.WaWi)
         {
             InitializeComponent();
             // Without a current user the form still builds, but the field list stays empty, so no
@@ -55,12 +55,12 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
         /// </summary>
         private void InitializeComponent()
         {
-            label2 = new FenvitoLabel();
-            label1 = new FenvitoLabel();
-            fenvitoButton2 = new FenvitoButton();
-            fenvitoButton1 = new FenvitoButton();
-            fenvitoTextBox1 = new FenvitoTextBox();
-            fenvitoComboBox1 = new FenvitoComboBox();
+            label2 = new BaseControls.FenvitoLabel();
+            label1 = new BaseControls.FenvitoLabel();
+            fenvitoButton2 = new BaseControls.FenvitoButton();
+            fenvitoButton1 = new BaseControls.FenvitoButton();
+            fenvitoTextBox1 = new BaseControls.FenvitoTextBox();
+            fenvitoComboBox1 = new BaseControls.FenvitoComboBox();
             SuspendLayout();
             //
             // label2

@@ -136,7 +136,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
   {
    get
    {
-    if (Einheit.art == (Base.EnumWrapper) null)
+    if (Einheit.art == null)
      Einheit.art = Belege.ElektronischeRechnungArt.GetByID(Convert.ToInt32(Benutzerverwaltung.User.Current.Datenbankverbindung.getScalar("SELECT eElektronischeRechnungArt FROM wawieinrichtung")));
     return Einheit.art;
    }

@@ -143,11 +143,11 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
         private void InitializeComponent()
         {
             this.ztbBezeichnungMZ = new FenvitoTextBox();
-            this.fenvitoLabel2 = new FenvitoLabel();
+            this.fenvitoLabel2 = new BaseControls.FenvitoLabel();
             this.ztbEinheitenzeichen = new FenvitoTextBox();
-            this.fenvitoLabel1 = new FenvitoLabel();
+            this.fenvitoLabel1 = new BaseControls.FenvitoLabel();
             this.ztbBezeichnung = new FenvitoTextBox();
-            this.label7 = new FenvitoLabel();
+            this.label7 = new BaseControls.FenvitoLabel();
             this.SuspendLayout();
             // 
             // ztbBezeichnungMZ

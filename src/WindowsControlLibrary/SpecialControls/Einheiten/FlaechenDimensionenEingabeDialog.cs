@@ -22,7 +22,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
         public FlaechenDimensionenEingabeDialog()
         {
             InitializeComponent();
-            HandBuchTyp = Helper.HandBuchTyp.PPS;
+            HandBuchTyp = HandBuchTyp.PPS;
 
 			rbRechteck.Checked = true;
 		}

@@ -41,7 +41,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 		public VolumenDimensionenEingabeDialog()
 		{
 			InitializeComponent();
-			this.HandBuchTyp = Helper.HandBuchTyp.PPS;
+			this.HandBuchTyp = HandBuchTyp.PPS;
 			this.rbQuader.Checked = true;
 		}
 
@@ -133,9 +133,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 				catch (Exception) { }
 				finally
 				{
-					// The constant is pi, so the result is pi·r³ rather than the 4/3·pi·r³ sphere
-					// formula; for r = 2 it gives about 25.13.
-					this.volumen = 3.14159265358979M * a * a * a;
+					// Sphere of radius r: 4/3·pi·r³; for r = 2 it gives about 33.51.
+					this.volumen = 4M / 3M * 3.14159265358979M * a * a * a;
 				}
 			}
 

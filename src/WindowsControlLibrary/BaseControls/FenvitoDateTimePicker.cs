@@ -1,0 +1,18 @@
+namespace WindowsControlLibrary.BaseControls
+{
+	/// <summary>
+	/// How the picker reads a typed date; the forms only set Standard.
+	/// </summary>
+	public enum DateTimePickerAlgorithm
+	{
+		Standard
+	}
+
+	/// <summary>
+	/// The date picker under the name the currency form uses, with the algorithm its designer code sets.
+	/// </summary>
+	public class FenvitoDateTimePicker : FenvitoDatePicker
+	{
+		public DateTimePickerAlgorithm Algorithmus { get; set; }
+	}
+}
