@@ -1,0 +1,72 @@
+using System;
+using System.Windows.Forms;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Base;
+using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.Customizing;
+using WindowsControlLibrary.SmtpMail;
+
+namespace Mainproject
+{
+	/// <summary>
+	/// The MDI main window: one menu entry for each screen of the program, filtered per user by MenuVerwaltung.
+	/// Closing it logs out.
+	/// </summary>
+	public class Hauptfenster : Form
+	{
+		public Hauptfenster()
+		{
+			Text = "FENVITO Avenue - " + User.Current.Mandant.Firma1 + " - " + User.Current.Username;
+			IsMdiContainer = true;
+			WindowState = FormWindowState.Maximized;
+			Menu = new MainMenu(new[]
+			{
+				new MenuItem("Datei", new[]
+				{
+					new MenuItem("Abmelden", (s, e) => Close()),
+				}),
+				new MenuItem("Verwaltung", new[]
+				{
+					Eintrag("Benutzer", () => new Benutzerverwaltung.BenutzerverwaltungsFormular(User.Current)),
+					Eintrag("Gruppen", () => new Benutzerverwaltung.GruppenverwaltungsFormular(User.Current)),
+				}),
+				new MenuItem("Extras", new MenuItem[]
+				{
+				}),
+			});
+			FenvitoBaseForm4.MainWindow = this;
+			WindowsControlLibrary.FenvitoBaseForm.MainWindow = this;
+			if (User.Current.MenuVerwaltung.MenüListe != null)
+				User.Current.MenuVerwaltung.PrepareMenu(Menu.MenuItems, true);
+			Telephony.Load();
+		}
+
+		MenuItem Eintrag(string text, Func<Form> screen)
+		{
+			return new MenuItem(text, (s, e) =>
+			{
+				Form form;
+				try
+				{
+					form = screen();
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					return;
+				}
+				form.MdiParent = this;
+				form.Show();
+			});
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			DatensatzPermSet.WipeOut(null);
+			MRL_Base.Destroy4Logout();
+			User.Current.LogoutEx();
+			SimpleMAPI_NP_Client.Terminate();
+			base.OnFormClosed(e);
+		}
+	}
+}
