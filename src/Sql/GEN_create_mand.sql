@@ -191,6 +191,7 @@ CREATE TABLE `profiles` (
   `MachineName` VARCHAR(255),
   `StationKey` VARCHAR(255),
   `bMachine` TINYINT DEFAULT 0,
+  `eTaskgroesse` INT DEFAULT 0,
   PRIMARY KEY (`ProfileID`)
 ) ENGINE=InnoDB;
 
@@ -203,6 +204,7 @@ CREATE TABLE `listviews` (
 
 CREATE TABLE `listviewcolumnindices` (
   `ListViewID` INT,
+  `UserID` INT,
   `PhysicalIndex` INT,
   `Virtualindex` INT,
   `Width` INT,
@@ -261,7 +263,7 @@ CREATE TABLE `farbtabelle` (
   `FarbID` INT NOT NULL AUTO_INCREMENT,
   `Farbe` INT,
   `ProfileID` INT,
-  `eBezeichnung` INT,
+  `eBezeichnung` VARCHAR(255),
   PRIMARY KEY (`FarbID`)
 ) ENGINE=InnoDB;
 
@@ -1216,5 +1218,7 @@ INSERT INTO `strukturtyp` (`StrukturTypID`, `aBezeichnung`, `lft`, `rgt`, `root`
   (11, '{"ger":"Arbeitsgang"}', 1, 2, 11, 1),
   (12, '{"ger":"Nutzungskategorien"}', 1, 2, 12, 1);
 -- The standard profile (protected) that a user without a profile of his own gets.
-INSERT INTO `profiles` (`ProfileID`, `aBezeichnung`, `bProtected`, `bDefault`, `UserID`, `MandSprachID`, `SearchDelay`, `dateCreated`) VALUES
-  (1, '{"ger":"Standard"}', 1, 0, 0, 1, 500, NOW());
+INSERT INTO `profiles` (`ProfileID`, `aBezeichnung`, `bProtected`, `bDefault`, `UserID`, `BildID`, `MandSprachID`, `SearchDelay`, `dateCreated`) VALUES
+  (1, '{"ger":"Standard"}', 1, 0, 0, 1, 1, 500, NOW());
+-- Background picture 1 is "none" (a new profile starts with it).
+INSERT INTO `backgroundpict` (`BildID`, `aName`) VALUES (1, '{"ger":"Kein Hintergrundbild"}');

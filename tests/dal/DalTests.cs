@@ -88,16 +88,27 @@ namespace Fenvito.Tests.dal
         [Fact]
         public void QueryFromSchemaClassesWithWhereAndJoin()
         {
+            // As the address loads itself (Anschrift): all of the address and the country's name.
+            AnschriftTable a = Tables.Anschrift;
+            LandTable l = Tables.Land;
             MandantTable m = new MandantTable("m");
-            AnschriftTable a = new AnschriftTable("a");
-            Expression where = m.MandID == 1 & a.LandID == Tables.Land.LandID & m.aFirm1 != (object)null;
-            string sql = "SELECT " + m.aFirm1.QualifiedName + "," + Tables.Land.aLandname.QualifiedName
-                + " FROM mandant AS m JOIN anschrift a ON " + (a.AnschriftID == m.AnschriftID).ExpressionString
-                + ", land WHERE " + where.ExpressionString;
+            var q = new Fenvito.Dal.SelectQuery();
+            q.Select(a.All, l.aLandname, m.aFirm1);
+            q.From(a);
+            q.Join(l, l.LandID == a.LandID);
+            q.Join(m, m.AnschriftID == a.AnschriftID);
+            q.Where(a.AnschriftID == 1 & m.aFirm1 != (object)null);
+            q.OrderBy(l.aLandname, DatabaseLibrary.Dal.SortOrder.Ascending);
 
-            Assert.Equal("((m.MandID=1 AND a.LandID=land.LandID) AND m.aFirm1 IS NOT NULL)", where.ExpressionString);
-            IList<object> row = (IList<object>)db.getSingleRow(sql);
-            Assert.Equal(new object[] { "Test GmbH", "Deutschland" }, row);
+            Assert.Contains("WHERE (anschrift.AnschriftID=1 AND m.aFirm1 IS NOT NULL)", q.QueryString);
+            using (IDataReaderEx rd = db.getResultReaderEx(q.QueryString))
+            {
+                Assert.True(rd.Read());
+                Assert.Equal(1, rd.GetInt32(a.LandID.ColumnName));
+                Assert.Equal("Deutschland", rd.GetString(l.aLandname.Alias));
+                Assert.Equal("Test GmbH", rd.GetString(m.aFirm1.Alias));
+                Assert.False(rd.Read());
+            }
         }
 
         [Fact]

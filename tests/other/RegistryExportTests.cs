@@ -32,6 +32,7 @@ namespace Fenvito.Tests.other
             string[] namen = { "Server", "Path" };
             object[] vorher = namen.Select(n => RegUtils.ReadValue(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, pfad, n, null)).ToArray();
             object vorherMandant = RegUtils.ReadValue(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, pfad + @"\Mandant", "Mandant", null);
+            bool mandantSchlüssel = Registry.CurrentUser.OpenSubKey(pfad + @"\Mandant") != null;
             try
             {
                 RegUtils.WriteValue(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, pfad, "Server", "db.test", true);
@@ -60,6 +61,8 @@ namespace Fenvito.Tests.other
                 for (int i = 0; i < namen.Length; i++)
                     Zurück(pfad, namen[i], vorher[i]);
                 Zurück(pfad + @"\Mandant", "Mandant", vorherMandant);
+                if (!mandantSchlüssel)
+                    RegUtils.DeleteKey(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, pfad + @"\Mandant");
             }
         }
 

@@ -14,5 +14,10 @@ namespace WindowsControlLibrary.BaseControls
 	public class FenvitoDateTimePicker : FenvitoDatePicker
 	{
 		public DateTimePickerAlgorithm Algorithmus { get; set; }
+
+		/// <summary>The designer code sets the alignment flags that the date picker only reads.</summary>
+		public new bool LeftAllign { get; set; }
+
+		public new bool TopAllign { get; set; }
 	}
 }

@@ -29,9 +29,9 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 		private FenvitoLabel label7;
 		private FenvitoLabel label6;
 		private EditableComboBox cobName;
-		private FenvitoDatePicker dateBis;
-		private FenvitoDatePicker dateVon;
-		private FenvitoTextBox tbName;
+		private BaseControls.FenvitoDatePicker dateBis;
+		private BaseControls.FenvitoDatePicker dateVon;
+		private BaseControls.FenvitoTextBox tbName;
 		private FenvitoLabel label3;
 		private DecimalTextBox dtbCVV2;
 

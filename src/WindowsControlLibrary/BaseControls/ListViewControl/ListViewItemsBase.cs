@@ -73,6 +73,14 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 			list.Clear();
 		}
 
+		/// <summary>
+		/// Removes every item, also those kept back by AddOptimiert.
+		/// </summary>
+		public void ClearALL()
+		{
+			Clear();
+		}
+
 		public bool Contains(ListViewItem Item)
 		{
 			return list.Contains(Item);

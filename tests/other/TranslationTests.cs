@@ -1,0 +1,30 @@
+using System;
+using DatabaseLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.Globalization;
+using Xunit;
+
+namespace Fenvito.Tests.other
+{
+    public class TranslationTests
+    {
+        [Fact]
+        public void AKeyIsStoredAndReadInTwoLanguages()
+        {
+            User boss = OtherLogin.Boss("other_sprache");
+            DB_Connection db = boss.Datenbankverbindung;
+            db.nonquery("INSERT INTO mandantensprache (MandantenspracheID, aBezeichnung, SprachID, Version, aCultureName, ISO639_2B) VALUES (2, '{\"ger\":\"Englisch\"}', 2, 1, 'en-GB', 'eng')");
+
+            Assert.Equal(-1, Sprachtools.Upsert_Key("Offene Rechnung {0}", "Offene Rechnung {0}", null, out _));
+            Assert.Equal(-3, Sprachtools.Upsert_Key("Offene Rechnung {0}", "Offene Rechnung {0}", null, out _));
+            // Until it is translated, the second language shows the key.
+            Assert.Equal("Offene Rechnung 17", Sprachtools.Translate(new Sprache(2), "Offene Rechnung {0}", 17));
+
+            db.nonquery("UPDATE sprachstring ss JOIN stringkey sk ON ss.StringKeyID=sk.StringKeyID SET ss.aText='Open invoice {0}' WHERE ss.MandantenspracheID=2 AND sk.aKey=?",
+                new Parameter("aKey", Sprachtools.KeyKonvertieren_V3("Offene Rechnung {0}")));
+            Assert.Equal("Open invoice 17", Sprachtools.Translate(new Sprache(2), "Offene Rechnung {0}", 17));
+            Assert.Equal("Offene Rechnung 17", Sprachtools.Translate(new Sprache(1), "Offene Rechnung {0}", 17));
+            Assert.Equal("  Lieferschein", Sprachtools.Translate(new Sprache(2), "  Lieferschein"));
+        }
+    }
+}

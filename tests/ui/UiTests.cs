@@ -1,0 +1,184 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DatabaseLibrary;
+using Fenvito.Tests.Support;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Globalization;
+using Xunit;
+
+namespace Fenvito.Tests.ui
+{
+	/// <summary>A database with a small "land" table, for the data-bound combo box.</summary>
+	public sealed class LandDb : IDisposable
+	{
+		public const string Name = "ui_t1";
+		public readonly DB_Connection Db = TestDb.CreateEmpty(Name);
+
+		public LandDb()
+		{
+			Db.nonquery("CREATE TABLE land (LandID INT PRIMARY KEY, aLandname VARCHAR(50))");
+			Db.nonquery("INSERT INTO land VALUES (2,'Österreich'),(4,'Deutschland'),(7,'Schweiz'),(9,'Intrastat')");
+		}
+
+		public void Dispose()
+		{
+			Db.Close();
+			TestDb.Drop(Name);
+		}
+	}
+
+	public class UiTests : IClassFixture<LandDb>
+	{
+		private readonly DB_Connection db;
+
+		public UiTests(LandDb fixture)
+		{
+			db = fixture.Db;
+		}
+
+		/// <summary>The combo box of a form that loads with its own connection.</summary>
+		private class LandComboBox : FenvitoComboBox
+		{
+			public LandComboBox(DB_Connection Db)
+			{
+				dbConn = Db;
+			}
+		}
+
+		private static string[] Texte(ComboBox cob) => cob.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+
+		[Fact]
+		public void DataBoundComboBoxLoadsRowsAndKeepsSelectedID()
+		{
+			var cob = new LandComboBox(db);
+			cob.Laden("aLandname", "LandID", "land", "LandID<>9", false);
+			Assert.Equal(new[] { "Deutschland", "Österreich", "Schweiz" }, Texte(cob));
+			Assert.Equal(-1, cob.SelectedID);
+
+			cob.SelectedID = 7;
+			Assert.Equal("Schweiz", cob.Text);
+			Assert.Equal(7, cob.SelectedID);
+
+			// Loading again (here with the empty entry first) keeps the selected row.
+			db.nonquery("INSERT INTO land VALUES (5,'Belgien')");
+			cob.Laden("aLandname", "LandID", "land", "LandID<>9", true);
+			Assert.Equal(new[] { "", "Belgien", "Deutschland", "Österreich", "Schweiz" }, Texte(cob));
+			Assert.Equal(7, cob.SelectedID);
+
+			cob.SelectedID = 0;
+			Assert.Equal("", cob.Text);
+			cob.SelectedID = 9;
+			Assert.Equal(-1, cob.SelectedID);
+		}
+
+		private class SuchbareListView : FenvitoListView
+		{
+			public void Suchen() => OnSuchen();
+		}
+
+		[Fact]
+		public void ListViewFillsSortsAndFinds()
+		{
+			using (var form = new Form())
+			{
+				var lv = new SuchbareListView();
+				form.Controls.Add(lv);
+				lv.Columns.Add("Nr");
+				lv.Columns.Add("Name");
+				lv.SetColumnTypes(new[] { FenvitoColumnTypes.INT, FenvitoColumnTypes.STRING });
+				foreach (var (nr, name) in new[] { ("10", "Müller"), ("2", "Schmidt"), ("33", "Bauer") })
+					lv.Items.Add(new ListViewItem(new[] { nr, name }));
+				form.Show();
+
+				// Numbers sort as numbers, not as text (which would give 10, 2, 33).
+				lv.SortBy(0, true);
+				Assert.Equal(new[] { "2", "10", "33" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+				lv.SortBy(1, false);
+				Assert.Equal(new[] { "Schmidt", "Müller", "Bauer" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+
+				// Ctrl+F: the search window finds the next row whose text contains the search text.
+				lv.Suchen();
+				var dlg = form.OwnedForms.OfType<SucheInListViewDlg>().Single();
+				dlg.SuchText = "BAU";
+				dlg.AcceptButton.PerformClick();
+				Assert.Equal("Bauer", lv.SelectedItems[0].SubItems[1].Text);
+				dlg.SuchText = "m";
+				lv.Items[0].Focused = true;
+				dlg.AcceptButton.PerformClick();
+				Assert.Equal("Müller", lv.SelectedItems[0].SubItems[1].Text);
+			}
+		}
+
+		[Fact]
+		public void VirtualListViewPagesItsRowsFromTheDatabase()
+		{
+			db.nonquery("CREATE TABLE ort (OrtID INT PRIMARY KEY, aPLZ VARCHAR(10), aOrt VARCHAR(50))");
+			db.nonquery("INSERT INTO ort SELECT seq, 10000+seq, CONCAT('Ort ', seq) FROM seq_1_to_300");
+			using (var form = new Form())
+			{
+				var lv = new FenvitoVirtualListView();
+				lv.Columns.Add("PLZ");
+				lv.Columns.Add("Ort");
+				form.Controls.Add(lv);
+				form.Show();
+				lv.Init(db, "SELECT aPLZ, aOrt, OrtID FROM ort", "OrtID", 50);
+
+				Assert.Equal(300, lv.Items.Count);
+				Assert.True(lv.SelectNextItem());
+				Assert.True(lv.SelectNextItem());
+				Assert.Equal(2, lv.SelectedItems[0].Tag);
+				Assert.Equal(1, lv.FocusedItem.Index);
+
+				// Only a page of rows is read at a time; rows further down are read when shown.
+				ListView angezeigt = lv;
+				Assert.Equal("Ort 2", angezeigt.Items[1].SubItems[1].Text);
+				Assert.Equal("Ort 251", angezeigt.Items[250].SubItems[1].Text);
+			}
+		}
+
+		[Fact]
+		public void EnumWrapperListsAndConvertsTheValuesOfASubclass()
+		{
+			Domain[] werte = Domain.GetValues();
+			Assert.Equal(16, werte.Length);
+			Assert.Same(Domain.Artikel, werte[0]);
+			Assert.Same(Domain.System, Domain.GetByID(8));
+			Assert.Null(Domain.GetByID(99));
+			Assert.Equal(6, (int)(EnumWrapper)Domain.PPS);
+			Assert.Equal(new[] { Domain.Fibu, Domain.fibu }, (Domain[])EnumWrapper.GetValues(typeof(Domain), 2, 2));
+			// The name is the one given, shown untranslated while nobody is logged in.
+			Assert.Equal("Kunden", Domain.Kunden.ToString());
+		}
+
+		private class TestDialog : FenvitoDialog
+		{
+			public bool Taste(Keys k)
+			{
+				Message m = new Message();
+				return ProcessCmdKey(ref m, k);
+			}
+		}
+
+		[Fact]
+		public void DialogAnswersOkAndAbbrechen()
+		{
+			using (var dlg = new TestDialog())
+			{
+				dlg.Shown += (s, e) => dlg.OkButton.PerformClick();
+				Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+			}
+			using (var dlg = new TestDialog())
+			{
+				dlg.Shown += (s, e) => dlg.AbbrechenButton.PerformClick();
+				Assert.Equal(DialogResult.Cancel, dlg.ShowDialog());
+			}
+			// F2 (Speichern) answers OK without an accept button.
+			using (var dlg = new TestDialog())
+			{
+				dlg.Shown += (s, e) => dlg.Taste(Keys.F2);
+				Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+			}
+		}
+	}
+}
