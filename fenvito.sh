@@ -10,6 +10,8 @@ export FENVITO_DB_PORT="${FENVITO_DB_PORT:-3306}"
 export FENVITO_DB_USER="${FENVITO_DB_USER:-fenvito}"
 export FENVITO_DB_PASSWORD="${FENVITO_DB_PASSWORD:-fenvito}"
 export MONO_IOMAP=all
+# The program is German: numbers and dates are read and written in the German culture.
+export LANG=de_DE.UTF-8; unset LC_ALL
 
 install_missing() {
 	local need=()
@@ -55,7 +57,8 @@ test)
 	out="${FENVITO_OUT:-$ROOT/tests}/bin${FENVITO_OUT:+/Fenvito.Tests}/Release/net48"
 	runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 	set +e
-	xvfb-run -a mono "$runner" "$out/Fenvito.Tests.dll" -xml "$out/results.xml" "${@:2}"
+	rm -f "$out/results.xml"
+	timeout "${FENVITO_TEST_TIMEOUT:-2400}" xvfb-run -a mono "$runner" "$out/Fenvito.Tests.dll" -xml "$out/results.xml" "${@:2}"
 	rc=$?
 	python3 - "$out/results.xml" <<'EOF'
 import sys, xml.etree.ElementTree as ET
