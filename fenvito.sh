@@ -11,7 +11,7 @@ export FENVITO_DB_USER="${FENVITO_DB_USER:-fenvito}"
 export FENVITO_DB_PASSWORD="${FENVITO_DB_PASSWORD:-fenvito}"
 export MONO_IOMAP=all
 # The program is German: numbers and dates are read and written in the German culture.
-export LANG=de_DE.UTF-8; unset LC_ALL
+export LANG=de_DE.UTF-8 DOTNET_CLI_UI_LANGUAGE=en; unset LC_ALL
 
 install_missing() {
 	local need=()
@@ -46,7 +46,7 @@ start_db() {
 }
 
 build() {
-	dotnet build "$ROOT/$1" -c Release -v q -nologo -clp:NoSummary
+	dotnet build "$ROOT/$1" -c Release -v q -nologo -clp:ErrorsOnly
 }
 
 case "$1" in
@@ -73,7 +73,15 @@ EOF
 start)
 	install_missing
 	start_db
+	build setup/Fenvito.Setup.csproj
 	build app/Fenvito.Start.csproj
+	# The index database, a first mandant and the settings, when absent (the program's own generator).
+	(cd "${FENVITO_OUT:-$ROOT/setup}/bin${FENVITO_OUT:+/Fenvito.Setup}/Release/net48" && mono FenvitoSetup.exe)
+	# Mail goes to a local SMTP server that writes each mail to ~/.fenvito/smtp.log.
+	if ! (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null; then
+		(python3 -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >>"$HOME/.fenvito/smtp.log" 2>&1 &)
+	fi
+	mariadb --socket="$SOCK" -uroot -e "UPDATE demo.mandant SET aSMTP_Server='127.0.0.1', SMTP_Port=2525 WHERE IFNULL(aSMTP_Server,'')=''" 2>/dev/null || true
 	cd "${FENVITO_OUT:-$ROOT/app}/bin${FENVITO_OUT:+/Fenvito.Start}/Release/net48"
 	if [ -n "$DISPLAY" ]; then exec mono FenvitoStart.exe "${@:2}"; else exec xvfb-run -a mono FenvitoStart.exe "${@:2}"; fi
 	;;

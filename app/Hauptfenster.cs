@@ -18,7 +18,7 @@ namespace Mainproject
 		{
 			Text = "FENVITO Avenue - " + User.Current.Mandant.Firma1 + " - " + User.Current.Username;
 			IsMdiContainer = true;
-			WindowState = FormWindowState.Maximized;
+			Bounds = Screen.PrimaryScreen.WorkingArea;
 			Menu = new MainMenu(new[]
 			{
 				new MenuItem("Datei", new[]
@@ -30,8 +30,13 @@ namespace Mainproject
 					Eintrag("Benutzer", () => new Benutzerverwaltung.BenutzerverwaltungsFormular(User.Current)),
 					Eintrag("Gruppen", () => new Benutzerverwaltung.GruppenverwaltungsFormular(User.Current)),
 				}),
-				new MenuItem("Extras", new MenuItem[]
+				new MenuItem("Extras", new[]
 				{
+					new MenuItem("Fehler melden", (s, e) =>
+					{
+						if (!Fenvito.BugReports.SendBugOrSuggestionDialog.InstanzExistiert)
+							new Fenvito.BugReports.SendBugOrSuggestionDialog().Show(this);
+					}),
 				}),
 			});
 			FenvitoBaseForm4.MainWindow = this;

@@ -13,6 +13,11 @@ namespace Mainproject
 		static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			Application.ThreadException += (s, e) =>
+			{
+				Console.Error.WriteLine(e.Exception);
+				new WindowsControlLibrary.BugReporterDialoge.InternalErrorDialog(e.Exception, null).ShowDialog();
+			};
 			bool demo = Array.Exists(args, a => a.Equals("/demo", StringComparison.OrdinalIgnoreCase));
 			Thread.SetData(Thread.GetNamedDataSlot("FENVITO Avenue"), demo ? "DEMO" : "FULL");
 			Application.Run(new StartSeite(demo));

@@ -1760,7 +1760,7 @@ public class User : IDatensatz, IDatabaseRow
 		{
 			try
 			{
-				User.externerEMailClient = (value >= 0 && value <= 4) ? value : 0;
+				User.externerEMailClient = (value >= 0 && value <= (int)EmailClients.Extern) ? value : 0;
 
 				using (RegistryKey mapiClient = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Valnefen\Fenvito"))
 				{

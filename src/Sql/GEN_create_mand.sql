@@ -112,6 +112,13 @@ CREATE TABLE `userkonfig` (
   PRIMARY KEY (`UserID`)
 ) ENGINE=InnoDB;
 
+-- The dialling codes of mobile networks offered in the user administration.
+CREATE TABLE `handy` (
+  `HandyID` INT NOT NULL AUTO_INCREMENT,
+  `aVorwahl` VARCHAR(255),
+  PRIMARY KEY (`HandyID`)
+) ENGINE=InnoDB;
+
 CREATE TABLE `menuliste` (
   `MenuVersID` INT NOT NULL AUTO_INCREMENT,
   `Liste` TEXT,
@@ -196,7 +203,7 @@ CREATE TABLE `profiles` (
 ) ENGINE=InnoDB;
 
 CREATE TABLE `listviews` (
-  `ListViewID` INT NOT NULL,
+  `ListViewID` INT NOT NULL AUTO_INCREMENT,
   `aName` VARCHAR(255),
   PRIMARY KEY (`ListViewID`),
   UNIQUE KEY `aName` (`aName`)
@@ -215,6 +222,7 @@ CREATE TABLE `listviewcolumnindices` (
 
 CREATE TABLE `listviewcolumnsort` (
   `ListViewID` INT,
+  `UserID` INT,
   `SortColumnIdx` INT,
   `bAsc` TINYINT DEFAULT 0,
   `ProfileID` INT
@@ -245,11 +253,12 @@ CREATE TABLE `datagridviewcolumnsort` (
 ) ENGINE=InnoDB;
 
 CREATE TABLE `tabcontrolorder` (
-  `aTabControlGuid` VARCHAR(64) NOT NULL,
+  `aTabControlGuid` VARCHAR(255) NOT NULL,
   `Tabindex` INT,
   `aTabPage` VARCHAR(255),
   `ProfileID` INT,
-  PRIMARY KEY (`aTabControlGuid`)
+  `UserID` INT,
+  KEY (`aTabControlGuid`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `backgroundpict` (
@@ -431,6 +440,66 @@ CREATE TABLE `finanzaemter` (
   `VersionHash` BIGINT UNSIGNED NOT NULL DEFAULT 0,
   `bSystem` TINYINT DEFAULT 0,
   PRIMARY KEY (`FinanzamtID`)
+) ENGINE=InnoDB;
+
+-- The document management's files of the mandant and of accounting (DocControl, Dokumente).
+CREATE TABLE `mandantendokumente` (
+  `ID` INT NOT NULL AUTO_INCREMENT,
+  `dokumentenid` INT,
+  `aZielVerzeichnis` VARCHAR(255),
+  `aPfad` VARCHAR(255),
+  `aDateiName` VARCHAR(255),
+  `aVerzeichnis` VARCHAR(255),
+  `aTyp` VARCHAR(255),
+  `DateErstellt` DATETIME,
+  `DateGeaendert` DATETIME,
+  `fpGroesse` DECIMAL(18,4),
+  `bMove` TINYINT DEFAULT 0,
+  `aQuelle` VARCHAR(255),
+  `aBeschreibung` TEXT,
+  `dateRunAt` DATETIME,
+  `dateRunTo` DATETIME,
+  `aPcName` VARCHAR(255),
+  `aUser` VARCHAR(255),
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `rechnungswesendokumente` (
+  `ID` INT NOT NULL AUTO_INCREMENT,
+  `dokumentenid` INT,
+  `aZielVerzeichnis` VARCHAR(255),
+  `aPfad` VARCHAR(255),
+  `aDateiName` VARCHAR(255),
+  `aVerzeichnis` VARCHAR(255),
+  `aTyp` VARCHAR(255),
+  `DateErstellt` DATETIME,
+  `DateGeaendert` DATETIME,
+  `fpGroesse` DECIMAL(18,4),
+  `bMove` TINYINT DEFAULT 0,
+  `aQuelle` VARCHAR(255),
+  `aBeschreibung` TEXT,
+  `dateRunAt` DATETIME,
+  `dateRunTo` DATETIME,
+  `aPcName` VARCHAR(255),
+  `aUser` VARCHAR(255),
+  PRIMARY KEY (`ID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `postgresqlverbindung` (
+  `PostgresqlverbindungID` INT NOT NULL,
+  `aServerIP` VARCHAR(255),
+  `aDatenbank` VARCHAR(255),
+  `aUser` VARCHAR(255),
+  `aPasswort` VARCHAR(255),
+  `Port` INT DEFAULT 0,
+  `aNetzwerkpfad` VARCHAR(255),
+  `VersionHash` BIGINT UNSIGNED NOT NULL DEFAULT 0,
+  `ZeitFenvitoImport` DATETIME,
+  `ZeitFenvitoExport` DATETIME,
+  `bFenvitoImportAutomatisch` TINYINT DEFAULT 0,
+  `bFenvitoExportAutomatisch` TINYINT DEFAULT 0,
+  `LagerplatzID` INT,
+  PRIMARY KEY (`PostgresqlverbindungID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `zephireinrichtung` (
@@ -895,7 +964,36 @@ CREATE TABLE `projekthistoriezuordnung` (
 CREATE TABLE `varianten` (
   `VariantenID` INT NOT NULL AUTO_INCREMENT,
   `aArtikelNummer` VARCHAR(255),
+  `technologieID` INT,
   PRIMARY KEY (`VariantenID`)
+) ENGINE=InnoDB;
+
+-- The production orders as far as the lookups (LightweightFertigungsauftrag) read them.
+CREATE TABLE `fertigungsauftrag` (
+  `AuftragID` INT NOT NULL AUTO_INCREMENT,
+  `TechnologieID` INT,
+  `OriginalTechnologieID` INT,
+  `aAuftragnummer` INT,
+  `eArt` INT,
+  PRIMARY KEY (`AuftragID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `fertigungsauftragsposition` (
+  `PositionID` INT NOT NULL AUTO_INCREMENT,
+  `AuftragID` INT,
+  PRIMARY KEY (`PositionID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `fremdleistung` (
+  `FLID` INT NOT NULL AUTO_INCREMENT,
+  `FAPID` INT,
+  PRIMARY KEY (`FLID`)
+) ENGINE=InnoDB;
+
+CREATE TABLE `feauftragbelegzuordnung` (
+  `ZuordnungID` INT NOT NULL AUTO_INCREMENT,
+  `FeAuftragID` INT,
+  PRIMARY KEY (`ZuordnungID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `lieferantenartikelstamm` (
@@ -1102,9 +1200,9 @@ CREATE TABLE `stringkeysourcefiles` (
 
 CREATE TABLE `sprachtext` (
   `TexteID` INT NOT NULL,
-  `SprachID` INT,
+  `SprachID` INT NOT NULL,
   `aText` TEXT,
-  PRIMARY KEY (`TexteID`)
+  PRIMARY KEY (`TexteID`, `SprachID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `textzuordnung` (
@@ -1148,9 +1246,15 @@ INSERT INTO `waehrung` (`WaehrungID`, `aWaehrung`, `aKuerzel`, `fpKurs`, `Nachko
   (8, 'Euro', 'EUR', 1, 2, 'EUR');
 INSERT INTO `land` (`LandID`, `SprachID`, `aLandname`, `aVorwahl`, `aKrzZeichen`, `WaehrungID`, `aISO3166_A3`) VALUES
   (1, 1, 'Deutschland', '0049', 'D', 8, 'DEU');
+-- The state "none" (BundID 0), which Anschrift.Save takes for an address without a state.
+SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, ',NO_AUTO_VALUE_ON_ZERO');
+INSERT INTO `bundesland` (`BundID`, `LandID`, `aBundname`) VALUES (0, 0, '');
+SET SESSION sql_mode = REPLACE(@@SESSION.sql_mode, ',NO_AUTO_VALUE_ON_ZERO', '');
 INSERT INTO `anschrift` (`AnschriftID`, `LandID`) VALUES (1, 1);
 INSERT INTO `mandant` (`MandID`, `aFirm1`, `AnschriftID`, `SprachID`, `WaehrungID`, `aFenvitoVersion`, `Einrichtungsstatus`, `bSperre`) VALUES
   (1, $FIRMA1$, 1, 1, 8, $ZPVERSION$, 0, 0);
+-- The connection to a PostgreSQL server (PostgreSQLEinrichtung), one row, empty until it is set up.
+INSERT INTO `postgresqlverbindung` (`PostgresqlverbindungID`) VALUES (1);
 INSERT INTO `zephireinrichtung` (`FenvitoEinrichtungID`, `MengenangabenNKS`, `MengenAnzeigeMinNKS`, `EinzelpreiseNKS`, `WaehrungsangabenNKS`, `EtikettendruckerDPI`) VALUES
   (1, 2, 0, 2, 2, 300);
 INSERT INTO `lockedtables` (`LockedTableID`, `aTabelle`, `UserID`, `Version`) VALUES

@@ -18,3 +18,14 @@ CREATE TABLE IF NOT EXISTS `mandanten` (
   PRIMARY KEY (`MandID`),
   UNIQUE KEY `aDbName` (`aDbName`, `aHostname_IP`, `Port`)
 ) ENGINE=InnoDB;
+
+-- The licence seats in use, which the licence library keeps on the index server (licence code,
+-- language of the session, last sign of life). The stand-in of the licence library hands out no
+-- seat, so the table stays empty.
+CREATE TABLE IF NOT EXISTS `aktive_lizenzen_v4` (
+  `AktiveLizenzID` INT NOT NULL AUTO_INCREMENT,
+  `LizenzCode` INT,
+  `aSprache` VARCHAR(16),
+  `dateAlive` DATETIME,
+  PRIMARY KEY (`AktiveLizenzID`)
+) ENGINE=InnoDB;

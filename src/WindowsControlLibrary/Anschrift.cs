@@ -266,11 +266,11 @@ namespace WindowsControlLibrary
         {
             if (user.Mandant != null)
             {
-                // Looks up the tenant's default country name. landidtemp then carries that
-                // country's ID into Save.
+                // Looks up the tenant's default country name; LandID (and with it landidtemp,
+                // which Save writes) becomes that country's ID.
                 Land = new DataTableMap("land", "LandID",
                     "aLandname").GetName(user.Mandant.DefaultLandID);
-                landidtemp = user.Mandant.DefaultLandID;
+                LandID = user.Mandant.DefaultLandID;
 
             }
             else

@@ -60,11 +60,11 @@ namespace WindowsControlLibrary
 
 			List<object> items = new List<object>();
 			if (LeerEintrag)
-				items.Add(new KeyValuePairObject<int, string>(0, ""));
+				items.Add(new EnumWrapper4DataSource("", 0));
 			using (DataReaderEx reader = dbConn.getResultReaderEx(sql, parameter.ToArray()))
 			{
 				while (reader.Read())
-					items.Add(new KeyValuePairObject<int, string>(reader.GetInt32(0), reader.IsDBNull(1) ? "" : reader.GetString(1)));
+					items.Add(new EnumWrapper4DataSource(reader.IsDBNull(1) ? "" : reader.GetString(1), reader.GetInt32(0)));
 			}
 
 			int id = SelectedID;
@@ -73,6 +73,7 @@ namespace WindowsControlLibrary
 			{
 				BeginUpdate();
 				Items.Clear();
+				DisplayMember = "DisplayMember";
 				Items.AddRange(items.ToArray());
 				EndUpdate();
 				if (id != -1) SelectedID = id;

@@ -104,8 +104,8 @@ namespace WindowsControlLibrary
 
 		private static int ItemID(object item)
 		{
-			if (item is KeyValuePairObject<int, string>)
-				return ((KeyValuePairObject<int, string>)item).Key;
+			if (item is EnumWrapper4DataSource)
+				return (int)((EnumWrapper4DataSource)item).ValueMember;
 			if (item is EnumWrapper)
 				return ((EnumWrapper)item).ID;
 			return -1;

@@ -692,7 +692,10 @@ namespace WindowsControlLibrary
 			MultiSelect = false;
 			View = System.Windows.Forms.View.Details;
 			AllowColumnReorder = true;
-			HeaderHandle = GetDlgItem(Handle, 0);
+			// Under Mono a handle made this early keeps the column header from showing; the header
+			// handle only matters to the Win32 list view.
+			if (Type.GetType("Mono.Runtime") == null)
+				HeaderHandle = GetDlgItem(Handle, 0);
 
 			columnHeaderContextMenu = new ContextMenu();
 			sortAsc = new MenuItem(Sprachtools.Translate("Aufsteigend sortieren"), new EventHandler(Sort_Ascending));

@@ -2,6 +2,7 @@ using System;
 using DatabaseLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
+using WindowsControlLibrary.SpecialControls;
 using Xunit;
 
 namespace Fenvito.Tests.other
@@ -25,6 +26,24 @@ namespace Fenvito.Tests.other
             Assert.Equal("Open invoice 17", Sprachtools.Translate(new Sprache(2), "Offene Rechnung {0}", 17));
             Assert.Equal("Offene Rechnung 17", Sprachtools.Translate(new Sprache(1), "Offene Rechnung {0}", 17));
             Assert.Equal("  Lieferschein", Sprachtools.Translate(new Sprache(2), "  Lieferschein"));
+        }
+
+        [Fact]
+        public void AMultilingualTextKeepsOneTextPerLanguageAndIsDuplicated()
+        {
+            User boss = OtherLogin.Boss("other_mtext");
+            var text = new MehrsprachenText(boss, 0, eMehrsprachenTextModus.Text);
+            text[1] = "Zahlbar sofort";
+            text[2] = "Payable at once";
+            text.Save();
+
+            var gelesen = new MehrsprachenText(boss, text.ID, eMehrsprachenTextModus.Text);
+            Assert.Equal("Zahlbar sofort", gelesen[1]);
+            Assert.Equal("Payable at once", gelesen[2]);
+
+            int kopie = MehrsprachenText.Duplicate(boss.Datenbankverbindung, text.ID);
+            Assert.NotEqual(text.ID, kopie);
+            Assert.Equal("Payable at once", new MehrsprachenText(boss, kopie, eMehrsprachenTextModus.Text)[2]);
         }
     }
 }

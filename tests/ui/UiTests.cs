@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DatabaseLibrary;
 using Fenvito.Tests.Support;
 using WindowsControlLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
 using Xunit;
 
@@ -35,6 +36,8 @@ namespace Fenvito.Tests.ui
 		public UiTests(LandDb fixture)
 		{
 			db = fixture.Db;
+			// The controls run here on their own database, without the login of another test class.
+			User.Current?.LogoutEx();
 		}
 
 		/// <summary>The combo box of a form that loads with its own connection.</summary>
@@ -46,7 +49,7 @@ namespace Fenvito.Tests.ui
 			}
 		}
 
-		private static string[] Texte(ComboBox cob) => cob.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+		private static string[] Texte(ComboBox cob) => cob.Items.Cast<object>().Select(o => cob.GetItemText(o)).ToArray();
 
 		[Fact]
 		public void DataBoundComboBoxLoadsRowsAndKeepsSelectedID()

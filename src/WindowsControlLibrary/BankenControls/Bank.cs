@@ -486,7 +486,7 @@ namespace WindowsControlLibrary.BankenControls
                     telefon = row[7].ToString();
                     swift = row[8].ToString();
                     ansprechpartner = (string)row[9].ToString();
-                    bbID =  row[10]==null ? 0 : Convert.ToInt32(row[10]);
+                    bbID =  row[10]==null || row[10] is DBNull ? 0 : Convert.ToInt32(row[10]);
                     anschrift = new Anschrift(Convert.ToInt32(row[11]));
                     // The locker is created anew, so any edit lock held through the previous
                     // locker is no longer tracked by this object.

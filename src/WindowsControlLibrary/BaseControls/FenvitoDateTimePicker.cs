@@ -19,5 +19,12 @@ namespace WindowsControlLibrary.BaseControls
 		public new bool LeftAllign { get; set; }
 
 		public new bool TopAllign { get; set; }
+
+		/// <summary>The designer code sets null for "the picker's own format", which is kept then.</summary>
+		public new string CustomFormat
+		{
+			get { return base.CustomFormat; }
+			set { if (value != null) base.CustomFormat = value; }
+		}
 	}
 }

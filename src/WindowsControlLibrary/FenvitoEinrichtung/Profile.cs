@@ -694,7 +694,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung {
             // Hat der Mandant noch freie Sprachlizenzen?
             string fltr = Sprache.overrideMandSprachTerm;
             if (string.IsNullOrEmpty (fltr)) {
-                fltr = sprache.CSVkürzel;
+                fltr = Sprache.CSVkürzel;
             }
             fltr = string.IsNullOrEmpty (fltr) ? "" : " AND aSprache<>" + DbTools.ValueToDBValue (fltr);
             var AktiveSprachen = Lizenzen.dbc.getSingleColumn_Raw ("SELECT aSprache FROM aktive_lizenzen_v4 WHERE LizenzCode=0" + fltr + " AND " + Lizenzen.AliveCondition () + " GROUP BY aSprache HAVING TRIM(aSprache)<>''");

@@ -19,6 +19,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
             EinheitenGC.Dock = DockStyle.Fill;
             EinheitenGC.DgvCellClick += EinheitenGC_DgvCellClick;
             Controls.Add(EinheitenGC);
+            EinheitenGC.LoadContent(null, null, null);
             ClientSize = new Size(450, 300);
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
             StartPosition = FormStartPosition.Manual;

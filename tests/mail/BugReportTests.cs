@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DatabaseLibrary;
+using Fenvito.BugReports;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
+using Xunit;
+
+namespace Fenvito.Tests.mail
+{
+	/// <summary>
+	/// Bug reports from the menu entry's dialog and from the error dialog of an SQL error; the
+	/// test answers the dialogs as a user would.
+	/// </summary>
+	public class BugReportTests : IDisposable
+	{
+		private readonly LocalSmtpServer smtp = new LocalSmtpServer();
+		private readonly string screenshot = Path.Combine(Path.GetTempPath(), "screenshot.png");
+		private readonly int clientVorher;
+
+		public BugReportTests()
+		{
+			MailLogin.Ensure();
+			User.Current.Mandant.SMTP_Server = "127.0.0.1";
+			User.Current.Mandant.SMTP_Port = smtp.Port;
+			clientVorher = User.Current.ExternerEMailClient;
+			User.Current.ExternerEMailClient = 0;
+		}
+
+		public void Dispose()
+		{
+			User.Current.ExternerEMailClient = clientVorher;
+			smtp.Dispose();
+		}
+
+		/// <summary>The text of a sent mail with its quoted-printable soft breaks joined.</summary>
+		private static string Text(LocalSmtpServer.Mail mail) => mail.Data.Replace("=\r\n", "");
+
+		[Fact]
+		public void BugReportCapturesTheScreenAndIsSentToTheFixedAddress()
+		{
+			File.Delete(screenshot);
+			SendBugOrSuggestionDialog dlg = new SendBugOrSuggestionDialog();
+			dlg.Controls.Find("tbKurzbeschreibung", true)[0].Text = "Knopf fehlt";
+			dlg.Controls.Find("tbZusatzInfo", true)[0].Text = "Im Kundenstamm fehlt der Knopf.";
+			Assert.True(SendBugOrSuggestionDialog.InstanzExistiert);
+
+			DialogDriver.Run(() => dlg.ShowDialog(), top => top == dlg ? (Action)dlg.OkButton.PerformClick : null);
+
+			LocalSmtpServer.Mail mail = smtp.Received.Single();
+			Assert.Equal(new[] { "bugs@vendor.example" }, mail.Rcpt);
+			Assert.Contains("Subject: Normal: Knopf fehlt", mail.Data);
+			Assert.Contains("Systeminformation:", Text(mail));
+			Assert.Contains("Im Kundenstamm fehlt der Knopf.", Text(mail));
+			Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(screenshot)), mail.Data.Replace("\r\n", ""));
+			Assert.False(SendBugOrSuggestionDialog.InstanzExistiert);
+		}
+
+		[Fact]
+		public void SqlErrorShowsTheErrorDialogWhoseReportIsSavedAndSent()
+		{
+			string datei = Path.Combine(Path.GetTempPath(), "mail_fehlerbericht.txt");
+			File.Delete(datei);
+			string sql = "SELECT * FROM mail_keine_tabelle";
+			bool gesehen = false;
+
+			DialogDriver.Run(() => Assert.ThrowsAny<Exception>(() => User.Current.Datenbankverbindung.nonquery(sql)), top =>
+			{
+				if (top is ErrorDialog err)
+				{
+					gesehen = true;
+					err.ExitOnButtonClick = false;
+					return DialogDriver.Button(err, "buSenden").PerformClick;
+				}
+				if (top is SendErrorDialog send)
+				{
+					if (!File.Exists(datei))
+						return DialogDriver.Button(send, "buSpeichern").PerformClick;
+					send.Controls.Find("tbBeschreibung", true)[0].Text = "Beim Speichern";
+					return send.OkButton.PerformClick;
+				}
+				return DialogDriver.SaveAs(top, datei);
+			});
+
+			Assert.True(gesehen);
+			string gespeichert = File.ReadAllText(datei);
+			Assert.Contains("SQL:\r\n\r\n" + sql, gespeichert);
+			Assert.Contains("mail_keine_tabelle", gespeichert);
+			string gesendet = Text(smtp.Received.Single());
+			Assert.Contains(sql, gesendet);
+			Assert.Contains("Beim Speichern", gesendet);
+		}
+	}
+}

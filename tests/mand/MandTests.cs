@@ -1,0 +1,403 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DatabaseLibrary;
+using Fenvito.Tests.Support;
+using Microsoft.Win32;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.Mandanten;
+using Xunit;
+
+namespace Fenvito.Tests.mand
+{
+	/// <summary>A mandant "mand_m1" made by the generator from the shipped scripts, as the mandant administration makes one.</summary>
+	public class MandantFixture : IDisposable
+	{
+		/// <summary>The database names carry the process id, so that runs side by side don't share them.</summary>
+		public static readonly string Run = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+		public static readonly string Db = "mand_m1_" + Run;
+		public readonly int Result;
+
+		public MandantFixture()
+		{
+			Drop();
+			using (DB_Connection c = TestDb.Connect())
+			using (new Dialogs(f => DialogResult.Abort))
+				Result = MandTests.Create(c, Db);
+		}
+
+		public static void Drop()
+		{
+			using (DB_Connection c = TestDb.Connect())
+				TestDb.RunScript(c, "GEN_user_cleanup.sql", MandTests.Variables(Db));
+		}
+
+		public void Dispose() => Drop();
+	}
+
+	public class MandTests : IClassFixture<MandantFixture>
+	{
+		readonly MandantFixture fixture;
+
+		public MandTests(MandantFixture fixture) => this.fixture = fixture;
+
+		/// <summary>The variables of the scripts, as Mandantenverwaltung.CreateNewMandant sets them.</summary>
+		internal static SortedList<string, string> Variables(string db)
+		{
+			var vars = new SortedList<string, string> { { "$DATABASE1$", db }, { "$FIRMA1$", "'Test GmbH'" }, { "$ZPVERSION$", "'2.4.03'" } };
+			string[] users = { "boss", "admin", "user" };
+			for (int i = 0; i < 3; i++)
+			{
+				vars.Add("$USER" + (i + 1) + "$", "'" + CryptoClass.Crypt(users[i] + "@" + db) + "'");
+				vars.Add("$PASSWORD" + (i + 1) + "$", CryptoClass.MySQL_make_scramble_password(CryptoClass.Crypt(users[i] + ":@" + db)));
+			}
+			return vars;
+		}
+
+		internal static int Create(DB_Connection c, string db)
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			var gen = new Generator(c);
+			return gen.Start_Create(Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") },
+				new[] { "GEN_create_mand.sql", "GEN_mand_update.sql", "GEN_user_update.sql", "GEN_formulare.sql" }.Select(f => Path.Combine(dir, f)).ToArray());
+		}
+
+		static User Login(string db, string name, Dialogs dialogs = null)
+		{
+			using (dialogs == null ? new Dialogs(f => DialogResult.OK) : null)
+				return new User(db, TestDb.Server, TestDb.Port, "MYSQL", name, "");
+		}
+
+		static void Set(string sql)
+		{
+			using (DB_Connection c = TestDb.Connect(MandantFixture.Db))
+			{
+				c.EnableExceptions();
+				c.nonquery(sql);
+			}
+		}
+
+		/// <summary>Sets registry values of a settings key and gives back what restores them.</summary>
+		static Action Settings(string key, IDictionary<string, object> values)
+		{
+			var old = new Dictionary<string, object>();
+			using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(key))
+				foreach (var v in values)
+				{
+					old[v.Key] = reg.GetValue(v.Key);
+					reg.SetValue(v.Key, v.Value);
+				}
+			return () =>
+			{
+				using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(key))
+					foreach (var v in old)
+						if (v.Value == null)
+							reg.DeleteValue(v.Key, false);
+						else
+							reg.SetValue(v.Key, v.Value);
+			};
+		}
+
+		[Fact]
+		public void Generate_lists_the_local_mandants_of_the_demo_index_at_most_three()
+		{
+			string index = "mand_index_" + MandantFixture.Run;
+			using (DB_Connection idx = TestDb.CreateIndex(index))
+			{
+				foreach (string name in new[] { "D", "B", "A", "C" })
+					idx.InsertValues_ID("mandanten", new Parameter("aName", name), new Parameter("aDbName", "db" + name),
+						new Parameter("aHostname_IP", "localhost"), new Parameter("Port", 8306), new Parameter("eInterface", "MYSQL"));
+				idx.InsertValues_ID("mandanten", new Parameter("aName", "E"), new Parameter("aDbName", "dbE"),
+					new Parameter("aHostname_IP", "127.0.0.1"), new Parameter("Port", 3306), new Parameter("eInterface", "MYSQL"));
+			}
+			// The demo edition has its own settings key (no other test or start uses it).
+			Action restore = Settings(@"Software\Valnefen\FENVITO DEMO", new Dictionary<string, object> { { "Database", index },
+				{ "Server", TestDb.Server }, { "Port", "8306" }, { "User", TestDb.Login }, { "Password", TestDb.Password } });
+			LocalDataStoreSlot slot = Thread.GetNamedDataSlot("FENVITO Avenue");
+			object edition = Thread.GetData(slot);
+			try
+			{
+				Thread.SetData(slot, "DEMO");
+				FenvitoDataTable demo;
+				// The demo edition reaches its index server on port 8306; the connection error
+				// dialog lets the user give the port.
+				using (var dialogs = new Dialogs(f =>
+				{
+					TextBox port = f.Controls.OfType<TextBox>().FirstOrDefault(t => t.Text == "8306");
+					if (port == null)
+						return DialogResult.Cancel;
+					port.Text = TestDb.Port.ToString();
+					return DialogResult.OK;
+				}))
+				{
+					demo = MandantList.Generate(true, null, true);
+					Assert.Single(dialogs.Seen);
+				}
+				Assert.Equal(3, demo.RowCount);
+				var names = new List<string>();
+				for (demo.First(); !demo.EOF; demo.Next())
+					names.Add(demo.GetString("aName"));
+				Assert.Equal(new[] { "A", "B", "C" }, names);
+			}
+			finally
+			{
+				restore();
+				Thread.SetData(slot, edition);
+				TestDb.Drop(index);
+			}
+		}
+
+		[Fact]
+		public void Start_Create_makes_a_mandant_with_its_accounts()
+		{
+			Assert.Equal(0, fixture.Result);
+			using (DB_Connection c = TestDb.Connect(MandantFixture.Db))
+			{
+				Assert.Equal("admin,boss,user", c.gettext("SELECT GROUP_CONCAT(aUserName ORDER BY aUserName) FROM user"));
+				Assert.Equal("Test GmbH", c.gettext("SELECT aFirm1 FROM mandant"));
+			}
+
+			User user = Login(MandantFixture.Db, "user");
+			try
+			{
+				Assert.Same(user, User.Current);
+				Assert.Equal("user", user.Username);
+			}
+			finally
+			{
+				user.LogoutEx();
+			}
+
+			// A database of that name exists now: the generator refuses and leaves it.
+			using (DB_Connection c = TestDb.Connect())
+			using (var dialogs = new Dialogs(f => DialogResult.OK))
+			{
+				Assert.Equal(-3, Create(c, MandantFixture.Db));
+				Assert.Single(dialogs.Seen);
+				Assert.Equal("3", c.gettext("SELECT COUNT(*) FROM " + MandantFixture.Db + ".user"));
+			}
+		}
+
+		[Fact]
+		public void A_failing_create_removes_the_accounts_and_the_database()
+		{
+			string db = "mand_fail_" + MandantFixture.Run;
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			string bad = Path.GetTempFileName();
+			File.WriteAllText(bad, "INSERT INTO nosuch VALUES (1);\n");
+			try
+			{
+				using (DB_Connection c = TestDb.Connect())
+				{
+					var files = new[] { "GEN_create_mand.sql", "GEN_mand_update.sql", "GEN_user_update.sql" }.Select(f => Path.Combine(dir, f)).Concat(new[] { bad }).ToArray();
+					using (new Dialogs(f => DialogResult.Abort))
+						Assert.Equal(-1, new Generator(c).Start_Create(Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") }, files));
+					Assert.Null(c.gettext("SHOW DATABASES LIKE '" + db + "'"));
+					Assert.Null(c.gettext("SELECT User FROM mysql.user WHERE User=" + Variables(db)["$USER1$"]));
+				}
+			}
+			finally
+			{
+				Generator.Abort = false;
+				File.Delete(bad);
+				using (DB_Connection c = TestDb.Connect())
+					TestDb.RunScript(c, "GEN_user_cleanup.sql", Variables(db));
+			}
+		}
+
+		[Fact]
+		public void A_locked_mandant_refuses_a_plain_user_and_lets_admin_in()
+		{
+			Set("UPDATE mandant SET bSperre=1");
+			try
+			{
+				using (var dialogs = new Dialogs(f => DialogResult.OK))
+				{
+					Assert.ThrowsAny<Exception>(() => Login(MandantFixture.Db, "user", dialogs));
+					Assert.Null(User.Current);
+					User admin = Login(MandantFixture.Db, "admin", dialogs);
+					admin.LogoutEx();
+					Assert.Equal(2, dialogs.Seen.Count);
+				}
+			}
+			finally
+			{
+				Set("UPDATE mandant SET bSperre=0");
+			}
+		}
+
+		[Fact]
+		public void The_login_refuses_a_mandant_of_another_version()
+		{
+			Set("UPDATE mandant SET aFenvitoVersion='2.4.02'");
+			try
+			{
+				var e = Assert.Throws<FenvitoWrongVersionException>(() => Login(MandantFixture.Db, "boss"));
+				Assert.Equal("2.4.02", e.Data["MandVersion"]);
+				Assert.Equal(MandantFixture.Db, e.Data["DbName"]);
+				Assert.Null(User.Current);
+			}
+			finally
+			{
+				Set("UPDATE mandant SET aFenvitoVersion='2.4.03'");
+			}
+		}
+
+		[Fact]
+		public void Deleting_a_mandant_drops_its_accounts_its_database_and_its_index_row()
+		{
+			string db = "mand_del_" + MandantFixture.Run;
+			bool ownIndex;
+			using (DB_Connection c = TestDb.Connect())
+			using (new Dialogs(f => DialogResult.Abort))
+			{
+				TestDb.RunScript(c, "GEN_user_cleanup.sql", Variables(db));
+				Assert.Equal(0, Create(c, db));
+				ownIndex = c.gettext("SHOW DATABASES LIKE 'mandanten'") == null;
+				c.nonquery("CREATE DATABASE IF NOT EXISTS mandanten");
+			}
+			using (DB_Connection idx = TestDb.Connect("mandanten"))
+			{
+				TestDb.RunScript(idx, "mandanten.sql", new Dictionary<string, string>());
+				idx.InsertValues_ID("mandanten", new Parameter("aName", db), new Parameter("aDbName", db),
+					new Parameter("aHostname_IP", TestDb.Server), new Parameter("Port", (int)TestDb.Port), new Parameter("eInterface", "MYSQL"));
+			}
+
+			// The administration deletes through the login of the logged-in user (boss of another
+			// mandant) and the boss login of the mandant, as Change_DbConnection makes it.
+			User boss = Login(MandantFixture.Db, "boss");
+			User mandBoss = null;
+			var dialogs = new Dialogs(f => DialogResult.OK);
+			try
+			{
+				mandBoss = new User(db, TestDb.Server, TestDb.Port, "MYSQL", "boss", "", true, false);
+				var form = (Mandantenverwaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Mandantenverwaltung));
+				GC.SuppressFinalize(form);
+				SetField(form, "user", boss);
+				SetField(form, "dbConn", boss.Datenbankverbindung);
+				SetField(form, "dbMandConn", mandBoss.Datenbankverbindung);
+				SetField(form, "mandant", mandBoss.Mandant);
+				Assert.True((bool)typeof(Mandantenverwaltung).GetMethod("_DeleteMandant", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, null));
+				Assert.True(mandBoss.Mandant.Deleted);
+			}
+			finally
+			{
+				dialogs.Dispose();
+				boss.LogoutEx();
+			}
+
+			using (DB_Connection c = TestDb.Connect())
+			{
+				Assert.Null(c.gettext("SHOW DATABASES LIKE '" + db + "'"));
+				string logins = string.Join("','", Variables(db).Where(v => v.Key.StartsWith("$USER")).Select(v => v.Value.Trim('\'')));
+				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mysql.user WHERE User IN ('" + logins + "')"));
+				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mandanten.mandanten WHERE aDbName='" + db + "'"));
+				if (ownIndex)
+					c.nonquery("DROP DATABASE mandanten");
+			}
+		}
+
+		static void SetField(object o, string name, object value)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+				if (f != null)
+				{
+					f.SetValue(o, value);
+					return;
+				}
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		[Fact]
+		public void Mandant_version_helpers_and_maintenance_window()
+		{
+			Assert.Equal(20403001, Mandant.FenvitoVersionAsInt("2.4.03.1"));
+			Assert.Equal(2004003001L, Mandant.FenvitoVersionAsLong("2.4.03.1"));
+			Assert.Equal("2.4.03.1", Mandant.FenvitoVersionToString(20403001));
+			Assert.Throws<IndexOutOfRangeException>(() => Mandant.FenvitoVersionAsInt("2.4"));
+
+			User boss = Login(MandantFixture.Db, "boss");
+			try
+			{
+				Mandant m = boss.Mandant;
+				Assert.False(m.MandantOffline);
+				// A window over midnight that holds now in its part after midnight.
+				DateTime now = DateTime.Now;
+				m.Offline_BeginTime = now.AddMinutes(2);
+				m.Offline_EndTime = now.AddMinutes(1);
+				Assert.True(m.MandantOffline);
+				m.Offline_BeginTime = now.AddMinutes(1);
+				m.Offline_EndTime = now.AddMinutes(2);
+				Assert.False(m.MandantOffline);
+			}
+			finally
+			{
+				boss.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void MandantXML_adds_a_row_for_each_mandant()
+		{
+			User boss = Login(MandantFixture.Db, "boss");
+			try
+			{
+				var ds = new System.Data.DataSet();
+				MandantXML.AddMandant(ds, boss.Mandant, "4711", 4);
+				MandantXML.AddMandant(ds, boss.Mandant, "4712", 4);
+				System.Data.DataTable dt = ds.Tables[MandantXML.TableName];
+				Assert.Equal(2, dt.Rows.Count);
+				Assert.Equal("Test GmbH", dt.Rows[0][MandantXML.ColName_aFirm1]);
+				Assert.Equal(4, dt.Rows[1][MandantXML.ColName_SKRNummer]);
+				Assert.Equal("4712", dt.Rows[1][MandantXML.ColName_EigeneNummer]);
+			}
+			finally
+			{
+				boss.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void Start_Update_reports_a_failing_statement_and_goes_on_or_stops()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				using (DB_Connection db = TestDb.CreateEmpty("mand_upd_" + MandantFixture.Run))
+				{
+					var gen = new Generator(db);
+					var stages = new List<int>();
+					int reports = 0;
+					gen.Parsing += (s, e) => stages.Add(e.Wert);
+					gen.Progress += (s, e) => { if (e != null) reports++; };
+
+					File.WriteAllText(file, "CREATE TABLE t (a INT);\nINSERT INTO nosuch VALUES (1);\nINSERT INTO t VALUES (2);\n");
+					using (new Dialogs(f => DialogResult.Ignore))
+						Assert.Equal(0, gen.Start_Update(new SortedList<string, string>(), new string[0], new[] { file }));
+					Assert.Equal(1, reports);
+					Assert.Equal(new[] { 0, 0, 6 }, stages);
+					Assert.Equal("2", db.gettext("SELECT a FROM t"));
+
+					File.WriteAllText(file, "INSERT INTO nosuch VALUES (1); INSERT INTO t VALUES (3);\n");
+					using (new Dialogs(f => DialogResult.Abort))
+						Assert.Equal(-1, gen.Start_Update(new SortedList<string, string>(), new string[0], new[] { file }));
+					Assert.True(Generator.Abort);
+					Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM t"));
+				}
+			}
+			finally
+			{
+				Generator.Abort = false;
+				File.Delete(file);
+				TestDb.Drop("mand_upd_" + MandantFixture.Run);
+			}
+		}
+	}
+}

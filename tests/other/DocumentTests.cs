@@ -1,0 +1,72 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CallaTia;
+using Microsoft.Win32;
+using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.SpecialControls;
+using WindowsControlLibrary.SpecialControls.Dokumentenverwaltung;
+using Xunit;
+
+namespace Fenvito.Tests.other
+{
+    public class DocumentTests
+    {
+        [Fact]
+        public void AFileDroppedOnAFolderOfTheMandantsDocumentsIsCopiedAndListed()
+        {
+            User boss = OtherLogin.Boss("other_doc");
+            Assert.Throws<LicenseException>(() => new DocControlDialog(boss));
+
+            string wurzel = Path.Combine(Path.GetTempPath(), "other_docs");
+            if (Directory.Exists(wurzel))
+                Directory.Delete(wurzel, true);
+            object vorher;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(boss.RegistryBasePath))
+            {
+                vorher = key.GetValue("Dokumentenpfad");
+                key.SetValue("Dokumentenpfad", wurzel);
+            }
+            try
+            {
+                // As the dialog "Dokumente des Mandanten" sets up its control.
+                string ordner = new DocPfad(boss).Mandanten;
+                Directory.CreateDirectory(Path.Combine(ordner, "Verträge"));
+                string quelle = Path.Combine(Path.GetTempPath(), "other_Angebot.txt");
+                File.WriteAllText(quelle, "Angebot");
+                using (var form = new Form())
+                {
+                    var dc = new DocControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(dc);
+                    form.Show();
+                    dc.Initialize("MandantenDokumente", ordner);
+                    dc.Activate(boss.Datenbankverbindung.Database);
+                    var dtv = (TreeView)dc.Controls.Find("dtv", true)[0];
+                    var lv = (ListView)dc.Controls.Find("lvDateien", true)[0];
+                    Assert.Equal("other_doc", dtv.Nodes[0].Text);
+                    Assert.Equal(new[] { "Verträge" }, dtv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                    dtv.SelectedNode = dtv.Nodes[0].Nodes[0];
+                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lv, new object[] {
+                        new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { quelle }), 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+
+                    Assert.Equal("Angebot", File.ReadAllText(Path.Combine(ordner, "Verträge", "other_Angebot.txt")));
+                    Assert.Contains("other_angebot.txt", lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal("Verträge", boss.Datenbankverbindung.gettext("SELECT aZielVerzeichnis FROM mandantendokumente").Trim('/', '\\'));
+                }
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(boss.RegistryBasePath))
+                {
+                    if (vorher == null)
+                        key.DeleteValue("Dokumentenpfad", false);
+                    else
+                        key.SetValue("Dokumentenpfad", vorher);
+                }
+                Directory.Delete(wurzel, true);
+            }
+        }
+    }
+}

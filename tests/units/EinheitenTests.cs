@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DatabaseLibrary;
+using WindowsControlLibrary;
+using WindowsControlLibrary.SpecialControls.Einheiten;
+using Xunit;
+
+namespace Fenvito.Tests.units
+{
+    /// <summary>Units: conversion in the value-with-unit control, XML export and import, area and volume.</summary>
+    public class EinheitenTests : IClassFixture<UnitsDb>
+    {
+        private readonly DB_Connection db;
+
+        public EinheitenTests(UnitsDb f)
+        {
+            db = f.Db;
+            EinheitenTabelle.Reload();
+        }
+
+        private static T Finden<T>(Control c, string name = null) where T : Control
+        {
+            foreach (Control k in c.Controls)
+            {
+                if (k is T && (name == null || k.Name == name))
+                    return (T)k;
+                T t = Finden<T>(k, name);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void WertWirdInDieNächstgrößereEinheitUmgerechnet()
+        {
+            Einheit m = EinheitenTabelle.GetEinheitByID(EinheitenTabelle.METER);
+            Einheit km = EinheitenTabelle.GetEinheitByID(EinheitenTabelle.KILOMETER);
+            using (EinheitenControl ec = new EinheitenControl())
+            {
+                ec.EinheitKategorie = EinheitKategorie.Weg;
+                ec.WertEinheit = new WertEinheit(1500m, m);
+
+                // "Umrechnen in .." lists the units of the category; km is the next one above m.
+                MenuItem umrechnen = Finden<ComboBox>(ec).ContextMenu.MenuItems[2];
+                foreach (MenuItem mi in umrechnen.MenuItems)
+                    if ((int)mi.Tag == km.ID)
+                        mi.PerformClick();
+
+                Assert.Same(km, ec.Einheit);
+                Assert.Equal(1.5m, ec.WertEinheit.Wert);
+                Assert.Equal(1500000m, ec.WertEinheit.Convert(EinheitenTabelle.GetEinheitByID(EinheitenTabelle.MILLIMETER)).Wert);
+            }
+        }
+
+        [Fact]
+        public void EinheitenAlsXmlExportiertUndWiederImportiert()
+        {
+            string datei = Path.Combine(Path.GetTempPath(), "units_einheiten.xml");
+            using (EinheitenEditDialog dlg = new EinheitenEditDialog(true))
+            using (Dialoge d = new Dialoge(datei, datei))
+            {
+                Dialoge.Aufrufen(dlg, "Exportieren");
+                Assert.Contains("<Einheitenzeichen>{\"ger\":\"km\"}</Einheitenzeichen>", File.ReadAllText(datei));
+
+                // A changed factor comes back; a deleted unit is added again.
+                db.nonquery("UPDATE ppseinheit SET fpFaktor=5 WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.KILOMETER));
+                db.nonquery("DELETE FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.DUTZEND));
+                Dialoge.Aufrufen(dlg, "Importieren");
+
+                Assert.Equal("Die Einheiten wurden aktualisiert.", d.Meldungen[d.Meldungen.Count - 1]);
+                Assert.Equal(1000m, Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.KILOMETER))));
+                Assert.Equal("12", Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE aEinheitenzeichen LIKE '%Dtz%'")).ToString("0"));
+                Assert.Equal("33", db.gettext("SELECT COUNT(*) FROM ppseinheit"));
+            }
+            EinheitenTabelle.Reload();
+        }
+
+        [Fact]
+        public void FlächeUndVolumenMitVerschnitt()
+        {
+            using (FlaechenDimensionenEingabeDialog dlg = new FlaechenDimensionenEingabeDialog())
+            {
+                dlg.Show();
+                Finden<TextBox>(dlg, "dtbRechteckA").Text = "4";
+                Finden<TextBox>(dlg, "dtbRechteckB").Text = "3";
+                Finden<TextBox>(dlg, "dtbVerschnitt").Text = "10";
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
+                Assert.Equal(13.2m, dlg.Fläche);
+            }
+            using (VolumenDimensionenEingabeDialog dlg = new VolumenDimensionenEingabeDialog())
+            {
+                dlg.Show();
+                Finden<RadioButton>(dlg, "rbKugel").Checked = true;
+                Finden<TextBox>(dlg, "dtbKugelR").Text = "3";
+                Finden<TextBox>(dlg, "dtbVerschnitt").Text = "5";
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
+                // 4/3·pi·27 = 113.097…, plus 5 %.
+                Assert.Equal(118.752m, Math.Round(dlg.Volumen, 3));
+            }
+        }
+    }
+}

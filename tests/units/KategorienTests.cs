@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using DatabaseLibrary;
+using WindowsControlLibrary;
+using WindowsControlLibrary.KategorienControls;
+using Xunit;
+
+namespace Fenvito.Tests.units
+{
+    /// <summary>Category trees (nested sets in table kategorien), their paths and their assignment to records.</summary>
+    public class KategorienTests : IClassFixture<UnitsDb>
+    {
+        private readonly UnitsDb f;
+
+        public KategorienTests(UnitsDb f)
+        {
+            this.f = f;
+        }
+
+        private static T Finden<T>(Control c, string name) where T : Control
+        {
+            foreach (Control k in c.Controls)
+            {
+                if (k is T && k.Name == name)
+                    return (T)k;
+                T t = Finden<T>(k, name);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+
+        private static TreeNode Knoten(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text)
+                    return n;
+                TreeNode t = Knoten(n.Nodes, text);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+
+        private static void TypWählen(ComboBox cob, KategorienTyp typ)
+        {
+            for (int i = 0; i < cob.Items.Count; i++)
+                if (cob.Items[i] is KategorieEntry && ((KategorieEntry)cob.Items[i]).KatTyp == typ)
+                    cob.SelectedIndex = i;
+        }
+
+        /// <summary>Every node lies strictly inside its parent, siblings do not overlap, and the root spans 2·n.</summary>
+        private void NestedSetPrüfen(int root)
+        {
+            List<int[]> k = new List<int[]>();
+            using (DataReaderEx rd = f.Db.getResultReaderEx("SELECT lft, rgt FROM kategorien WHERE root=? ORDER BY lft", new Parameter("root", root)))
+                while (rd.Read())
+                    k.Add(new[] { rd.GetInt32(0), rd.GetInt32(1) });
+            Assert.Equal(1, k[0][0]);
+            Assert.Equal(2 * k.Count, k[0][1]);
+            for (int i = 0; i < k.Count; i++)
+            {
+                Assert.True(k[i][0] < k[i][1]);
+                for (int j = 0; j < i; j++)
+                    Assert.True(k[j][1] < k[i][0] || (k[j][0] < k[i][0] && k[i][1] < k[j][1]));
+            }
+        }
+
+        [Fact]
+        public void BaumImportierenTeilbaumKopierenUndPfadLesen()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "units_kategorien.csv");
+            string export = Path.Combine(Path.GetTempPath(), "units_export.csv");
+            File.Delete(export);
+            File.WriteAllLines(csv, new[] { "Bezeichnung;Tiefe", "Obst;1", "Äpfel;2", "Boskop;3", "Birnen;2", "Gemüse;1" }, Encoding.Default);
+            using (KategorienEditDialog dlg = new KategorienEditDialog(f.User))
+            using (Dialoge d = new Dialoge(csv, export))
+            {
+                dlg.Show();
+                KategorienTreeView links = Finden<KategorienTreeView>(dlg, "tvGrouptree1");
+                KategorienTreeView rechts = Finden<KategorienTreeView>(dlg, "tvGrouptree2");
+                TypWählen(Finden<ComboBox>(dlg, "cobKategorienTyp1"), KategorienTyp.ArtikelKategorien);
+                TypWählen(Finden<ComboBox>(dlg, "cobKategorienTyp2"), KategorienTyp.KundenKategorien);
+
+                // CSV import builds the tree of article categories.
+                Dialoge.Aufrufen(dlg, "Importieren");
+                Assert.Contains("Kategorienimport erfolgreich abgeschlossen.", d.Meldungen);
+                NestedSetPrüfen(KategorienTyp.ArtikelKategorien.ID);
+                Assert.Equal(5, Convert.ToInt32(f.Db.getScalar("SELECT COUNT(*) FROM kategorien WHERE root=1 AND KategorienID<>root")));
+
+                // "Alles Kopieren" copies the selected branch into the customer categories.
+                links.ExpandAll();
+                links.SelectedNode = Knoten(links.Nodes, "Boskop");
+                Finden<Button>(dlg, "buKategorieAllesKopieren").PerformClick();
+                NestedSetPrüfen(KategorienTyp.KundenKategorien.ID);
+                Assert.NotNull(Knoten(rechts.Nodes, "Boskop"));
+                Assert.Null(Knoten(rechts.Nodes, "Gemüse"));
+
+                // The path of the copy reads back to its ID.
+                int boskop = Convert.ToInt32(f.Db.getScalar("SELECT KategorienID FROM kategorien WHERE root=2 AND aBez LIKE '%Boskop%'"));
+                Assert.Equal("Obst\\Äpfel\\Boskop", new Kategorie(f.User, boskop).FullPath);
+                Assert.Equal(boskop, Kategorien.ParsePath(f.User, "Obst\\Äpfel\\Boskop", KategorienTyp.KundenKategorien.ID, -1));
+                Assert.Throws<ArgumentException>(() => Kategorien.ParsePath(f.User, "Obst\\Kirschen", KategorienTyp.KundenKategorien.ID, -1));
+
+                // CSV export of the whole left tree gives the imported lines again, in the sorted
+                // order of the tree.
+                links.SelectedNode = null;
+                Dialoge.Aufrufen(dlg, "Exportieren");
+                Assert.Equal(new[] { "Bezeichnung;Tiefe", "Gemüse;1", "Obst;1", "Äpfel;2", "Boskop;3", "Birnen;2" }, File.ReadAllLines(export, Encoding.Default));
+                dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void KategorienEinemDatensatzZuordnenUndLesen()
+        {
+            Kategorie root = new Kategorie(f.User, KategorienTyp.TourKategorien.ID);
+            Kategorie nord = root.AddChild("Nord");
+            Kategorie süd = root.AddChild("Süd");
+            KategorienListe liste = new KategorienListe(f.User, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien);
+            using (KategorienEditor ed = new KategorienEditor(liste, null, false))
+            {
+                ed.Show();
+                KategorienTreeView baum = Finden<KategorienTreeView>(ed, "tvGrouptree");
+                Assert.NotNull(baum);
+                Assert.NotNull(Finden<Button>(ed, "buAdd"));
+                foreach (string k in new[] { "Nord", "Süd" })
+                {
+                    baum.SelectedNode = Knoten(baum.Nodes, k);
+                    Finden<Button>(ed, "buAdd").PerformClick();
+                }
+                ed.Close();
+            }
+
+            // Written at once: a new list of the record reads both back.
+            List<int> ids = new List<int>();
+            foreach (Kategorie k in new KategorienListe(f.User, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items)
+                ids.Add(k.KategorienID);
+            ids.Sort();
+            Assert.Equal(new[] { nord.KategorienID, süd.KategorienID }, ids.ToArray());
+            Assert.Empty(new KategorienListe(f.User, 8, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items);
+        }
+    }
+}

@@ -1,0 +1,325 @@
+using System;
+using System.Windows.Forms;
+using Benutzerverwaltung;
+using CallaTia;
+using DatabaseLibrary;
+using Fenvito.Tests.Support;
+using Microsoft.Win32;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Base.Helper;
+using WindowsControlLibrary.Benutzerverwaltung;
+using Xunit;
+
+namespace Fenvito.Tests.users
+{
+	public class UsersTests : IClassFixture<UsersDb>
+	{
+		readonly DB_Connection db;
+
+		public UsersTests(UsersDb fixture)
+		{
+			db = fixture.Db;
+			// A login that failed half-way leaves its user behind.
+			if (User.Current != null)
+				User.Current.LogoutEx();
+			// The index server login, as the start writes it; the licence library's connection
+			// time stamps look at the server's sessions through it.
+			using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(@"Software\Valnefen\FENVITO"))
+			{
+				reg.SetValue("Server", TestDb.Server);
+				reg.SetValue("Port", TestDb.Port.ToString());
+				reg.SetValue("User", TestDb.Login);
+				reg.SetValue("Password", TestDb.Password);
+			}
+		}
+
+		static byte[] Rights(params byte[] pairs)
+		{
+			return Rolle.Roll(pairs);
+		}
+
+		[Fact]
+		public void LoginWithRightAndWrongPasswordLockedAndTwice()
+		{
+			Exception wrong = Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("admin", "falsch"));
+			Assert.DoesNotContain(UsersDb.Login("admin"), wrong.Message);
+			Assert.Null(User.Current);
+
+			// The check for a second login looks at the user's latest session by its login second;
+			// the sessions of the other tests must lie before it.
+			System.Threading.Thread.Sleep(1100);
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				Assert.Same(admin, User.Current);
+				Assert.Equal("1", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=1"));
+				Assert.Equal(Lizenzen.StationKey, db.gettext("SELECT UID FROM dbverbindungen WHERE ConnID=" + admin.VerbindungsID + " AND dateLogout IS NULL"));
+
+				ApplicationException twice = Assert.Throws<ApplicationException>(() => UsersDb.LogIn("admin", UsersDb.Password));
+				Assert.Equal("#1000", twice.HelpLink);
+				Assert.Same(admin, User.Current);
+			}
+			finally
+			{
+				admin.LogoutEx();
+			}
+			Assert.Null(User.Current);
+			Assert.Equal("0", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=1"));
+			Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM dbverbindungen WHERE UserID=1 AND dateLogout IS NULL"));
+
+			db.nonquery("UPDATE user SET bGesperrt=1 WHERE UserID=2");
+			try
+			{
+				using (MessageBoxCloser mb = new MessageBoxCloser())
+				{
+					Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("boss", UsersDb.Password));
+					Assert.Contains("gesperrt", mb.Text);
+				}
+				Assert.Null(User.Current);
+			}
+			finally
+			{
+				db.nonquery("UPDATE user SET bGesperrt=0 WHERE UserID=2");
+			}
+		}
+
+		[Fact]
+		public void UserCreatedGivenGroupAndRoleFoundByPickerAndDeleted()
+		{
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User karl = null;
+			try
+			{
+				// A group with role 42 (groups) to read and write, as the group screen saves it.
+				Gruppe gruppe = new Gruppe();
+				gruppe.QueryEditmode();
+				gruppe.Add("Verwaltung", "", Rights(0x42, (byte)RoleAccess.RW));
+				gruppe.Save();
+				gruppe.LeaveEditmode();
+				int gruppenID = gruppe.ID;
+				Assert.True(gruppenID > 0);
+				// Stored encrypted under the group's ID; the role-rights control shows it again.
+				byte[] gespeichert = db.ReadBlob("benutzergruppen", "blobRollenRechte", "GruppenID", gruppenID);
+				Assert.Equal(User.RechteBlobVersion3, gespeichert[2]);
+				RollenRechte rr = new RollenRechte();
+				rr.arrayRollenRechte = gespeichert;
+				Assert.Equal(Rights(0x42, (byte)RoleAccess.RW), rr.arrayRollenRechte);
+
+				// A new user as the user screen makes it: name and password, then Save.
+				User neu = new User(admin);
+				Assert.True(neu.Set_User_Password("karl", "Karl1"));
+				neu.Vorname = "Karl";
+				neu.Nachname = "Kraus";
+				neu.Save();
+				Assert.False(neu.IsNew);
+				Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", UsersDb.Login("karl"))));
+
+				// Role 41 (users) to read for him, the group as the user screen stores them.
+				db.UpdateValues("user", "UserID=" + neu.ID, new Parameter("blobRollenRechte", Rights(0x41, (byte)RoleAccess.Read)));
+				db.InsertValues("user_gruppen", new Parameter("UserID", neu.ID), new Parameter("GruppenID", gruppenID));
+
+				// The picker finds him by his number and shows his name.
+				Assert.Equal(neu.ID, User.Exists(neu.UserNummer));
+				using (UserPicker picker = new UserPicker())
+				{
+					picker.UserID = neu.ID;
+					Assert.Equal("Karl Kraus", picker.Bezeichnung);
+					Assert.Equal(neu.UserNummer, picker.Nummer);
+				}
+
+				// He logs in with his own database account and holds the roles.
+				karl = UsersDb.LogIn("karl", "Karl1");
+				Assert.Same(admin, User.Current);
+				Assert.True(karl.RolePermission("41", RoleAccess.Read));
+				Assert.False(karl.RolePermission("41", RoleAccess.Write));
+				Assert.True(karl.RolePermission(Rolle.Converter("42"), RoleAccess.RW));
+				Assert.False(karl.RolePermission("43", RoleAccess.Read));
+				karl.LogoutEx();
+				karl = null;
+
+				// Renamed with a new password, he logs in under the new name only.
+				Assert.True(neu.Set_User_Password("karl2", "Karl2"));
+				Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("karl", "Karl1"));
+				UsersDb.LogIn("karl2", "Karl2").LogoutEx();
+
+				neu.Delete();
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", UsersDb.Login("karl2"))));
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName LIKE 'karl%'"));
+				Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("karl2", "Karl2"));
+			}
+			finally
+			{
+				if (karl != null)
+					karl.LogoutEx();
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void RightsOfAUserAGroupAndTheSuperUsers()
+		{
+			db.InsertValues("user", new Parameter("UserID", 10), new Parameter("aUserName", "zweiter"), new Parameter("aName", "Zweiter"),
+				new Parameter("eTyp", 1), new Parameter("AnschriftID", 1), new Parameter("Rechte_UsrGrpMnd", (int)Access.UsrRead),
+				new Parameter("blobRollenRechte", Rights(0x42, 0x20)));
+			int gid = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Schreiber"), new Parameter("blobRollenRechte", new byte[] { 0x42, (byte)RoleAccess.CRW, 0x47, (byte)RoleAccess.Read }));
+			db.InsertValues("user_gruppen", new Parameter("UserID", 10), new Parameter("GruppenID", gid));
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				User zweiter = new User(admin, 10, true);
+				// Global rights: the stored word for a user, a fixed mask for admin, all for boss.
+				Assert.True(zweiter.Rechte.Permission(Access.UsrRead));
+				Assert.False(zweiter.Rechte.Permission(Access.UsrWrite));
+				Assert.True(admin.Rechte.Permission(Access.UsrFull));
+				Assert.False(admin.Rechte.Permission(Access.AuxFull));
+				Assert.True(new User(admin, 2, true).Rechte.Permission(Access.AuxFull));
+
+				// Role rights: the group grants 42 with create and 47 to read; the user's own
+				// denial of writing takes writing and creating away again.
+				Assert.True(zweiter.RolePermission("47", RoleAccess.Read));
+				Assert.True(zweiter.RolePermission("42", RoleAccess.Read));
+				Assert.False(zweiter.RolePermission("42", RoleAccess.Write));
+				Assert.False(zweiter.RolePermission("42", RoleAccess.Create));
+				Assert.Throws<System.Security.SecurityException>(() => zweiter.RolePermissionEx("41", RoleAccess.Read));
+
+				// boss and admin hold every role fully, whatever is stored.
+				Assert.True(admin.RolePermission("43", RoleAccess.DeleteX));
+				Assert.True(new User(admin, 2, true).RolePermission(Rolle.System_Admin, RoleAccess.CDRW));
+				Assert.True(admin.IsInRole("93"));
+			}
+			finally
+			{
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM user_gruppen WHERE UserID=10");
+				db.nonquery("DELETE FROM user WHERE UserID=10");
+			}
+		}
+
+		[Fact]
+		public void LicensedFormRefusedUnlicensedFormOpens()
+		{
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				// The group screen needs the licence SecondUser; the stand-in of the licence library
+				// has none, so its permission set refuses the form.
+				LicenseException refused = Assert.Throws<LicenseException>(() => new GruppenverwaltungsFormular(admin));
+				Assert.Equal(LizenzTyp.SecondUser, refused.LizenzTyp);
+				// A form without licence (the content-less licence 0) gets the rights of its role.
+				using (DatensatzPermSet frei = new DatensatzPermSet("41", default(LizenzTyp), false, null))
+					Assert.True(frei.Edit);
+			}
+			finally
+			{
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void MenuVerwaltungHidesAnEntryForAUserWithoutIt()
+		{
+			MainMenu menu = new MainMenu(new[] {
+				new MenuItem("Datei", new[] { new MenuItem("Neu"), new MenuItem("-"), new MenuItem("Export") }),
+				new MenuItem("Hilfe") });
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				// The template of the menu, as the user screen stores it; boss may see all but
+				// Datei\Export (bits in the order Datei, Datei\Neu, Datei\Export, Hilfe).
+				MenuVerwaltung vorlage = new MenuVerwaltung(admin);
+				vorlage.InitMenuList(menu.MenuItems, true);
+				int vers = vorlage.BuildMenuList(menu.MenuItems, true);
+				db.UpdateValues("user", "UserID=2", new Parameter("MenuVersID", vers), new Parameter("MenuBitArray", new byte[] { 0x0B }));
+
+				MenuVerwaltung mv = new MenuVerwaltung(new User(admin, 2, false));
+				mv.PrepareMenu(menu.MenuItems, true);
+				MenuItem datei = menu.MenuItems[0];
+				Assert.True(datei.Visible);
+				Assert.True(datei.MenuItems[0].Visible);
+				Assert.True(datei.MenuItems[1].Visible);
+				Assert.False(datei.MenuItems[2].Visible);
+				Assert.True(menu.MenuItems[1].Visible);
+			}
+			finally
+			{
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void WindowLayoutIsKeptPerUser()
+		{
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				FenvitoBaseForm.MainWindow = new Form();
+				bool such = false, extSP = false, extBP = false;
+				using (Form f = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(30, 40), Size = new System.Drawing.Size(300, 200) })
+					admin.SetWindowValues(typeof(UsersTests), f, false, true, false);
+				using (Form g = new Form { StartPosition = FormStartPosition.Manual })
+				{
+					admin.GetWindowValues(typeof(UsersTests), g, ref such, ref extSP, ref extBP);
+					Assert.Equal(new System.Drawing.Point(30, 40), g.Location);
+					Assert.Equal(new System.Drawing.Size(300, 200), g.Size);
+					Assert.True(extSP);
+					Assert.False(extBP);
+				}
+			}
+			finally
+			{
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void WarningWhenOtherUsersAreLoggedIn()
+		{
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User boss = null;
+			try
+			{
+				Assert.True(WindowsControlLibrary.Misc.Lookup.CheckThatNoOtherUserIsOn(null, "Die Wartung ist nicht möglich"));
+				boss = UsersDb.LogIn("boss", UsersDb.Password);
+				using (MessageBoxCloser mb = new MessageBoxCloser())
+				{
+					Assert.False(WindowsControlLibrary.Misc.Lookup.CheckThatNoOtherUserIsOn(null, "Die Wartung ist nicht möglich"));
+					Assert.Contains("boss", mb.Text);
+				}
+			}
+			finally
+			{
+				if (boss != null)
+					boss.LogoutEx();
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void SecondDataRowLockerOnTheSameRowRefused()
+		{
+			db.InsertValues("userbild", new Parameter("UserID", 1), new Parameter("VersionHash", 0));
+			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			try
+			{
+				DataRowLocker erster = new DataRowLocker(admin, "userbild", "UserID", 1);
+				erster.QueryEditmode();
+				Assert.True(erster.Editiermodus);
+
+				DataRowLocker zweiter = new DataRowLocker(admin, "userbild", "UserID", 1);
+				Assert.Throws<EditmodeFailedException>(() => zweiter.QueryEditmode());
+				Assert.False(zweiter.Editiermodus);
+
+				erster.Modify_and_LeaveEditmode();
+				zweiter.QueryEditmode();
+				Assert.True(zweiter.Editiermodus);
+				Assert.Equal(1, zweiter.Version);
+				zweiter.LeaveEditmode();
+			}
+			finally
+			{
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM userbild WHERE UserID=1");
+			}
+		}
+	}
+}
