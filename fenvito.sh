@@ -20,8 +20,12 @@ install_missing() {
 	command -v mariadbd >/dev/null || need+=(mariadb-server)
 	[ -e /usr/lib/$(uname -m)-linux-gnu/odbc/libmaodbc.so ] || need+=(odbc-mariadb)
 	command -v odbcinst >/dev/null || need+=(unixodbc)
+	command -v locale-gen >/dev/null || need+=(locales)
 	if [ ${#need[@]} -gt 0 ]; then
 		apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}"
+	fi
+	if ! locale -a 2>/dev/null | grep -qi '^de_DE.utf8$'; then
+		sed -i 's/^# *de_DE.UTF-8 UTF-8/de_DE.UTF-8 UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 	fi
 }
 
@@ -42,7 +46,8 @@ start_db() {
 	mariadb --socket="$SOCK" -uroot -e "CREATE USER IF NOT EXISTS '$FENVITO_DB_USER'@'%' IDENTIFIED BY '$FENVITO_DB_PASSWORD';
 		CREATE USER IF NOT EXISTS '$FENVITO_DB_USER'@'localhost' IDENTIFIED BY '$FENVITO_DB_PASSWORD';
 		GRANT ALL PRIVILEGES ON *.* TO '$FENVITO_DB_USER'@'%' WITH GRANT OPTION;
-		GRANT ALL PRIVILEGES ON *.* TO '$FENVITO_DB_USER'@'localhost' WITH GRANT OPTION;"
+		GRANT ALL PRIVILEGES ON *.* TO '$FENVITO_DB_USER'@'localhost' WITH GRANT OPTION;
+		DROP USER IF EXISTS ''@'localhost', ''@'$(hostname)';"
 }
 
 build() {

@@ -5,6 +5,9 @@ using WindowsControlLibrary.Base;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Customizing;
 using WindowsControlLibrary.SmtpMail;
+using WindowsControlLibrary.SpecialControls.Dokumentenverwaltung;
+using CallaTia;
+using WindowsControlLibrary.Mandanten;
 
 namespace Mainproject
 {
@@ -12,7 +15,7 @@ namespace Mainproject
 	/// The MDI main window: one menu entry for each screen of the program, filtered per user by MenuVerwaltung.
 	/// Closing it logs out.
 	/// </summary>
-	public class Hauptfenster : Form
+	public class Hauptfenster : Form, IMandantenwechsel
 	{
 		public Hauptfenster()
 		{
@@ -29,9 +32,21 @@ namespace Mainproject
 				{
 					Eintrag("Benutzer", () => new Benutzerverwaltung.BenutzerverwaltungsFormular(User.Current)),
 					Eintrag("Gruppen", () => new Benutzerverwaltung.GruppenverwaltungsFormular(User.Current)),
+					Eintrag("Mandanten", () => new WindowsControlLibrary.Mandanten.Mandantenverwaltung(User.Current)),
+				}),
+				new MenuItem("Stammdaten", new[]
+				{
+					Eintrag("Währungen", () => new WindowsControlLibrary.Währungen.WährungsFormular(User.Current)),
+					Eintrag("Einheiten", () => new WindowsControlLibrary.SpecialControls.Einheiten.EinheitenEditDialog()),
+					Eintrag("Kategorien", () => new WindowsControlLibrary.KategorienControls.KategorienEditDialog(User.Current)),
+					Eintrag("Finanzämter", () => new WindowsControlLibrary.FinanzamtControls.FinanzamtFormular()),
 				}),
 				new MenuItem("Extras", new[]
 				{
+					Eintrag("Dokumente des Mandanten", () => new DocControlDialog(User.Current)),
+					Eintrag("Rechnungswesendokumente", () => new Rechnungswesendokumente(User.Current, LizenzTyp.Fibu, "00")),
+					Eintrag("Dokumentensuche", () => new DocSearch()),
+					Eintrag("Änderungsübersicht", () => new WindowsControlLibrary.Änderungsverfolgung.ÄnderungsübersichtFormular()),
 					new MenuItem("Fehler melden", (s, e) =>
 					{
 						if (!Fenvito.BugReports.SendBugOrSuggestionDialog.InstanzExistiert)
@@ -63,6 +78,15 @@ namespace Mainproject
 				form.MdiParent = this;
 				form.Show();
 			});
+		}
+
+		/// <summary>
+		/// Another mandant, or the new one just made: log out and start the program anew at its start page.
+		/// </summary>
+		public void Mandantenwechsel(int Modus)
+		{
+			Close();
+			Application.Restart();
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)

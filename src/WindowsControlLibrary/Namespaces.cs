@@ -19,7 +19,6 @@ namespace WindowsControlLibrary.Berichtsgenerator { }
 namespace WindowsControlLibrary.Interfaces.PPSLagerverwaltung { }
 namespace WindowsControlLibrary.Interface { }
 namespace Fenvito.Exceptions { }
-namespace WindowsControlLibrary.Änderungsverfolgung { }
 namespace WindowsControlLibrary.Base.Interfaces { }
 namespace WindowsControlLibrary.Base.UserControls { }
 namespace WindowsControlLibrary.UserControls { }

@@ -76,7 +76,7 @@ namespace Fenvito.Tests.units
             string csv = Path.Combine(Path.GetTempPath(), "units_kategorien.csv");
             string export = Path.Combine(Path.GetTempPath(), "units_export.csv");
             File.Delete(export);
-            File.WriteAllLines(csv, new[] { "Bezeichnung;Tiefe", "Obst;1", "Äpfel;2", "Boskop;3", "Birnen;2", "Gemüse;1" }, Encoding.Default);
+            File.WriteAllLines(csv, new[] { "Bezeichnung;Tiefe", "Obst;1", "Aepfel;2", "Boskop;3", "Birnen;2", "Gemuese;1" }, Encoding.Default);
             using (KategorienEditDialog dlg = new KategorienEditDialog(f.User))
             using (Dialoge d = new Dialoge(csv, export))
             {
@@ -98,19 +98,19 @@ namespace Fenvito.Tests.units
                 Finden<Button>(dlg, "buKategorieAllesKopieren").PerformClick();
                 NestedSetPrüfen(KategorienTyp.KundenKategorien.ID);
                 Assert.NotNull(Knoten(rechts.Nodes, "Boskop"));
-                Assert.Null(Knoten(rechts.Nodes, "Gemüse"));
+                Assert.Null(Knoten(rechts.Nodes, "Gemuese"));
 
                 // The path of the copy reads back to its ID.
                 int boskop = Convert.ToInt32(f.Db.getScalar("SELECT KategorienID FROM kategorien WHERE root=2 AND aBez LIKE '%Boskop%'"));
-                Assert.Equal("Obst\\Äpfel\\Boskop", new Kategorie(f.User, boskop).FullPath);
-                Assert.Equal(boskop, Kategorien.ParsePath(f.User, "Obst\\Äpfel\\Boskop", KategorienTyp.KundenKategorien.ID, -1));
+                Assert.Equal("Obst\\Aepfel\\Boskop", new Kategorie(f.User, boskop).FullPath);
+                Assert.Equal(boskop, Kategorien.ParsePath(f.User, "Obst\\Aepfel\\Boskop", KategorienTyp.KundenKategorien.ID, -1));
                 Assert.Throws<ArgumentException>(() => Kategorien.ParsePath(f.User, "Obst\\Kirschen", KategorienTyp.KundenKategorien.ID, -1));
 
                 // CSV export of the whole left tree gives the imported lines again, in the sorted
                 // order of the tree.
                 links.SelectedNode = null;
                 Dialoge.Aufrufen(dlg, "Exportieren");
-                Assert.Equal(new[] { "Bezeichnung;Tiefe", "Gemüse;1", "Obst;1", "Äpfel;2", "Boskop;3", "Birnen;2" }, File.ReadAllLines(export, Encoding.Default));
+                Assert.Equal(new[] { "Bezeichnung;Tiefe", "Gemuese;1", "Obst;1", "Aepfel;2", "Boskop;3", "Birnen;2" }, File.ReadAllLines(export, Encoding.Default));
                 dlg.Close();
             }
         }

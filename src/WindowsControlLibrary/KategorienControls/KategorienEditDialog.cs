@@ -559,7 +559,8 @@ namespace WindowsControlLibrary.KategorienControls
 		/// </summary>
 		private string ReadCsv(string fileName)
 		{
-			string[] array = File.ReadAllLines(fileName);
+			// Read in the encoding that Exportieren writes.
+			string[] array = File.ReadAllLines(fileName, Encoding.Default);
 			// A file with only a header, or an empty file, is rejected before kategorien is
 			// created, so Einlesen never sees a null or empty list.
 			if (array.Length - 1 < 1)

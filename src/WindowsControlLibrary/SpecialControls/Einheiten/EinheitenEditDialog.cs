@@ -110,9 +110,13 @@ public class EinheitenEditDialog : FenvitoBaseForm2
   public EinheitenEditDialog(Einheit Einheit, bool Suche) : this(Suche)
   {
     aktEinheit = Einheit;
-    aktEinheit.History.Enabled = false;
-    if (Einheit != null) ucEinheiten.SetFesteEinheitenkategorie(Permanent: false, Einheit.Kategorie);
-    MaskenLaden();
+    // A picker without a unit yet opens the dialog with none.
+    if (Einheit != null)
+    {
+      aktEinheit.History.Enabled = false;
+      ucEinheiten.SetFesteEinheitenkategorie(Permanent: false, Einheit.Kategorie);
+      MaskenLaden();
+    }
     Editiermodus(Editable: false);
   }
 
