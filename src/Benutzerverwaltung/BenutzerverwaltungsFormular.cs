@@ -1757,7 +1757,7 @@ namespace Benutzerverwaltung
 			if (!fenvitoListView2.Protected && fenvitoListView2.Items.Count > 0)
 			{
 				fenvitoListView1.BeginUpdate();
-				fenvitoListView2.BeginUpdate();
+				// The list the items leave is not frozen: Mono keeps the item indexes of before BeginUpdate, and DeleteItem then focuses past the end.
 				// Multi-select is switched off while items are moved, so the added items do not
 				// pile up in a selection.
 				fenvitoListView1.MultiSelect = false;
@@ -1778,7 +1778,6 @@ namespace Benutzerverwaltung
 					fenvitoListView1.SelectedItems[0].Selected = false;
 				fenvitoListView1.MultiSelect = true;
 				fenvitoListView1.EndUpdate();
-				fenvitoListView2.EndUpdate();
 				Datensatz.SetModified();
 				UpdateButtons();
 				refreshGrpTree = true;
@@ -1790,7 +1789,7 @@ namespace Benutzerverwaltung
 		{
 			if (!fenvitoListView1.Protected && fenvitoListView1.Items.Count > 0)
 			{
-				fenvitoListView1.BeginUpdate();
+				// The list the items leave is not frozen: Mono keeps the item indexes of before BeginUpdate, and DeleteItem then focuses past the end.
 				fenvitoListView2.BeginUpdate();
 				fenvitoListView2.MultiSelect = false;
 				foreach (ListViewItem item in fenvitoListView1.Items)
@@ -1806,7 +1805,6 @@ namespace Benutzerverwaltung
 				if (fenvitoListView2.SelectedItems.Count > 0)
 					fenvitoListView2.SelectedItems[0].Selected = false;
 				fenvitoListView2.MultiSelect = true;
-				fenvitoListView1.EndUpdate();
 				fenvitoListView2.EndUpdate();
 				Datensatz.SetModified();
 				UpdateButtons();

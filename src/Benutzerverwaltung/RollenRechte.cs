@@ -522,7 +522,7 @@ namespace Benutzerverwaltung
             if ((zlvRollen2.Protected == false) && (zlvRollen2.Items.Count > 0))
             {
                 zlvRollen1.BeginUpdate();
-                zlvRollen2.BeginUpdate();
+                // The list the items leave is not frozen: Mono keeps the item indexes of before BeginUpdate, and DeleteItem then focuses past the end.
 
                 // With MultiSelect off, zlvRollen1 holds at most one selection, so the deselect
                 // after the loop leaves nothing selected.
@@ -552,7 +552,6 @@ namespace Benutzerverwaltung
 
                 zlvRollen1.MultiSelect = true;
                 zlvRollen1.EndUpdate();
-                zlvRollen2.EndUpdate();
             }
         }
 
@@ -560,7 +559,7 @@ namespace Benutzerverwaltung
         {
             if ((zlvRollen1.Protected == false) && (zlvRollen1.Items.Count > 0))
             {
-                zlvRollen1.BeginUpdate();
+                // The list the items leave is not frozen: Mono keeps the item indexes of before BeginUpdate, and DeleteItem then focuses past the end.
                 zlvRollen2.BeginUpdate();
 
                 // Keine von der Rolle-ListView selektiert
@@ -586,7 +585,6 @@ namespace Benutzerverwaltung
                 OnRoleChanged();    // Änderung propagieren
 
                 zlvRollen2.MultiSelect = true;
-                zlvRollen1.EndUpdate();
                 zlvRollen2.EndUpdate();
                 zlvRollen1.SelectedIndexChanged += eventHandler;            
             }

@@ -20,7 +20,8 @@ namespace DatabaseLibrary
 	/// Errors: an SQL error is thrown as FenvitoException (its dbException tells access denied,
 	/// missing element or other). A duplicate key is thrown as FenvitoDuplicateEntryException, a
 	/// foreign key as FenvitoConstraintException, a lock timeout or deadlock as
-	/// FenvitoTimeoutException; these go to the caller only. For any other error the connection
+	/// FenvitoTimeoutException; these and a missing element (a grant or account to revoke or
+	/// drop) go to the caller only. For any other error the connection
 	/// first shows the dialog of the static ErrorDialogHelper (when one is set), unless the
 	/// caller enabled exceptions: EnableExceptions() for the next statement,
 	/// EnableExceptionsPermanent until it is reset.
@@ -317,7 +318,7 @@ namespace DatabaseLibrary
 		{
 			FenvitoException fe = ToFenvitoException(e, sql);
 			Trace.WriteLine(fe.Message + " <" + sql + ">", "DB_Connection");
-			bool expected = fe is FenvitoConstraintException || fe is FenvitoTimeoutException;
+			bool expected = fe is FenvitoConstraintException || fe is FenvitoTimeoutException || fe.dbException == DB_EXCEPTIONS.ELEMENT_NOT_FOUND;
 			if (!quiet && !expected && errorDialogHelper != null)
 			{
 				using (System.Windows.Forms.Form dlg = errorDialogHelper.CreateErrorDialog(fe, sql))

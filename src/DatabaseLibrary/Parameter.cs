@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Data.Odbc;
 using DatabaseLibrary.Dal;
 
@@ -70,6 +71,8 @@ namespace DatabaseLibrary
 				p.OdbcType = OdbcType.Image;
 			else if (v is string && ((string)v).Length > 4000)
 				p.OdbcType = OdbcType.NText;
+			else if (v is decimal)
+				v = ((decimal)v).ToString(CultureInfo.InvariantCulture); // Mono's ODBC would write it in the current culture ("1,5")
 			p.Value = v;
 			return p;
 		}

@@ -403,6 +403,8 @@ CREATE TABLE `transportversicherung` (
   PRIMARY KEY (`TransportversicherungID`)
 ) ENGINE=InnoDB;
 
+-- The tax offices; one made in the tax office screen is German (LandID 1), as the screen lists
+-- the offices of the mandant's country.
 CREATE TABLE `finanzaemter` (
   `BUFA_Nr` VARCHAR(255),
   `Finanzamtsname` VARCHAR(255),
@@ -436,7 +438,7 @@ CREATE TABLE `finanzaemter` (
   `Hauptstelle_BUFA_Nr` VARCHAR(255),
   `Hauptstelle_Aussenstellen` VARCHAR(255),
   `FinanzamtID` INT NOT NULL AUTO_INCREMENT,
-  `LandID` INT,
+  `LandID` INT DEFAULT 1,
   `VersionHash` BIGINT UNSIGNED NOT NULL DEFAULT 0,
   `bSystem` TINYINT DEFAULT 0,
   PRIMARY KEY (`FinanzamtID`)

@@ -341,7 +341,8 @@ namespace WindowsControlLibrary
             // 
             // toolTip
             // 
-            this.toolTip.AutomaticDelay = 0;
+            // Was 0: the tooltip timer of Mono refuses an autopop delay (10 x this) of 0; 500 is the default.
+            this.toolTip.AutomaticDelay = 500;
             this.toolTip.ShowAlways = true;
             // 
             // focusdummycontrol

@@ -32,6 +32,9 @@ namespace WindowsControlLibrary
 		public FenvitoComboBox()
 		{
 			TextChanged += FireDirty;
+			// Windows changes the text of a DropDownList with its selection (TextChanged); Mono doesn't.
+			if (Type.GetType("Mono.Runtime") != null)
+				SelectedIndexChanged += (s, e) => { if (DropDownStyle == ComboBoxStyle.DropDownList) FireDirty(s, e); };
 		}
 
 		private void FireDirty(object sender, EventArgs e)

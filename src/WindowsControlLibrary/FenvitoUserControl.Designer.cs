@@ -32,7 +32,8 @@ namespace WindowsControlLibrary
 			// 
 			// toolTip
 			// 
-			this.toolTip.AutoPopDelay = 0;
+			// Windows keeps its default (ten times the double-click time) for 0; Mono's timer refuses a delay of 0.
+			this.toolTip.AutoPopDelay = 5000;
 			this.toolTip.InitialDelay = 500;
 			this.toolTip.ReshowDelay = 100;
 			// 

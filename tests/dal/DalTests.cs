@@ -13,7 +13,7 @@ namespace Fenvito.Tests.dal
     /// <summary>A mandant database made from the shipped GEN_create_mand.sql, for the tests of this class.</summary>
     public sealed class MandantDb : IDisposable
     {
-        public const string Name = "dal_t1";
+        public static readonly string Name = "dal_" + Login.Run;
         public readonly DB_Connection Db = TestDb.CreateMandant(Name);
 
         public void Dispose()

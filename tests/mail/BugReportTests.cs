@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DatabaseLibrary;
 using Fenvito.BugReports;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
 using Xunit;
@@ -14,15 +15,17 @@ namespace Fenvito.Tests.mail
 	/// Bug reports from the menu entry's dialog and from the error dialog of an SQL error; the
 	/// test answers the dialogs as a user would.
 	/// </summary>
-	public class BugReportTests : IDisposable
+	public class BugReportTests : IClassFixture<Login>, IDisposable
 	{
 		private readonly LocalSmtpServer smtp = new LocalSmtpServer();
 		private readonly string screenshot = Path.Combine(Path.GetTempPath(), "screenshot.png");
 		private readonly int clientVorher;
+		// The code keeps the mail client setting in the registry.
+		private readonly Settings settings = new Settings(@"Software\Valnefen\FENVITO", ("MAPI Client", null));
 
-		public BugReportTests()
+		public BugReportTests(Login login)
 		{
-			MailLogin.Ensure();
+			login.As("mail");
 			User.Current.Mandant.SMTP_Server = "127.0.0.1";
 			User.Current.Mandant.SMTP_Port = smtp.Port;
 			clientVorher = User.Current.ExternerEMailClient;
@@ -32,6 +35,7 @@ namespace Fenvito.Tests.mail
 		public void Dispose()
 		{
 			User.Current.ExternerEMailClient = clientVorher;
+			settings.Dispose();
 			smtp.Dispose();
 		}
 
@@ -47,7 +51,8 @@ namespace Fenvito.Tests.mail
 			dlg.Controls.Find("tbZusatzInfo", true)[0].Text = "Im Kundenstamm fehlt der Knopf.";
 			Assert.True(SendBugOrSuggestionDialog.InstanzExistiert);
 
-			DialogDriver.Run(() => dlg.ShowDialog(), top => top == dlg ? (Action)dlg.OkButton.PerformClick : null);
+			using (new Dialogs(top => top == dlg ? (Action)dlg.OkButton.PerformClick : null))
+				dlg.ShowDialog();
 
 			LocalSmtpServer.Mail mail = smtp.Received.Single();
 			Assert.Equal(new[] { "bugs@vendor.example" }, mail.Rcpt);
@@ -66,23 +71,24 @@ namespace Fenvito.Tests.mail
 			string sql = "SELECT * FROM mail_keine_tabelle";
 			bool gesehen = false;
 
-			DialogDriver.Run(() => Assert.ThrowsAny<Exception>(() => User.Current.Datenbankverbindung.nonquery(sql)), top =>
+			using (new Dialogs(top =>
 			{
 				if (top is ErrorDialog err)
 				{
 					gesehen = true;
 					err.ExitOnButtonClick = false;
-					return DialogDriver.Button(err, "buSenden").PerformClick;
+					return Dialogs.Click(err, "buSenden");
 				}
 				if (top is SendErrorDialog send)
 				{
 					if (!File.Exists(datei))
-						return DialogDriver.Button(send, "buSpeichern").PerformClick;
+						return Dialogs.Click(send, "buSpeichern");
 					send.Controls.Find("tbBeschreibung", true)[0].Text = "Beim Speichern";
 					return send.OkButton.PerformClick;
 				}
-				return DialogDriver.SaveAs(top, datei);
-			});
+				return Dialogs.IsFileDialog(top) ? Dialogs.FileName(top, datei) : null;
+			}))
+				Assert.ThrowsAny<Exception>(() => User.Current.Datenbankverbindung.nonquery(sql));
 
 			Assert.True(gesehen);
 			string gespeichert = File.ReadAllText(datei);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Interop.DvApi32;
 using MAPI_NamedPipe;
+using Fenvito.Tests.Support;
 using Microsoft.Office.Interop.Outlook;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.SmtpMail;
@@ -16,15 +17,17 @@ namespace Fenvito.Tests.mail
 	/// Mail through WindowsControlLibrary.SmtpMail.MailMessage, with the logged-in user's mail
 	/// client setting and the mandant's SMTP server pointing at a local SMTP server.
 	/// </summary>
-	public class MailTests : IDisposable
+	public class MailTests : IClassFixture<Login>, IDisposable
 	{
 		private readonly LocalSmtpServer smtp = new LocalSmtpServer();
 		private readonly string anhang = Path.Combine(Path.GetTempPath(), "mail_anhang.txt");
 		private readonly int clientVorher;
+		// The code keeps the mail client setting in the registry.
+		private readonly Settings settings = new Settings(@"Software\Valnefen\FENVITO", ("MAPI Client", null));
 
-		public MailTests()
+		public MailTests(Login login)
 		{
-			MailLogin.Ensure();
+			login.As("mail");
 			User.Current.Mandant.SMTP_Server = "127.0.0.1";
 			User.Current.Mandant.SMTP_Port = smtp.Port;
 			clientVorher = User.Current.ExternerEMailClient;
@@ -35,6 +38,7 @@ namespace Fenvito.Tests.mail
 		public void Dispose()
 		{
 			User.Current.ExternerEMailClient = clientVorher;
+			settings.Dispose();
 			smtp.Dispose();
 		}
 
@@ -146,8 +150,8 @@ namespace Fenvito.Tests.mail
 		public async Task SimpleMapiOf64BitGoesThroughTheNamedPipeProxy()
 		{
 			User.Current.ExternerEMailClient = 1;
-			MailLogin.Set64Bit(true);
-			try
+			// The user's setting that the external mail client is a 64-bit program.
+			using (new Settings(User.Current.RegistryBasePath, ("MAPI Client 64Bit", 1)))
 			{
 				Task proxy = Task.Run(() => MapiNpProxyServer.Listen(TimeSpan.FromSeconds(3)));
 				int handed = MapiNpProxyServer.Handed;
@@ -159,10 +163,6 @@ namespace Fenvito.Tests.mail
 				Assert.Equal(new[] { ("Anna Adler", "anna@example.org", MAPIBase.RcpType.TO), ("", "carl@example.org", MAPIBase.RcpType.CC) }, m.Recipients);
 				Assert.Equal(new[] { anhang }, m.Attachments);
 				Assert.Same(proxy, await Task.WhenAny(proxy, Task.Delay(10000)));
-			}
-			finally
-			{
-				MailLogin.Set64Bit(false);
 			}
 		}
 	}

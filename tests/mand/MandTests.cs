@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DatabaseLibrary;
 using Fenvito.Tests.Support;
-using Microsoft.Win32;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Mandanten;
@@ -17,9 +16,7 @@ namespace Fenvito.Tests.mand
 	/// <summary>A mandant "mand_m1" made by the generator from the shipped scripts, as the mandant administration makes one.</summary>
 	public class MandantFixture : IDisposable
 	{
-		/// <summary>The database names carry the process id, so that runs side by side don't share them.</summary>
-		public static readonly string Run = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
-		public static readonly string Db = "mand_m1_" + Run;
+		public static readonly string Db = "mand_m1_" + Login.Run;
 		public readonly int Result;
 
 		public MandantFixture()
@@ -33,43 +30,31 @@ namespace Fenvito.Tests.mand
 		public static void Drop()
 		{
 			using (DB_Connection c = TestDb.Connect())
-				TestDb.RunScript(c, "GEN_user_cleanup.sql", MandTests.Variables(Db));
+				TestDb.RunScript(c, "GEN_user_cleanup.sql", Login.Variables(Db));
 		}
 
 		public void Dispose() => Drop();
 	}
 
-	public class MandTests : IClassFixture<MandantFixture>
+	/// <summary>The login fixture logs out and puts back the SQL error dialog after the class.</summary>
+	public class MandTests : IClassFixture<MandantFixture>, IClassFixture<Login>
 	{
 		readonly MandantFixture fixture;
 
-		public MandTests(MandantFixture fixture) => this.fixture = fixture;
-
-		/// <summary>The variables of the scripts, as Mandantenverwaltung.CreateNewMandant sets them.</summary>
-		internal static SortedList<string, string> Variables(string db)
-		{
-			var vars = new SortedList<string, string> { { "$DATABASE1$", db }, { "$FIRMA1$", "'Test GmbH'" }, { "$ZPVERSION$", "'2.4.03'" } };
-			string[] users = { "boss", "admin", "user" };
-			for (int i = 0; i < 3; i++)
-			{
-				vars.Add("$USER" + (i + 1) + "$", "'" + CryptoClass.Crypt(users[i] + "@" + db) + "'");
-				vars.Add("$PASSWORD" + (i + 1) + "$", CryptoClass.MySQL_make_scramble_password(CryptoClass.Crypt(users[i] + ":@" + db)));
-			}
-			return vars;
-		}
+		public MandTests(MandantFixture fixture, Login login) => this.fixture = fixture;
 
 		internal static int Create(DB_Connection c, string db)
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			var gen = new Generator(c);
-			return gen.Start_Create(Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") },
+			return gen.Start_Create(Login.Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") },
 				new[] { "GEN_create_mand.sql", "GEN_mand_update.sql", "GEN_user_update.sql", "GEN_formulare.sql" }.Select(f => Path.Combine(dir, f)).ToArray());
 		}
 
-		static User Login(string db, string name, Dialogs dialogs = null)
+		static User LogIn(string db, string name, Dialogs dialogs = null)
 		{
 			using (dialogs == null ? new Dialogs(f => DialogResult.OK) : null)
-				return new User(db, TestDb.Server, TestDb.Port, "MYSQL", name, "");
+				return Login.LogIn(db, name);
 		}
 
 		static void Set(string sql)
@@ -81,31 +66,10 @@ namespace Fenvito.Tests.mand
 			}
 		}
 
-		/// <summary>Sets registry values of a settings key and gives back what restores them.</summary>
-		static Action Settings(string key, IDictionary<string, object> values)
-		{
-			var old = new Dictionary<string, object>();
-			using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(key))
-				foreach (var v in values)
-				{
-					old[v.Key] = reg.GetValue(v.Key);
-					reg.SetValue(v.Key, v.Value);
-				}
-			return () =>
-			{
-				using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(key))
-					foreach (var v in old)
-						if (v.Value == null)
-							reg.DeleteValue(v.Key, false);
-						else
-							reg.SetValue(v.Key, v.Value);
-			};
-		}
-
 		[Fact]
 		public void Generate_lists_the_local_mandants_of_the_demo_index_at_most_three()
 		{
-			string index = "mand_index_" + MandantFixture.Run;
+			string index = "mand_index_" + Login.Run;
 			using (DB_Connection idx = TestDb.CreateIndex(index))
 			{
 				foreach (string name in new[] { "D", "B", "A", "C" })
@@ -115,8 +79,8 @@ namespace Fenvito.Tests.mand
 					new Parameter("aHostname_IP", "127.0.0.1"), new Parameter("Port", 3306), new Parameter("eInterface", "MYSQL"));
 			}
 			// The demo edition has its own settings key (no other test or start uses it).
-			Action restore = Settings(@"Software\Valnefen\FENVITO DEMO", new Dictionary<string, object> { { "Database", index },
-				{ "Server", TestDb.Server }, { "Port", "8306" }, { "User", TestDb.Login }, { "Password", TestDb.Password } });
+			var settings = new Settings(@"Software\Valnefen\FENVITO DEMO", ("Database", index),
+				("Server", TestDb.Server), ("Port", "8306"), ("User", TestDb.Login), ("Password", TestDb.Password));
 			LocalDataStoreSlot slot = Thread.GetNamedDataSlot("FENVITO Avenue");
 			object edition = Thread.GetData(slot);
 			try
@@ -145,7 +109,7 @@ namespace Fenvito.Tests.mand
 			}
 			finally
 			{
-				restore();
+				settings.Dispose();
 				Thread.SetData(slot, edition);
 				TestDb.Drop(index);
 			}
@@ -161,7 +125,7 @@ namespace Fenvito.Tests.mand
 				Assert.Equal("Test GmbH", c.gettext("SELECT aFirm1 FROM mandant"));
 			}
 
-			User user = Login(MandantFixture.Db, "user");
+			User user = LogIn(MandantFixture.Db, "user");
 			try
 			{
 				Assert.Same(user, User.Current);
@@ -185,7 +149,7 @@ namespace Fenvito.Tests.mand
 		[Fact]
 		public void A_failing_create_removes_the_accounts_and_the_database()
 		{
-			string db = "mand_fail_" + MandantFixture.Run;
+			string db = "mand_fail_" + Login.Run;
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
 			string bad = Path.GetTempFileName();
 			File.WriteAllText(bad, "INSERT INTO nosuch VALUES (1);\n");
@@ -195,9 +159,9 @@ namespace Fenvito.Tests.mand
 				{
 					var files = new[] { "GEN_create_mand.sql", "GEN_mand_update.sql", "GEN_user_update.sql" }.Select(f => Path.Combine(dir, f)).Concat(new[] { bad }).ToArray();
 					using (new Dialogs(f => DialogResult.Abort))
-						Assert.Equal(-1, new Generator(c).Start_Create(Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") }, files));
+						Assert.Equal(-1, new Generator(c).Start_Create(Login.Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") }, files));
 					Assert.Null(c.gettext("SHOW DATABASES LIKE '" + db + "'"));
-					Assert.Null(c.gettext("SELECT User FROM mysql.user WHERE User=" + Variables(db)["$USER1$"]));
+					Assert.Null(c.gettext("SELECT User FROM mysql.user WHERE User=" + Login.Variables(db)["$USER1$"]));
 				}
 			}
 			finally
@@ -205,7 +169,7 @@ namespace Fenvito.Tests.mand
 				Generator.Abort = false;
 				File.Delete(bad);
 				using (DB_Connection c = TestDb.Connect())
-					TestDb.RunScript(c, "GEN_user_cleanup.sql", Variables(db));
+					TestDb.RunScript(c, "GEN_user_cleanup.sql", Login.Variables(db));
 			}
 		}
 
@@ -217,9 +181,9 @@ namespace Fenvito.Tests.mand
 			{
 				using (var dialogs = new Dialogs(f => DialogResult.OK))
 				{
-					Assert.ThrowsAny<Exception>(() => Login(MandantFixture.Db, "user", dialogs));
+					Assert.ThrowsAny<Exception>(() => LogIn(MandantFixture.Db, "user", dialogs));
 					Assert.Null(User.Current);
-					User admin = Login(MandantFixture.Db, "admin", dialogs);
+					User admin = LogIn(MandantFixture.Db, "admin", dialogs);
 					admin.LogoutEx();
 					Assert.Equal(2, dialogs.Seen.Count);
 				}
@@ -236,7 +200,7 @@ namespace Fenvito.Tests.mand
 			Set("UPDATE mandant SET aFenvitoVersion='2.4.02'");
 			try
 			{
-				var e = Assert.Throws<FenvitoWrongVersionException>(() => Login(MandantFixture.Db, "boss"));
+				var e = Assert.Throws<FenvitoWrongVersionException>(() => LogIn(MandantFixture.Db, "boss"));
 				Assert.Equal("2.4.02", e.Data["MandVersion"]);
 				Assert.Equal(MandantFixture.Db, e.Data["DbName"]);
 				Assert.Null(User.Current);
@@ -250,12 +214,12 @@ namespace Fenvito.Tests.mand
 		[Fact]
 		public void Deleting_a_mandant_drops_its_accounts_its_database_and_its_index_row()
 		{
-			string db = "mand_del_" + MandantFixture.Run;
+			string db = "mand_del_" + Login.Run;
 			bool ownIndex;
 			using (DB_Connection c = TestDb.Connect())
 			using (new Dialogs(f => DialogResult.Abort))
 			{
-				TestDb.RunScript(c, "GEN_user_cleanup.sql", Variables(db));
+				TestDb.RunScript(c, "GEN_user_cleanup.sql", Login.Variables(db));
 				Assert.Equal(0, Create(c, db));
 				ownIndex = c.gettext("SHOW DATABASES LIKE 'mandanten'") == null;
 				c.nonquery("CREATE DATABASE IF NOT EXISTS mandanten");
@@ -269,7 +233,7 @@ namespace Fenvito.Tests.mand
 
 			// The administration deletes through the login of the logged-in user (boss of another
 			// mandant) and the boss login of the mandant, as Change_DbConnection makes it.
-			User boss = Login(MandantFixture.Db, "boss");
+			User boss = LogIn(MandantFixture.Db, "boss");
 			User mandBoss = null;
 			var dialogs = new Dialogs(f => DialogResult.OK);
 			try
@@ -277,11 +241,11 @@ namespace Fenvito.Tests.mand
 				mandBoss = new User(db, TestDb.Server, TestDb.Port, "MYSQL", "boss", "", true, false);
 				var form = (Mandantenverwaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Mandantenverwaltung));
 				GC.SuppressFinalize(form);
-				SetField(form, "user", boss);
-				SetField(form, "dbConn", boss.Datenbankverbindung);
-				SetField(form, "dbMandConn", mandBoss.Datenbankverbindung);
-				SetField(form, "mandant", mandBoss.Mandant);
-				Assert.True((bool)typeof(Mandantenverwaltung).GetMethod("_DeleteMandant", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, null));
+				Reach.SetField(form, "user", boss);
+				Reach.SetField(form, "dbConn", boss.Datenbankverbindung);
+				Reach.SetField(form, "dbMandConn", mandBoss.Datenbankverbindung);
+				Reach.SetField(form, "mandant", mandBoss.Mandant);
+				Assert.True((bool)Reach.Call(form, "_DeleteMandant"));
 				Assert.True(mandBoss.Mandant.Deleted);
 			}
 			finally
@@ -293,26 +257,12 @@ namespace Fenvito.Tests.mand
 			using (DB_Connection c = TestDb.Connect())
 			{
 				Assert.Null(c.gettext("SHOW DATABASES LIKE '" + db + "'"));
-				string logins = string.Join("','", Variables(db).Where(v => v.Key.StartsWith("$USER")).Select(v => v.Value.Trim('\'')));
+				string logins = string.Join("','", Login.Variables(db).Where(v => v.Key.StartsWith("$USER")).Select(v => v.Value.Trim('\'')));
 				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mysql.user WHERE User IN ('" + logins + "')"));
 				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mandanten.mandanten WHERE aDbName='" + db + "'"));
 				if (ownIndex)
 					c.nonquery("DROP DATABASE mandanten");
 			}
-		}
-
-		static void SetField(object o, string name, object value)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-				if (f != null)
-				{
-					f.SetValue(o, value);
-					return;
-				}
-			}
-			throw new MissingFieldException(o.GetType().Name, name);
 		}
 
 		[Fact]
@@ -323,7 +273,7 @@ namespace Fenvito.Tests.mand
 			Assert.Equal("2.4.03.1", Mandant.FenvitoVersionToString(20403001));
 			Assert.Throws<IndexOutOfRangeException>(() => Mandant.FenvitoVersionAsInt("2.4"));
 
-			User boss = Login(MandantFixture.Db, "boss");
+			User boss = LogIn(MandantFixture.Db, "boss");
 			try
 			{
 				Mandant m = boss.Mandant;
@@ -346,7 +296,7 @@ namespace Fenvito.Tests.mand
 		[Fact]
 		public void MandantXML_adds_a_row_for_each_mandant()
 		{
-			User boss = Login(MandantFixture.Db, "boss");
+			User boss = LogIn(MandantFixture.Db, "boss");
 			try
 			{
 				var ds = new System.Data.DataSet();
@@ -370,7 +320,7 @@ namespace Fenvito.Tests.mand
 			string file = Path.GetTempFileName();
 			try
 			{
-				using (DB_Connection db = TestDb.CreateEmpty("mand_upd_" + MandantFixture.Run))
+				using (DB_Connection db = TestDb.CreateEmpty("mand_upd_" + Login.Run))
 				{
 					var gen = new Generator(db);
 					var stages = new List<int>();
@@ -396,7 +346,7 @@ namespace Fenvito.Tests.mand
 			{
 				Generator.Abort = false;
 				File.Delete(file);
-				TestDb.Drop("mand_upd_" + MandantFixture.Run);
+				TestDb.Drop("mand_upd_" + Login.Run);
 			}
 		}
 	}

@@ -1,4 +1,5 @@
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Interfaces;
 using Xunit;
@@ -11,12 +12,16 @@ namespace Fenvito.Tests.other
         public bool Execute(object record) => (string)record != "gesperrt";
     }
 
-    public class CustomizingTests
+    public class CustomizingTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public CustomizingTests(Login login) => this.login = login;
+
         [Fact]
         public void ASynapseIsRegisteredLoadedFromItsDllAndDecides()
         {
-            User boss = OtherLogin.Boss("other_custom");
+            User boss = login.As("other_custom");
             var customizing = new WindowsControlLibrary.Customizing.Base(null, null);
 
             // An unknown combination is registered without a plug-in and lets the action run.

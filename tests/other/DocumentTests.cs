@@ -1,9 +1,8 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CallaTia;
-using Microsoft.Win32;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.SpecialControls;
 using WindowsControlLibrary.SpecialControls.Dokumentenverwaltung;
@@ -11,23 +10,22 @@ using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class DocumentTests
+    public class DocumentTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public DocumentTests(Login login) => this.login = login;
+
         [Fact]
         public void AFileDroppedOnAFolderOfTheMandantsDocumentsIsCopiedAndListed()
         {
-            User boss = OtherLogin.Boss("other_doc");
+            User boss = login.As("other_doc");
             Assert.Throws<LicenseException>(() => new DocControlDialog(boss));
 
             string wurzel = Path.Combine(Path.GetTempPath(), "other_docs");
             if (Directory.Exists(wurzel))
                 Directory.Delete(wurzel, true);
-            object vorher;
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(boss.RegistryBasePath))
-            {
-                vorher = key.GetValue("Dokumentenpfad");
-                key.SetValue("Dokumentenpfad", wurzel);
-            }
+            Settings settings = new Settings(boss.RegistryBasePath, ("Dokumentenpfad", wurzel));
             try
             {
                 // As the dialog "Dokumente des Mandanten" sets up its control.
@@ -44,12 +42,11 @@ namespace Fenvito.Tests.other
                     dc.Activate(boss.Datenbankverbindung.Database);
                     var dtv = (TreeView)dc.Controls.Find("dtv", true)[0];
                     var lv = (ListView)dc.Controls.Find("lvDateien", true)[0];
-                    Assert.Equal("other_doc", dtv.Nodes[0].Text);
+                    Assert.Equal(boss.Datenbankverbindung.Database, dtv.Nodes[0].Text);
                     Assert.Equal(new[] { "Verträge" }, dtv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                     dtv.SelectedNode = dtv.Nodes[0].Nodes[0];
-                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lv, new object[] {
-                        new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { quelle }), 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                    Reach.Call(lv, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { quelle }), 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 
                     Assert.Equal("Angebot", File.ReadAllText(Path.Combine(ordner, "Verträge", "other_Angebot.txt")));
                     Assert.Contains("other_angebot.txt", lv.Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -58,13 +55,7 @@ namespace Fenvito.Tests.other
             }
             finally
             {
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(boss.RegistryBasePath))
-                {
-                    if (vorher == null)
-                        key.DeleteValue("Dokumentenpfad", false);
-                    else
-                        key.SetValue("Dokumentenpfad", vorher);
-                }
+                settings.Dispose();
                 Directory.Delete(wurzel, true);
             }
         }

@@ -1,17 +1,22 @@
 using System;
 using System.Globalization;
 using System.Threading;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Misc;
 using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class FormatTests
+    public class FormatTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public FormatTests(Login login) => this.login = login;
+
         [Fact]
         public void AmountsAreFormattedWithTheSetupDecimals()
         {
-            OtherLogin.Boss("other_format");
+            login.As("other_format");
             CultureInfo vorher = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try

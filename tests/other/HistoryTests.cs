@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Änderungsverfolgung;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Währungen;
@@ -8,12 +9,16 @@ using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class HistoryTests
+    public class HistoryTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public HistoryTests(Login login) => this.login = login;
+
         [Fact]
         public void AChangeIsRecordedListedAndCleanedUp()
         {
-            User boss = OtherLogin.Boss("other_history");
+            User boss = login.As("other_history");
             var währung = new Währung(boss) { Kurzbez = "NLG" };
             währung.Save();
             währung.Bezeichnung = "Taler";

@@ -1,16 +1,21 @@
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Interfaces;
 using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class LookupTests
+    public class LookupTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public LookupTests(Login login) => this.login = login;
+
         [Fact]
         public void AProductionOrderIsFoundByItsExternalServiceAndItsDocumentLink()
         {
-            User boss = OtherLogin.Boss("other_pps");
+            User boss = login.As("other_pps");
             DB_Connection db = boss.Datenbankverbindung;
             int variante = db.InsertValues_ID("varianten", new Parameter("aArtikelNummer", "A-1"), new Parameter("technologieID", 5));
             int auftrag = db.InsertValues_ID("fertigungsauftrag", new Parameter("TechnologieID", 6), new Parameter("OriginalTechnologieID", 5), new Parameter("aAuftragnummer", 123), new Parameter("eArt", 1));

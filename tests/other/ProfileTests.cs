@@ -2,6 +2,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.FenvitoEinrichtung;
 using WindowsControlLibrary.Misc;
@@ -9,12 +10,16 @@ using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class ProfileTests
+    public class ProfileTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public ProfileTests(Login login) => this.login = login;
+
         [Fact]
         public void AProfileIsExportedAndImportedAsANewProfile()
         {
-            User boss = OtherLogin.Boss("other_profile");
+            User boss = login.As("other_profile");
             Profile profil = boss.Profile;
             profil.QueryEditmode();
             profil.EmailSignatur = "Mit freundlichen Grüßen";
@@ -29,8 +34,18 @@ namespace Fenvito.Tests.other
 
             // The export as Profile.DataSet_erstellen writes it, the import as a new profile. The
             // program version that the export names comes from the entry assembly, which a test has not.
-            typeof(WindowsControlLibrary.Mandanten.Mandant).GetField("fenvitoFullVersionStr", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, "2.4.03.0");
-            var export = (DataSet)typeof(Profile).GetMethod("CreateDataSet", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(profil, new object[] { Profile.ProfilKats.All });
+            FieldInfo version = typeof(WindowsControlLibrary.Mandanten.Mandant).GetField("fenvitoFullVersionStr", BindingFlags.Static | BindingFlags.NonPublic);
+            object vorher = version.GetValue(null);
+            version.SetValue(null, "2.4.03.0");
+            DataSet export;
+            try
+            {
+                export = (DataSet)Reach.Call(profil, "CreateDataSet", Profile.ProfilKats.All);
+            }
+            finally
+            {
+                version.SetValue(null, vorher);
+            }
             var datei = new MemoryStream();
             export.WriteXml(datei, XmlWriteMode.WriteSchema);
             datei.Position = 0;

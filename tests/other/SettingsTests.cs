@@ -1,15 +1,20 @@
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.RegistryHelper;
 using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class SettingsTests
+    public class SettingsTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public SettingsTests(Login login) => this.login = login;
+
         [Fact]
         public void GlobalRegistryKeepsAValuePerUserAndPerGroup()
         {
-            User boss = OtherLogin.Boss("other_settings");
+            User boss = login.As("other_settings");
             GlobalRegistryHelper.SetValue("Tiefe", null, GlobalGroup.General, 3);
             GlobalRegistryHelper.SetValue("Tiefe", boss.UserID, GlobalGroup.General, 7);
             GlobalRegistryHelper.SetValue("Tiefe", null, GlobalGroup.DataCache, 11);

@@ -1,5 +1,6 @@
 using System;
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
 using WindowsControlLibrary.SpecialControls;
@@ -7,12 +8,16 @@ using Xunit;
 
 namespace Fenvito.Tests.other
 {
-    public class TranslationTests
+    public class TranslationTests : IClassFixture<Login>
     {
+        private readonly Login login;
+
+        public TranslationTests(Login login) => this.login = login;
+
         [Fact]
         public void AKeyIsStoredAndReadInTwoLanguages()
         {
-            User boss = OtherLogin.Boss("other_sprache");
+            User boss = login.As("other_sprache");
             DB_Connection db = boss.Datenbankverbindung;
             db.nonquery("INSERT INTO mandantensprache (MandantenspracheID, aBezeichnung, SprachID, Version, aCultureName, ISO639_2B) VALUES (2, '{\"ger\":\"Englisch\"}', 2, 1, 'en-GB', 'eng')");
 
@@ -31,7 +36,7 @@ namespace Fenvito.Tests.other
         [Fact]
         public void AMultilingualTextKeepsOneTextPerLanguageAndIsDuplicated()
         {
-            User boss = OtherLogin.Boss("other_mtext");
+            User boss = login.As("other_mtext");
             var text = new MehrsprachenText(boss, 0, eMehrsprachenTextModus.Text);
             text[1] = "Zahlbar sofort";
             text[2] = "Payable at once";

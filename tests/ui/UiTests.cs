@@ -13,7 +13,7 @@ namespace Fenvito.Tests.ui
 	/// <summary>A database with a small "land" table, for the data-bound combo box.</summary>
 	public sealed class LandDb : IDisposable
 	{
-		public const string Name = "ui_t1";
+		public static readonly string Name = "ui_" + Login.Run;
 		public readonly DB_Connection Db = TestDb.CreateEmpty(Name);
 
 		public LandDb()
@@ -102,14 +102,16 @@ namespace Fenvito.Tests.ui
 
 				// Ctrl+F: the search window finds the next row whose text contains the search text.
 				lv.Suchen();
-				var dlg = form.OwnedForms.OfType<SucheInListViewDlg>().Single();
-				dlg.SuchText = "BAU";
-				dlg.AcceptButton.PerformClick();
-				Assert.Equal("Bauer", lv.SelectedItems[0].SubItems[1].Text);
-				dlg.SuchText = "m";
-				lv.Items[0].Focused = true;
-				dlg.AcceptButton.PerformClick();
-				Assert.Equal("Müller", lv.SelectedItems[0].SubItems[1].Text);
+				using (var dlg = form.OwnedForms.OfType<SucheInListViewDlg>().Single())
+				{
+					dlg.SuchText = "BAU";
+					dlg.AcceptButton.PerformClick();
+					Assert.Equal("Bauer", lv.SelectedItems[0].SubItems[1].Text);
+					dlg.SuchText = "m";
+					lv.Items[0].Focused = true;
+					dlg.AcceptButton.PerformClick();
+					Assert.Equal("Müller", lv.SelectedItems[0].SubItems[1].Text);
+				}
 			}
 		}
 

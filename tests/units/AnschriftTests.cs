@@ -1,38 +1,27 @@
 using System.Windows.Forms;
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using WindowsControlLibrary.AnschriftControls;
+using WindowsControlLibrary.Benutzerverwaltung;
 using Xunit;
 
 namespace Fenvito.Tests.units
 {
     /// <summary>Address entry: the place lookup by postcode fills town, state and dialling code.</summary>
-    public class AnschriftTests : IClassFixture<UnitsDb>
+    public class AnschriftTests : IClassFixture<Login>
     {
-        private readonly UnitsDb f;
+        private readonly User user;
 
-        public AnschriftTests(UnitsDb f)
+        public AnschriftTests(Login login)
         {
-            this.f = f;
-        }
-
-        private static T Finden<T>(Control c, string name) where T : Control
-        {
-            foreach (Control k in c.Controls)
-            {
-                if (k is T && k.Name == name)
-                    return (T)k;
-                T t = Finden<T>(k, name);
-                if (t != null)
-                    return t;
-            }
-            return null;
+            user = login.As("units", "admin");
         }
 
         [Fact]
         public void OrtWirdÜberDiePostleitzahlGefunden()
         {
-            DB_Connection db = f.Db;
+            DB_Connection db = user.Datenbankverbindung;
             db.InsertValues("bundeslandbezeichnung", new Parameter("BundeslandBezeichnungID", 1), new Parameter("aBezeichnungEinzahl", "Bundesland"), new Parameter("aBezeichnungMehrzahl", "Bundesländer"));
             db.nonquery("UPDATE land SET BundeslandBezeichnungID=1 WHERE LandID=1");
             db.InsertValues("bundesland", new Parameter("BundID", 2), new Parameter("LandID", 1), new Parameter("aBundname", "Bayern"));
@@ -42,19 +31,19 @@ namespace Fenvito.Tests.units
             db.InsertValues("ort", new Parameter("BundID", 3), new Parameter("LandID", 1), new Parameter("aPLZ", "10115"), new Parameter("aOrt", "Berlin"), new Parameter("aVorwahl", "030"));
 
             using (Form form = new Form())
-            using (Dialoge d = new Dialoge())
+            using (Dialogs d = new Dialogs())
             {
                 AnschriftsFeld feld = new AnschriftsFeld();
                 form.Controls.Add(feld);
                 form.Show();
-                Anschrift anschrift = new Anschrift(f.User, false);
+                Anschrift anschrift = new Anschrift(user, false);
                 feld.Anschrift = anschrift;
                 feld.tbPLZ.Text = "803";
 
                 // Germany is the mandant's own country, so the lookup needs no licence there.
-                Finden<Button>(feld, "buSuchen").PerformClick();
-                Assert.Empty(d.Meldungen);
-                FenvitoVirtualListView liste = Finden<FenvitoVirtualListView>(feld.PopUp, "lvList");
+                Reach.Find<Button>(feld, "buSuchen").PerformClick();
+                Assert.Empty(d.Seen);
+                FenvitoVirtualListView liste = Reach.Find<FenvitoVirtualListView>(feld.PopUp, "lvList");
                 Assert.Equal(1, liste.Items2.Count);
                 Assert.Equal("München", liste.Items2[0].SubItems[1].Text);
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using WindowsControlLibrary.SpecialControls.Einheiten;
 using Xunit;
@@ -9,27 +10,14 @@ using Xunit;
 namespace Fenvito.Tests.units
 {
     /// <summary>Units: conversion in the value-with-unit control, XML export and import, area and volume.</summary>
-    public class EinheitenTests : IClassFixture<UnitsDb>
+    public class EinheitenTests : IClassFixture<Login>
     {
         private readonly DB_Connection db;
 
-        public EinheitenTests(UnitsDb f)
+        public EinheitenTests(Login login)
         {
-            db = f.Db;
+            db = login.As("units", "admin").Datenbankverbindung;
             EinheitenTabelle.Reload();
-        }
-
-        private static T Finden<T>(Control c, string name = null) where T : Control
-        {
-            foreach (Control k in c.Controls)
-            {
-                if (k is T && (name == null || k.Name == name))
-                    return (T)k;
-                T t = Finden<T>(k, name);
-                if (t != null)
-                    return t;
-            }
-            return null;
         }
 
         [Fact]
@@ -43,7 +31,7 @@ namespace Fenvito.Tests.units
                 ec.WertEinheit = new WertEinheit(1500m, m);
 
                 // "Umrechnen in .." lists the units of the category; km is the next one above m.
-                MenuItem umrechnen = Finden<ComboBox>(ec).ContextMenu.MenuItems[2];
+                MenuItem umrechnen = Reach.Find<ComboBox>(ec).ContextMenu.MenuItems[2];
                 foreach (MenuItem mi in umrechnen.MenuItems)
                     if ((int)mi.Tag == km.ID)
                         mi.PerformClick();
@@ -59,17 +47,17 @@ namespace Fenvito.Tests.units
         {
             string datei = Path.Combine(Path.GetTempPath(), "units_einheiten.xml");
             using (EinheitenEditDialog dlg = new EinheitenEditDialog(true))
-            using (Dialoge d = new Dialoge(datei, datei))
+            using (Dialogs d = new Dialogs(datei, datei))
             {
-                Dialoge.Aufrufen(dlg, "Exportieren");
+                Reach.Call(dlg, "Exportieren");
                 Assert.Contains("<Einheitenzeichen>{\"ger\":\"km\"}</Einheitenzeichen>", File.ReadAllText(datei));
 
                 // A changed factor comes back; a deleted unit is added again.
                 db.nonquery("UPDATE ppseinheit SET fpFaktor=5 WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.KILOMETER));
                 db.nonquery("DELETE FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.DUTZEND));
-                Dialoge.Aufrufen(dlg, "Importieren");
+                Reach.Call(dlg, "Importieren");
 
-                Assert.Equal("Die Einheiten wurden aktualisiert.", d.Meldungen[d.Meldungen.Count - 1]);
+                Assert.Equal("Die Einheiten wurden aktualisiert.", d.Seen[d.Seen.Count - 1]);
                 Assert.Equal(1000m, Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.KILOMETER))));
                 Assert.Equal("12", Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE aEinheitenzeichen LIKE '%Dtz%'")).ToString("0"));
                 Assert.Equal("33", db.gettext("SELECT COUNT(*) FROM ppseinheit"));
@@ -83,9 +71,9 @@ namespace Fenvito.Tests.units
             using (FlaechenDimensionenEingabeDialog dlg = new FlaechenDimensionenEingabeDialog())
             {
                 dlg.Show();
-                Finden<TextBox>(dlg, "dtbRechteckA").Text = "4";
-                Finden<TextBox>(dlg, "dtbRechteckB").Text = "3";
-                Finden<TextBox>(dlg, "dtbVerschnitt").Text = "10";
+                Reach.Find<TextBox>(dlg, "dtbRechteckA").Text = "4";
+                Reach.Find<TextBox>(dlg, "dtbRechteckB").Text = "3";
+                Reach.Find<TextBox>(dlg, "dtbVerschnitt").Text = "10";
                 dlg.DialogResult = DialogResult.OK;
                 dlg.Close();
                 Assert.Equal(13.2m, dlg.Fläche);
@@ -93,9 +81,9 @@ namespace Fenvito.Tests.units
             using (VolumenDimensionenEingabeDialog dlg = new VolumenDimensionenEingabeDialog())
             {
                 dlg.Show();
-                Finden<RadioButton>(dlg, "rbKugel").Checked = true;
-                Finden<TextBox>(dlg, "dtbKugelR").Text = "3";
-                Finden<TextBox>(dlg, "dtbVerschnitt").Text = "5";
+                Reach.Find<RadioButton>(dlg, "rbKugel").Checked = true;
+                Reach.Find<TextBox>(dlg, "dtbKugelR").Text = "3";
+                Reach.Find<TextBox>(dlg, "dtbVerschnitt").Text = "5";
                 dlg.DialogResult = DialogResult.OK;
                 dlg.Close();
                 // 4/3·pi·27 = 113.097…, plus 5 %.

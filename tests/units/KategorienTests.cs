@@ -4,33 +4,24 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DatabaseLibrary;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary;
+using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.KategorienControls;
 using Xunit;
 
 namespace Fenvito.Tests.units
 {
     /// <summary>Category trees (nested sets in table kategorien), their paths and their assignment to records.</summary>
-    public class KategorienTests : IClassFixture<UnitsDb>
+    public class KategorienTests : IClassFixture<Login>
     {
-        private readonly UnitsDb f;
+        private readonly User user;
+        private readonly DB_Connection db;
 
-        public KategorienTests(UnitsDb f)
+        public KategorienTests(Login login)
         {
-            this.f = f;
-        }
-
-        private static T Finden<T>(Control c, string name) where T : Control
-        {
-            foreach (Control k in c.Controls)
-            {
-                if (k is T && k.Name == name)
-                    return (T)k;
-                T t = Finden<T>(k, name);
-                if (t != null)
-                    return t;
-            }
-            return null;
+            user = login.As("units", "admin");
+            db = user.Datenbankverbindung;
         }
 
         private static TreeNode Knoten(TreeNodeCollection nodes, string text)
@@ -57,7 +48,7 @@ namespace Fenvito.Tests.units
         private void NestedSetPrüfen(int root)
         {
             List<int[]> k = new List<int[]>();
-            using (DataReaderEx rd = f.Db.getResultReaderEx("SELECT lft, rgt FROM kategorien WHERE root=? ORDER BY lft", new Parameter("root", root)))
+            using (DataReaderEx rd = db.getResultReaderEx("SELECT lft, rgt FROM kategorien WHERE root=? ORDER BY lft", new Parameter("root", root)))
                 while (rd.Read())
                     k.Add(new[] { rd.GetInt32(0), rd.GetInt32(1) });
             Assert.Equal(1, k[0][0]);
@@ -77,39 +68,39 @@ namespace Fenvito.Tests.units
             string export = Path.Combine(Path.GetTempPath(), "units_export.csv");
             File.Delete(export);
             File.WriteAllLines(csv, new[] { "Bezeichnung;Tiefe", "Obst;1", "Aepfel;2", "Boskop;3", "Birnen;2", "Gemuese;1" }, Encoding.Default);
-            using (KategorienEditDialog dlg = new KategorienEditDialog(f.User))
-            using (Dialoge d = new Dialoge(csv, export))
+            using (KategorienEditDialog dlg = new KategorienEditDialog(user))
+            using (Dialogs d = new Dialogs(csv, export))
             {
                 dlg.Show();
-                KategorienTreeView links = Finden<KategorienTreeView>(dlg, "tvGrouptree1");
-                KategorienTreeView rechts = Finden<KategorienTreeView>(dlg, "tvGrouptree2");
-                TypWählen(Finden<ComboBox>(dlg, "cobKategorienTyp1"), KategorienTyp.ArtikelKategorien);
-                TypWählen(Finden<ComboBox>(dlg, "cobKategorienTyp2"), KategorienTyp.KundenKategorien);
+                KategorienTreeView links = Reach.Find<KategorienTreeView>(dlg, "tvGrouptree1");
+                KategorienTreeView rechts = Reach.Find<KategorienTreeView>(dlg, "tvGrouptree2");
+                TypWählen(Reach.Find<ComboBox>(dlg, "cobKategorienTyp1"), KategorienTyp.ArtikelKategorien);
+                TypWählen(Reach.Find<ComboBox>(dlg, "cobKategorienTyp2"), KategorienTyp.KundenKategorien);
 
                 // CSV import builds the tree of article categories.
-                Dialoge.Aufrufen(dlg, "Importieren");
-                Assert.Contains("Kategorienimport erfolgreich abgeschlossen.", d.Meldungen);
+                Reach.Call(dlg, "Importieren");
+                Assert.Contains("Kategorienimport erfolgreich abgeschlossen.", d.Seen);
                 NestedSetPrüfen(KategorienTyp.ArtikelKategorien.ID);
-                Assert.Equal(5, Convert.ToInt32(f.Db.getScalar("SELECT COUNT(*) FROM kategorien WHERE root=1 AND KategorienID<>root")));
+                Assert.Equal(5, Convert.ToInt32(db.getScalar("SELECT COUNT(*) FROM kategorien WHERE root=1 AND KategorienID<>root")));
 
                 // "Alles Kopieren" copies the selected branch into the customer categories.
                 links.ExpandAll();
                 links.SelectedNode = Knoten(links.Nodes, "Boskop");
-                Finden<Button>(dlg, "buKategorieAllesKopieren").PerformClick();
+                Reach.Find<Button>(dlg, "buKategorieAllesKopieren").PerformClick();
                 NestedSetPrüfen(KategorienTyp.KundenKategorien.ID);
                 Assert.NotNull(Knoten(rechts.Nodes, "Boskop"));
                 Assert.Null(Knoten(rechts.Nodes, "Gemuese"));
 
                 // The path of the copy reads back to its ID.
-                int boskop = Convert.ToInt32(f.Db.getScalar("SELECT KategorienID FROM kategorien WHERE root=2 AND aBez LIKE '%Boskop%'"));
-                Assert.Equal("Obst\\Aepfel\\Boskop", new Kategorie(f.User, boskop).FullPath);
-                Assert.Equal(boskop, Kategorien.ParsePath(f.User, "Obst\\Aepfel\\Boskop", KategorienTyp.KundenKategorien.ID, -1));
-                Assert.Throws<ArgumentException>(() => Kategorien.ParsePath(f.User, "Obst\\Kirschen", KategorienTyp.KundenKategorien.ID, -1));
+                int boskop = Convert.ToInt32(db.getScalar("SELECT KategorienID FROM kategorien WHERE root=2 AND aBez LIKE '%Boskop%'"));
+                Assert.Equal("Obst\\Aepfel\\Boskop", new Kategorie(user, boskop).FullPath);
+                Assert.Equal(boskop, Kategorien.ParsePath(user, "Obst\\Aepfel\\Boskop", KategorienTyp.KundenKategorien.ID, -1));
+                Assert.Throws<ArgumentException>(() => Kategorien.ParsePath(user, "Obst\\Kirschen", KategorienTyp.KundenKategorien.ID, -1));
 
                 // CSV export of the whole left tree gives the imported lines again, in the sorted
                 // order of the tree.
                 links.SelectedNode = null;
-                Dialoge.Aufrufen(dlg, "Exportieren");
+                Reach.Call(dlg, "Exportieren");
                 Assert.Equal(new[] { "Bezeichnung;Tiefe", "Gemuese;1", "Obst;1", "Aepfel;2", "Boskop;3", "Birnen;2" }, File.ReadAllLines(export, Encoding.Default));
                 dlg.Close();
             }
@@ -118,31 +109,31 @@ namespace Fenvito.Tests.units
         [Fact]
         public void KategorienEinemDatensatzZuordnenUndLesen()
         {
-            Kategorie root = new Kategorie(f.User, KategorienTyp.TourKategorien.ID);
+            Kategorie root = new Kategorie(user, KategorienTyp.TourKategorien.ID);
             Kategorie nord = root.AddChild("Nord");
             Kategorie süd = root.AddChild("Süd");
-            KategorienListe liste = new KategorienListe(f.User, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien);
+            KategorienListe liste = new KategorienListe(user, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien);
             using (KategorienEditor ed = new KategorienEditor(liste, null, false))
             {
                 ed.Show();
-                KategorienTreeView baum = Finden<KategorienTreeView>(ed, "tvGrouptree");
+                KategorienTreeView baum = Reach.Find<KategorienTreeView>(ed, "tvGrouptree");
                 Assert.NotNull(baum);
-                Assert.NotNull(Finden<Button>(ed, "buAdd"));
+                Assert.NotNull(Reach.Find<Button>(ed, "buAdd"));
                 foreach (string k in new[] { "Nord", "Süd" })
                 {
                     baum.SelectedNode = Knoten(baum.Nodes, k);
-                    Finden<Button>(ed, "buAdd").PerformClick();
+                    Reach.Find<Button>(ed, "buAdd").PerformClick();
                 }
                 ed.Close();
             }
 
             // Written at once: a new list of the record reads both back.
             List<int> ids = new List<int>();
-            foreach (Kategorie k in new KategorienListe(f.User, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items)
+            foreach (Kategorie k in new KategorienListe(user, 7, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items)
                 ids.Add(k.KategorienID);
             ids.Sort();
             Assert.Equal(new[] { nord.KategorienID, süd.KategorienID }, ids.ToArray());
-            Assert.Empty(new KategorienListe(f.User, 8, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items);
+            Assert.Empty(new KategorienListe(user, 8, "kundenkategorienzuordnung", "KundenID", KategorienTyp.TourKategorien).Items);
         }
     }
 }

@@ -1,19 +1,20 @@
 using System.Collections.Generic;
 using DatabaseLibrary;
 using DatabaseLibrary.Base;
+using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using Xunit;
 
 namespace Fenvito.Tests.units
 {
     /// <summary>Running numbers (laufendenummern) and alphanumeric ranges.</summary>
-    public class NummernTests : IClassFixture<UnitsDb>
+    public class NummernTests : IClassFixture<Login>
     {
         private readonly DB_Connection db;
 
-        public NummernTests(UnitsDb f)
+        public NummernTests(Login login)
         {
-            db = f.Db;
+            db = login.As("units", "admin").Datenbankverbindung;
             db.nonquery("CREATE TABLE IF NOT EXISTS units_nr (ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY, Art VARCHAR(20), Nr VARCHAR(20))");
         }
 

@@ -4,7 +4,6 @@ using Benutzerverwaltung;
 using CallaTia;
 using DatabaseLibrary;
 using Fenvito.Tests.Support;
-using Microsoft.Win32;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Base.Helper;
 using WindowsControlLibrary.Benutzerverwaltung;
@@ -12,26 +11,32 @@ using Xunit;
 
 namespace Fenvito.Tests.users
 {
-	public class UsersTests : IClassFixture<UsersDb>
+	/// <summary>The mandant "users" with boss (1), admin (2) and user (3), whose accounts have the password Geheim1.</summary>
+	public class UsersTests : IClassFixture<Login>, IDisposable
 	{
+		const string Password = "Geheim1";
+		readonly string name;
 		readonly DB_Connection db;
+		// The index server login, as the start writes it; the licence library's connection
+		// time stamps look at the server's sessions through it.
+		readonly Settings settings = new Settings(@"Software\Valnefen\FENVITO", ("Server", TestDb.Server),
+			("Port", TestDb.Port.ToString()), ("User", TestDb.Login), ("Password", TestDb.Password));
 
-		public UsersTests(UsersDb fixture)
+		public UsersTests(Login login)
 		{
-			db = fixture.Db;
-			// A login that failed half-way leaves its user behind.
-			if (User.Current != null)
-				User.Current.LogoutEx();
-			// The index server login, as the start writes it; the licence library's connection
-			// time stamps look at the server's sessions through it.
-			using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(@"Software\Valnefen\FENVITO"))
-			{
-				reg.SetValue("Server", TestDb.Server);
-				reg.SetValue("Port", TestDb.Port.ToString());
-				reg.SetValue("User", TestDb.Login);
-				reg.SetValue("Password", TestDb.Password);
-			}
+			name = login.Mandant("users", Password);
+			db = TestDb.Connect(name);
 		}
+
+		public void Dispose()
+		{
+			db.Close();
+			settings.Dispose();
+		}
+
+		string Account(string user) => CryptoClass.Crypt(user + "@" + name);
+
+		User LogIn(string user, string password) => Login.LogIn(name, user, password);
 
 		static byte[] Rights(params byte[] pairs)
 		{
@@ -41,21 +46,21 @@ namespace Fenvito.Tests.users
 		[Fact]
 		public void LoginWithRightAndWrongPasswordLockedAndTwice()
 		{
-			Exception wrong = Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("admin", "falsch"));
-			Assert.DoesNotContain(UsersDb.Login("admin"), wrong.Message);
+			Exception wrong = Assert.ThrowsAny<Exception>(() => LogIn("admin", "falsch"));
+			Assert.DoesNotContain(Account("admin"), wrong.Message);
 			Assert.Null(User.Current);
 
 			// The check for a second login looks at the user's latest session by its login second;
 			// the sessions of the other tests must lie before it.
 			System.Threading.Thread.Sleep(1100);
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			try
 			{
 				Assert.Same(admin, User.Current);
-				Assert.Equal("1", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=1"));
+				Assert.Equal("1", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=2"));
 				Assert.Equal(Lizenzen.StationKey, db.gettext("SELECT UID FROM dbverbindungen WHERE ConnID=" + admin.VerbindungsID + " AND dateLogout IS NULL"));
 
-				ApplicationException twice = Assert.Throws<ApplicationException>(() => UsersDb.LogIn("admin", UsersDb.Password));
+				ApplicationException twice = Assert.Throws<ApplicationException>(() => LogIn("admin", Password));
 				Assert.Equal("#1000", twice.HelpLink);
 				Assert.Same(admin, User.Current);
 			}
@@ -64,29 +69,29 @@ namespace Fenvito.Tests.users
 				admin.LogoutEx();
 			}
 			Assert.Null(User.Current);
-			Assert.Equal("0", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=1"));
-			Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM dbverbindungen WHERE UserID=1 AND dateLogout IS NULL"));
+			Assert.Equal("0", db.gettext("SELECT bEingeloggt FROM user WHERE UserID=2"));
+			Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM dbverbindungen WHERE UserID=2 AND dateLogout IS NULL"));
 
-			db.nonquery("UPDATE user SET bGesperrt=1 WHERE UserID=2");
+			db.nonquery("UPDATE user SET bGesperrt=1 WHERE UserID=1");
 			try
 			{
-				using (MessageBoxCloser mb = new MessageBoxCloser())
+				using (Dialogs d = new Dialogs())
 				{
-					Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("boss", UsersDb.Password));
-					Assert.Contains("gesperrt", mb.Text);
+					Assert.ThrowsAny<Exception>(() => LogIn("boss", Password));
+					Assert.Contains(d.Seen, t => t.Contains("gesperrt"));
 				}
 				Assert.Null(User.Current);
 			}
 			finally
 			{
-				db.nonquery("UPDATE user SET bGesperrt=0 WHERE UserID=2");
+				db.nonquery("UPDATE user SET bGesperrt=0 WHERE UserID=1");
 			}
 		}
 
 		[Fact]
 		public void UserCreatedGivenGroupAndRoleFoundByPickerAndDeleted()
 		{
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			User karl = null;
 			try
 			{
@@ -112,7 +117,7 @@ namespace Fenvito.Tests.users
 				neu.Nachname = "Kraus";
 				neu.Save();
 				Assert.False(neu.IsNew);
-				Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", UsersDb.Login("karl"))));
+				Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("karl"))));
 
 				// Role 41 (users) to read for him, the group as the user screen stores them.
 				db.UpdateValues("user", "UserID=" + neu.ID, new Parameter("blobRollenRechte", Rights(0x41, (byte)RoleAccess.Read)));
@@ -128,7 +133,7 @@ namespace Fenvito.Tests.users
 				}
 
 				// He logs in with his own database account and holds the roles.
-				karl = UsersDb.LogIn("karl", "Karl1");
+				karl = LogIn("karl", "Karl1");
 				Assert.Same(admin, User.Current);
 				Assert.True(karl.RolePermission("41", RoleAccess.Read));
 				Assert.False(karl.RolePermission("41", RoleAccess.Write));
@@ -139,13 +144,13 @@ namespace Fenvito.Tests.users
 
 				// Renamed with a new password, he logs in under the new name only.
 				Assert.True(neu.Set_User_Password("karl2", "Karl2"));
-				Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("karl", "Karl1"));
-				UsersDb.LogIn("karl2", "Karl2").LogoutEx();
+				Assert.ThrowsAny<Exception>(() => LogIn("karl", "Karl1"));
+				LogIn("karl2", "Karl2").LogoutEx();
 
 				neu.Delete();
-				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", UsersDb.Login("karl2"))));
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("karl2"))));
 				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName LIKE 'karl%'"));
-				Assert.ThrowsAny<Exception>(() => UsersDb.LogIn("karl2", "Karl2"));
+				Assert.ThrowsAny<Exception>(() => LogIn("karl2", "Karl2"));
 			}
 			finally
 			{
@@ -163,7 +168,7 @@ namespace Fenvito.Tests.users
 				new Parameter("blobRollenRechte", Rights(0x42, 0x20)));
 			int gid = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Schreiber"), new Parameter("blobRollenRechte", new byte[] { 0x42, (byte)RoleAccess.CRW, 0x47, (byte)RoleAccess.Read }));
 			db.InsertValues("user_gruppen", new Parameter("UserID", 10), new Parameter("GruppenID", gid));
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			try
 			{
 				User zweiter = new User(admin, 10, true);
@@ -172,7 +177,7 @@ namespace Fenvito.Tests.users
 				Assert.False(zweiter.Rechte.Permission(Access.UsrWrite));
 				Assert.True(admin.Rechte.Permission(Access.UsrFull));
 				Assert.False(admin.Rechte.Permission(Access.AuxFull));
-				Assert.True(new User(admin, 2, true).Rechte.Permission(Access.AuxFull));
+				Assert.True(new User(admin, 1, true).Rechte.Permission(Access.AuxFull));
 
 				// Role rights: the group grants 42 with create and 47 to read; the user's own
 				// denial of writing takes writing and creating away again.
@@ -184,7 +189,7 @@ namespace Fenvito.Tests.users
 
 				// boss and admin hold every role fully, whatever is stored.
 				Assert.True(admin.RolePermission("43", RoleAccess.DeleteX));
-				Assert.True(new User(admin, 2, true).RolePermission(Rolle.System_Admin, RoleAccess.CDRW));
+				Assert.True(new User(admin, 1, true).RolePermission(Rolle.System_Admin, RoleAccess.CDRW));
 				Assert.True(admin.IsInRole("93"));
 			}
 			finally
@@ -198,7 +203,7 @@ namespace Fenvito.Tests.users
 		[Fact]
 		public void LicensedFormRefusedUnlicensedFormOpens()
 		{
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			try
 			{
 				// The group screen needs the licence SecondUser; the stand-in of the licence library
@@ -221,7 +226,7 @@ namespace Fenvito.Tests.users
 			MainMenu menu = new MainMenu(new[] {
 				new MenuItem("Datei", new[] { new MenuItem("Neu"), new MenuItem("-"), new MenuItem("Export") }),
 				new MenuItem("Hilfe") });
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			try
 			{
 				// The template of the menu, as the user screen stores it; boss may see all but
@@ -229,9 +234,9 @@ namespace Fenvito.Tests.users
 				MenuVerwaltung vorlage = new MenuVerwaltung(admin);
 				vorlage.InitMenuList(menu.MenuItems, true);
 				int vers = vorlage.BuildMenuList(menu.MenuItems, true);
-				db.UpdateValues("user", "UserID=2", new Parameter("MenuVersID", vers), new Parameter("MenuBitArray", new byte[] { 0x0B }));
+				db.UpdateValues("user", "UserID=1", new Parameter("MenuVersID", vers), new Parameter("MenuBitArray", new byte[] { 0x0B }));
 
-				MenuVerwaltung mv = new MenuVerwaltung(new User(admin, 2, false));
+				MenuVerwaltung mv = new MenuVerwaltung(new User(admin, 1, false));
 				mv.PrepareMenu(menu.MenuItems, true);
 				MenuItem datei = menu.MenuItems[0];
 				Assert.True(datei.Visible);
@@ -249,7 +254,8 @@ namespace Fenvito.Tests.users
 		[Fact]
 		public void WindowLayoutIsKeptPerUser()
 		{
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
+			Form mainWindow = FenvitoBaseForm.MainWindow;
 			try
 			{
 				FenvitoBaseForm.MainWindow = new Form();
@@ -267,6 +273,7 @@ namespace Fenvito.Tests.users
 			}
 			finally
 			{
+				FenvitoBaseForm.MainWindow = mainWindow;
 				admin.LogoutEx();
 			}
 		}
@@ -274,16 +281,16 @@ namespace Fenvito.Tests.users
 		[Fact]
 		public void WarningWhenOtherUsersAreLoggedIn()
 		{
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			User boss = null;
 			try
 			{
 				Assert.True(WindowsControlLibrary.Misc.Lookup.CheckThatNoOtherUserIsOn(null, "Die Wartung ist nicht möglich"));
-				boss = UsersDb.LogIn("boss", UsersDb.Password);
-				using (MessageBoxCloser mb = new MessageBoxCloser())
+				boss = LogIn("boss", Password);
+				using (Dialogs d = new Dialogs())
 				{
 					Assert.False(WindowsControlLibrary.Misc.Lookup.CheckThatNoOtherUserIsOn(null, "Die Wartung ist nicht möglich"));
-					Assert.Contains("boss", mb.Text);
+					Assert.Contains(d.Seen, t => t.Contains("boss"));
 				}
 			}
 			finally
@@ -298,7 +305,7 @@ namespace Fenvito.Tests.users
 		public void SecondDataRowLockerOnTheSameRowRefused()
 		{
 			db.InsertValues("userbild", new Parameter("UserID", 1), new Parameter("VersionHash", 0));
-			User admin = UsersDb.LogIn("admin", UsersDb.Password);
+			User admin = LogIn("admin", Password);
 			try
 			{
 				DataRowLocker erster = new DataRowLocker(admin, "userbild", "UserID", 1);

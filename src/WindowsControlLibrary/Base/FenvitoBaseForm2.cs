@@ -49,5 +49,20 @@ namespace WindowsControlLibrary.Base
 		{
 			Controls.AddRange(new System.Windows.Forms.Control[] { buErweitern, buOK, buAbbrechen });
 		}
+
+		/// <summary>
+		/// Places the buttons at the bottom of the form, right-aligned to the search panel with
+		/// 10 px gaps, as the other base forms with buttons on the form do. In the search dialog a
+		/// search panel that reaches below them ends above them.
+		/// </summary>
+		public override void UpdateButtonLocation()
+		{
+			int yPos = ClientSize.Height - buOK.Height - 5;
+			if (SuchDialogModus && MySuchPanel.Dock == System.Windows.Forms.DockStyle.None && MySuchPanel.Bottom > yPos - 5)
+				MySuchPanel.Height = yPos - 5 - MySuchPanel.Top;
+			buErweitern.Location = new System.Drawing.Point(MySuchPanel.Bounds.Right - buErweitern.Width, yPos);
+			buAbbrechen.Location = new System.Drawing.Point(buErweitern.Left - buAbbrechen.Width - 10, yPos);
+			buOK.Location = new System.Drawing.Point(buAbbrechen.Left - buOK.Width - 10, yPos);
+		}
 	}
 }

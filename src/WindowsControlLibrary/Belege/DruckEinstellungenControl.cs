@@ -330,7 +330,8 @@ namespace WindowsControlLibrary.Belege
 			// 			
 			// checkboxenToolTip
 			// 
-			this.checkboxenToolTip.AutomaticDelay = 0;
+			// Windows takes 0 as the double-click time (500 ms); Mono's timer refuses a delay of 0.
+			this.checkboxenToolTip.AutomaticDelay = 500;
 			// 
 			// DruckEinstellungenControl
 			// 			

@@ -13,9 +13,11 @@ namespace WindowsControlLibrary.KategorienControls
       private IContainer components;
       private KategorienControl groupTree;
 
+      private int kategorienID;
+
       public int KategorienID
       {
-         get { return groupTree.KategorienID; }
+         get { return IsHandleCreated ? groupTree.KategorienID : kategorienID; }
       }
 
        
@@ -31,6 +33,16 @@ namespace WindowsControlLibrary.KategorienControls
 
           // The tree is limited to the given group and, when lieferantID is set, to that supplier.
           groupTree.Init(gruppenTyp, lieferantID);
+      }
+
+      /// <summary>
+      /// Mono forgets the tree's selection with the window handle, once the dialog is closed; the
+      /// chosen category is kept for the caller.
+      /// </summary>
+      protected override void OnFormClosing(FormClosingEventArgs e)
+      {
+         kategorienID = groupTree.KategorienID;
+         base.OnFormClosing(e);
       }
 
       protected override void Dispose(bool disposing)

@@ -107,9 +107,15 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 			AddRange(items);
 		}
 
+		/// <summary>
+		/// Goes over a copy, as the list view's own collections do on Windows: the code removes
+		/// items inside a foreach over them (Mono's collection would skip every second one).
+		/// </summary>
 		public IEnumerator GetEnumerator()
 		{
-			return list.GetEnumerator();
+			ListViewItem[] items = new ListViewItem[list.Count];
+			list.CopyTo(items, 0);
+			return items.GetEnumerator();
 		}
 
 		public void CopyTo(Array Array, int Index)
