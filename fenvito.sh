@@ -60,7 +60,7 @@ test)
 	start_db
 	build tests/Fenvito.Tests.csproj
 	out="${FENVITO_OUT:-$ROOT/tests}/bin${FENVITO_OUT:+/Fenvito.Tests}/Release/net48"
-	runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+	runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 	set +e
 	rm -f "$out/results.xml"
 	timeout "${FENVITO_TEST_TIMEOUT:-2400}" xvfb-run -a mono "$runner" "$out/Fenvito.Tests.dll" -xml "$out/results.xml" "${@:2}"
