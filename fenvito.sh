@@ -9,6 +9,7 @@ SOCK="$DBDIR/mysqld.sock"
 export FENVITO_DB_PORT="${FENVITO_DB_PORT:-3306}"
 export FENVITO_DB_USER="${FENVITO_DB_USER:-fenvito}"
 export FENVITO_DB_PASSWORD="${FENVITO_DB_PASSWORD:-fenvito}"
+export FENVITO_SMTP_PORT="${FENVITO_SMTP_PORT:-2525}"
 export MONO_IOMAP=all
 # The program is German: numbers and dates are read and written in the German culture.
 export LANG=de_DE.UTF-8 DOTNET_CLI_UI_LANGUAGE=en; unset LC_ALL
@@ -83,10 +84,10 @@ start)
 	# The index database, a first mandant and the settings, when absent (the program's own generator).
 	(cd "${FENVITO_OUT:-$ROOT/setup}/bin${FENVITO_OUT:+/Fenvito.Setup}/Release/net48" && mono FenvitoSetup.exe)
 	# Mail goes to a local SMTP server that writes each mail to ~/.fenvito/smtp.log.
-	if ! (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null; then
-		(python3 -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >>"$HOME/.fenvito/smtp.log" 2>&1 &)
+	if ! (exec 3<>/dev/tcp/127.0.0.1/$FENVITO_SMTP_PORT) 2>/dev/null; then
+		(python3 -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:$FENVITO_SMTP_PORT >>"$HOME/.fenvito/smtp.log" 2>&1 &)
 	fi
-	mariadb --socket="$SOCK" -uroot -e "UPDATE demo.mandant SET aSMTP_Server='127.0.0.1', SMTP_Port=2525 WHERE IFNULL(aSMTP_Server,'')=''" 2>/dev/null || true
+	mariadb --socket="$SOCK" -uroot -e "UPDATE demo.mandant SET aSMTP_Server='127.0.0.1', SMTP_Port=$FENVITO_SMTP_PORT WHERE IFNULL(aSMTP_Server,'')=''" 2>/dev/null || true
 	cd "${FENVITO_OUT:-$ROOT/app}/bin${FENVITO_OUT:+/Fenvito.Start}/Release/net48"
 	if [ -n "$DISPLAY" ]; then exec mono FenvitoStart.exe "${@:2}"; else exec xvfb-run -a mono FenvitoStart.exe "${@:2}"; fi
 	;;

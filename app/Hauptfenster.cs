@@ -46,7 +46,7 @@ namespace Mainproject
 					Eintrag("Dokumente des Mandanten", () => new DocControlDialog(User.Current)),
 					Eintrag("Rechnungswesendokumente", () => new Rechnungswesendokumente(User.Current, LizenzTyp.Fibu, "00")),
 					Eintrag("Dokumentensuche", () => new DocSearch()),
-					Eintrag("Änderungsübersicht", () => new WindowsControlLibrary.Änderungsverfolgung.ÄnderungsübersichtFormular()),
+					Eintrag("Änderungsübersicht", () => new WindowsControlLibrary.Änderungsverfolgung.ÄnderungsübersichtFormular(null)),
 					new MenuItem("Fehler melden", (s, e) =>
 					{
 						if (!Fenvito.BugReports.SendBugOrSuggestionDialog.InstanzExistiert)

@@ -16,7 +16,9 @@ namespace Mainproject
 			Application.ThreadException += (s, e) =>
 			{
 				Console.Error.WriteLine(e.Exception);
-				new WindowsControlLibrary.BugReporterDialoge.InternalErrorDialog(e.Exception, null).ShowDialog();
+				// After Application.Exit (the error dialog's buttons) no window is left to report to.
+				if (Application.OpenForms.Count > 0)
+					new WindowsControlLibrary.BugReporterDialoge.InternalErrorDialog(e.Exception, null).ShowDialog();
 			};
 			bool demo = Array.Exists(args, a => a.Equals("/demo", StringComparison.OrdinalIgnoreCase));
 			Thread.SetData(Thread.GetNamedDataSlot("FENVITO Avenue"), demo ? "DEMO" : "FULL");

@@ -71,6 +71,11 @@ namespace Mainproject
 				// The version message has been shown by the login.
 				return;
 			}
+			catch (Exception ex) when (ex.GetType() == typeof(Exception))
+			{
+				// A locked user or mandant, or an unknown user: the login has shown its message.
+				return;
+			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -104,13 +104,13 @@ namespace Benutzerverwaltung
 		public BenutzerverwaltungsFormular(User eingeloggterUser, bool suche) : base(eingeloggterUser, 0, "41")
 		{
 			InitializeComponent();
+			// The menu tab is taken out, so the "Menüs" branch of tcBenutzer_SelectedIndexChanged
+			// only runs if the page is added back. Before the base class reads the stored tab order,
+			// which it drops when its page count differs.
+			tcBenutzer.Controls.Remove(tpMenüs);
 			InitFenvitoBaseClass(ucSuchPanel, tcBenutzer, suche);
 
 			buKopieren.Visible = true;
-
-			// The menu tab is taken out, so the "Menüs" branch of tcBenutzer_SelectedIndexChanged
-			// only runs if the page is added back.
-			tcBenutzer.Controls.Remove(tpMenüs);
 			tcBenutzer.SelectedIndex = tcBenutzer.TabPages.IndexOf(tpAllgemein);
 
 			ucSuchPanel.User = user;
@@ -129,6 +129,8 @@ namespace Benutzerverwaltung
 			cobVorwHandy.SetContent("Handyvorwahlen", dbConn, "Handy", "HandyID", "aVorwahl");
 
 			ucBenutzerDummy.Visible = false;
+			// Mono validates hidden children too when a form closes; the placeholder has nothing to check.
+			ucBenutzerDummy.CausesValidation = false;
 
 			SwitchButtons(0);
 			// The extra "Flag" column is not in the table. The form adds it to track pending

@@ -2319,7 +2319,7 @@ public class User : IDatensatz, IDatabaseRow
 		{
 			string count = conn.gettext(
 				"select count(*) from UserEinstellungen ue, SettingsKey sk, ProgrammModul pm " +
-				"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.UserID=" + ID +
+				"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.ProfileID=" + ProfileID +
 				" and sk.aKey=? and pm.aModul=?",
 				new Parameter("aKey", keyname),
 				new Parameter("aModul", Module_Fullname));
@@ -2342,7 +2342,7 @@ public class User : IDatensatz, IDatabaseRow
 					moduleID = conn.InsertValues_ID("ProgrammModul", new Parameter("aModul", Module_Fullname));
 
 				conn.InsertValues("UserEinstellungen",
-					new Parameter("UserID", this),
+					new Parameter("ProfileID", ProfileID),
 					new Parameter("ProgrammModulID", moduleID),
 					new Parameter("SettingsKeyID", keyID),
 					new Parameter("Value", val));
@@ -2351,7 +2351,7 @@ public class User : IDatensatz, IDatabaseRow
 			{
 				conn.nonquery(
 					"update UserEinstellungen ue, SettingsKey sk, ProgrammModul pm set value=? " +
-					"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.UserID=" + ID +
+					"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.ProfileID=" + ProfileID +
 					" and sk.aKey=? and pm.aModul=?",
 					new Parameter("value", val),
 					new Parameter("aKey", keyname),
@@ -2361,7 +2361,7 @@ public class User : IDatensatz, IDatabaseRow
 			{
 				conn.nonquery(
 					"UPDATE UserEinstellungen SET value=? FROM UserEinstellungen ue, SettingsKey sk, ProgrammModul pm " +
-					"WHERE ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.UserID=" + ID +
+					"WHERE ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.ProfileID=" + ProfileID +
 					" and sk.aKey=? and pm.aModul=?",
 					new Parameter("value", val),
 					new Parameter("aKey", keyname),
@@ -2382,7 +2382,7 @@ public class User : IDatensatz, IDatabaseRow
 		DB_Connection conn = Current.Datenbankverbindung;
 		string res = conn.gettext(
 			"select Value from UserEinstellungen ue, SettingsKey sk, ProgrammModul pm " +
-			"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.UserID=" + ID +
+			"where ue.settingskeyID=sk.SettingsKeyID and ue.ProgrammModulID=pm.ProgrammModulID and ue.ProfileID=" + ProfileID +
 			" and sk.aKey=? and pm.aModul=?",
 			new Parameter("aKey", keyname),
 			new Parameter("aModul", Module_Fullname));
@@ -2408,7 +2408,7 @@ public class User : IDatensatz, IDatabaseRow
 			return;
 
 		IList values = conn.getSingleRow_Raw(
-			"SELECT XPos,YPos,Width,Height,WindowState FROM UserWindows WHERE UserID=" + Current.ID +
+			"SELECT XPos,YPos,Width,Height,WindowState FROM UserWindows WHERE ProfileID=" + Current.ProfileID +
 			" AND ProgrammModulID=" + moduleID + " AND SuchDialog=" + (bSuchDlg ? 1 : 0));
 		if (values == null)
 			return;
@@ -2502,14 +2502,14 @@ public class User : IDatensatz, IDatabaseRow
 			if (bExtBF)
 				state |= 32;
 
-			string where = "UserID=" + Current.ID + " AND ProgrammModulID=" + moduleID + " AND SuchDialog=" + (bSuchDlg ? 1 : 0);
+			string where = "ProfileID=" + Current.ProfileID + " AND ProgrammModulID=" + moduleID + " AND SuchDialog=" + (bSuchDlg ? 1 : 0);
 
 			if (conn.gettext("SELECT COUNT(*) FROM UserWindows WHERE " + where) == "0")
 			{
 				if (form.WindowState == FormWindowState.Normal)
 				{
 					conn.InsertValues("UserWindows",
-						new Parameter("UserID", Current.ID),
+						new Parameter("ProfileID", Current.ProfileID),
 						new Parameter("ProgrammModulID", moduleID),
 						new Parameter("SuchDialog", bSuchDlg ? 1 : 0),
 						new Parameter("XPos", form.Location.X),
@@ -2521,7 +2521,7 @@ public class User : IDatensatz, IDatabaseRow
 				else
 				{
 					conn.InsertValues("UserWindows",
-						new Parameter("UserID", Current.ID),
+						new Parameter("ProfileID", Current.ProfileID),
 						new Parameter("ProgrammModulID", moduleID),
 						new Parameter("SuchDialog", bSuchDlg ? 1 : 0),
 						new Parameter("XPos", 0),

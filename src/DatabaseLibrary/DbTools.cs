@@ -96,7 +96,7 @@ namespace DatabaseLibrary
 			return value;
 		}
 
-		/// <summary>A list as SQL tuple for IN: ('a','b') or (1,2).</summary>
+		/// <summary>A list as SQL tuple for IN: ('a','b') or (1,2); "" for an empty list, which callers test for.</summary>
 		public static string Tuple2String<T>(this IEnumerable<T> items)
 		{
 			StringBuilder sb = new StringBuilder("(");
@@ -106,7 +106,7 @@ namespace DatabaseLibrary
 					sb.Append(',');
 				sb.Append(ValueToDBValue(item));
 			}
-			return sb.Append(')').ToString();
+			return sb.Length == 1 ? "" : sb.Append(')').ToString();
 		}
 
 		/// <summary>Notes that a user changed a table (table tablechanged), so that other clients reload it.</summary>

@@ -134,8 +134,7 @@ CREATE TABLE `userwindows` (
   `Width` INT,
   `Height` INT,
   `WindowState` INT,
-  `UserID` INT,
-  KEY (`UserID`, `ProgrammModulID`)
+  KEY (`ProfileID`, `ProgrammModulID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `usereinstellungen` (
@@ -143,8 +142,7 @@ CREATE TABLE `usereinstellungen` (
   `ProgrammModulID` INT,
   `Value` TEXT,
   `ProfileID` INT,
-  `UserID` INT,
-  KEY (`UserID`, `SettingsKeyID`)
+  KEY (`ProfileID`, `SettingsKeyID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `settingskey` (
@@ -858,10 +856,11 @@ CREATE TABLE `waehrung` (
   PRIMARY KEY (`WaehrungID`)
 ) ENGINE=InnoDB;
 
+-- The entry that records the deletion of a currency is linked to no currency (WaehrungID NULL).
 CREATE TABLE `waehrunghistoryzuordnung` (
   `HistoryID` INT NOT NULL,
-  `WaehrungID` INT NOT NULL,
-  PRIMARY KEY (`HistoryID`,`WaehrungID`)
+  `WaehrungID` INT,
+  PRIMARY KEY (`HistoryID`)
 ) ENGINE=InnoDB;
 
 CREATE TABLE `history` (
@@ -1262,8 +1261,8 @@ INSERT INTO `zephireinrichtung` (`FenvitoEinrichtungID`, `MengenangabenNKS`, `Me
 INSERT INTO `lockedtables` (`LockedTableID`, `aTabelle`, `UserID`, `Version`) VALUES
   (1, 'benutzergruppen', 0, 0), (2, 'benutzergruppenref', 0, 0), (3, 'user_gruppen', 0, 0);
 -- The system units (their IDs are fixed in EinheitenTabelle; the factor is the size in the
--- category's standard unit), the roots of the category trees (ID = KategorienTyp) and of the
--- structure trees (ID = StrukturTyp).
+-- category's standard unit; the blank one is EinheitenTabelle.LeereEinheit, "no unit"), the roots
+-- of the category trees (ID = KategorienTyp) and of the structure trees (ID = StrukturTyp).
 INSERT INTO `ppseinheit` (`EinheitID`, `KategorieID`, `fpFaktor`, `bDefault`, `bSystem`, `aEinheitenzeichen`, `aBez`, `aBezeichnungMZ`) VALUES
   (1, 1, 0.000000001, 0, 1, '{"ger":"nm"}', '{"ger":"Nanometer"}', '{"ger":"Nanometer"}'),
   (2, 1, 0.000001, 0, 1, '{"ger":"\\u00b5m"}', '{"ger":"Mikrometer"}', '{"ger":"Mikrometer"}'),
@@ -1297,7 +1296,8 @@ INSERT INTO `ppseinheit` (`EinheitID`, `KategorieID`, `fpFaktor`, `bDefault`, `b
   (30, 5, 100, 0, 1, '{"ger":"hl"}', '{"ger":"Hektoliter"}', '{"ger":"Hektoliter"}'),
   (31, 5, 1000000, 0, 1, '{"ger":"Ml"}', '{"ger":"Megaliter"}', '{"ger":"Megaliter"}'),
   (32, 6, 1, 1, 1, '{"ger":"Stk"}', '{"ger":"St\\u00fcck"}', '{"ger":"St\\u00fcck"}'),
-  (33, 6, 12, 0, 1, '{"ger":"Dtz"}', '{"ger":"Dutzend"}', '{"ger":"Dutzend"}');
+  (33, 6, 12, 0, 1, '{"ger":"Dtz"}', '{"ger":"Dutzend"}', '{"ger":"Dutzend"}'),
+  (34, 7, 1, 0, 1, '{"ger":""}', '{"ger":""}', '{"ger":""}');
 INSERT INTO `kategorien` (`KategorienID`, `aBez`, `lft`, `rgt`, `root`) VALUES
   (1, '{"ger":"Artikelkategorien"}', 1, 2, 1),
   (2, '{"ger":"Kundenkategorien"}', 1, 2, 2),

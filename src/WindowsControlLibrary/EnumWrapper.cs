@@ -75,14 +75,16 @@ namespace WindowsControlLibrary
 		}
 
 		/// <summary>
-		/// Count values of T from position From on.
+		/// The values of T without the Anzahl values that the list is cut at from position
+		/// Trennindex on.
 		/// </summary>
-		public static Array GetValues(Type T, int From, int Count)
+		public static Array GetValues(Type T, int Trennindex, int Anzahl)
 		{
 			List<EnumWrapper> list = Registered(T);
-			Array a = Array.CreateInstance(T, Count);
-			for (int i = 0; i < Count; i++)
-				a.SetValue(list[From + i], i);
+			Array a = Array.CreateInstance(T, list.Count - Anzahl);
+			for (int i = 0, j = 0; i < list.Count; i++)
+				if (i < Trennindex || i >= Trennindex + Anzahl)
+					a.SetValue(list[i], j++);
 			return a;
 		}
 

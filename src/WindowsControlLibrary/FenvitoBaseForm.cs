@@ -2592,8 +2592,16 @@ namespace WindowsControlLibrary
             }
 
             // Sortierten Array in TabControl einsetzen
-            for (int i = 0; i < TabControl.TabCount; i++)
-                TabControl.TabPages[i] = tabPages[i];
+            // Each page is moved to its place and what is left over goes: Mono's TabPages[i] = page
+            // takes out the page that stood at i instead of only setting the slot.
+            for (int i = 0; i < tabPages.Length; i++)
+                if (TabControl.TabPages.IndexOf(tabPages[i]) != i)
+                {
+                    TabControl.TabPages.Remove(tabPages[i]);
+                    TabControl.TabPages.Insert(i, tabPages[i]);
+                }
+            while (TabControl.TabPages.Count > tabPages.Length)
+                TabControl.TabPages.RemoveAt(tabPages.Length);
             // Nach Neuanordnung ausgewählte Seite anzeigen
             TabControl.SelectedTab = selectedTab;			
         }

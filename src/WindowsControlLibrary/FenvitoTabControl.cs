@@ -288,8 +288,15 @@ namespace WindowsControlLibrary
                 }
             }
 
-            for (int i = 0; i < this.TabCount; i++)
-                this.TabPages[i] = tpArray[i];
+            // Each page is moved to its place and what is left over goes: Mono's TabPages[i] = page takes out the page that stood at i.
+            for (int i = 0; i < tpArray.Length; i++)
+                if (this.TabPages.IndexOf(tpArray[i]) != i)
+                {
+                    this.TabPages.Remove(tpArray[i]);
+                    this.TabPages.Insert(i, tpArray[i]);
+                }
+            while (this.TabPages.Count > tpArray.Length)
+                this.TabPages.RemoveAt(tpArray.Length);
 
 			this.SelectedTab = seltp;
 		}

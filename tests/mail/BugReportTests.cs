@@ -7,6 +7,7 @@ using Fenvito.BugReports;
 using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
+using WindowsControlLibrary.BugReporterDialoge;
 using Xunit;
 
 namespace Fenvito.Tests.mail
@@ -97,6 +98,21 @@ namespace Fenvito.Tests.mail
 			string gesendet = Text(smtp.Received.Single());
 			Assert.Contains(sql, gesendet);
 			Assert.Contains("Beim Speichern", gesendet);
+		}
+
+		[Fact]
+		public void UnhandledExceptionDialogSendsTheReportWithItsTrace()
+		{
+			// As the program's handler of unhandled exceptions opens it.
+			InternalErrorDialog dlg = new InternalErrorDialog(new InvalidOperationException("mail_unbehandelt"), null);
+
+			using (new Dialogs(top => top == dlg ? (Action)dlg.OkButton.PerformClick : top is SendErrorDialog send ? send.OkButton.PerformClick : (Action)null))
+				dlg.ShowDialog();
+
+			LocalSmtpServer.Mail mail = smtp.Received.Single();
+			Assert.Equal(new[] { "bugs@vendor.example" }, mail.Rcpt);
+			Assert.Contains("InvalidOperationException", Text(mail));
+			Assert.Contains("mail_unbehandelt", mail.Data);
 		}
 	}
 }

@@ -22,8 +22,8 @@ namespace Fenvito.Tests.mail
 		private readonly LocalSmtpServer smtp = new LocalSmtpServer();
 		private readonly string anhang = Path.Combine(Path.GetTempPath(), "mail_anhang.txt");
 		private readonly int clientVorher;
-		// The code keeps the mail client setting in the registry.
-		private readonly Settings settings = new Settings(@"Software\Valnefen\FENVITO", ("MAPI Client", null));
+		// The code keeps the mail client setting in the registry; Simple MAPI goes direct unless a test says 64-bit.
+		private readonly Settings settings = new Settings(@"Software\Valnefen\FENVITO", ("MAPI Client", null), ("MAPI Client 64Bit", 0));
 
 		public MailTests(Login login)
 		{
@@ -68,6 +68,7 @@ namespace Fenvito.Tests.mail
 			Assert.Contains("Subject: Angebot 4711", mail.Data);
 			Assert.Contains("Cc: carl@example.org", mail.Data);
 			Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(anhang)), mail.Data);
+			Assert.Contains("filename=mail_anhang.txt", mail.Data);
 		}
 
 		[Fact]

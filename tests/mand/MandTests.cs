@@ -211,46 +211,174 @@ namespace Fenvito.Tests.mand
 			}
 		}
 
-		[Fact]
-		public void Deleting_a_mandant_drops_its_accounts_its_database_and_its_index_row()
+		/// <summary>
+		/// The mandant administration behind its licence check (the licence stand-in refuses
+		/// MandanViewer): the form without its base constructors, with the fields and the server
+		/// controls that its handlers read, as its constructor sets them for the user.
+		/// </summary>
+		static Mandantenverwaltung Screen(User user, uint port)
 		{
-			string db = "mand_del_" + Login.Run;
-			bool ownIndex;
+			var form = (Mandantenverwaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Mandantenverwaltung));
+			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			GC.SuppressFinalize(form);
+			Reach.SetField(form, "user", user);
+			Reach.SetField(form, "user_mand", user);
+			Reach.SetField(form, "dbConn", user.Datenbankverbindung);
+			var typ = new WindowsControlLibrary.BaseControls.FenvitoComboBox();
+			typ.Items.AddRange(DB_Connection.GetInterfaces);
+			typ.SelectedItem = "MYSQL";
+			Reach.SetField(form, "cobServerTyp", typ);
+			Reach.SetField(form, "tbServerAdresse", new WindowsControlLibrary.BaseControls.FenvitoTextBox { Text = TestDb.Server });
+			Reach.SetField(form, "tbDatenbank", new WindowsControlLibrary.BaseControls.FenvitoTextBox());
+			var itbPort = (WindowsControlLibrary.SpecialControls.IntegerTextBox)Activator.CreateInstance(typeof(Mandantenverwaltung).GetField("itbPort", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType);
+			itbPort.Value = (int)port;
+			Reach.SetField(form, "itbPort", itbPort);
+			return form;
+		}
+
+		/// <summary>The index database "mandanten" with a row for the database; true when this made the index.</summary>
+		static bool Index(string db, int sperre = 0)
+		{
+			bool own;
 			using (DB_Connection c = TestDb.Connect())
-			using (new Dialogs(f => DialogResult.Abort))
 			{
-				TestDb.RunScript(c, "GEN_user_cleanup.sql", Login.Variables(db));
-				Assert.Equal(0, Create(c, db));
-				ownIndex = c.gettext("SHOW DATABASES LIKE 'mandanten'") == null;
+				own = c.gettext("SHOW DATABASES LIKE 'mandanten'") == null;
 				c.nonquery("CREATE DATABASE IF NOT EXISTS mandanten");
 			}
 			using (DB_Connection idx = TestDb.Connect("mandanten"))
 			{
 				TestDb.RunScript(idx, "mandanten.sql", new Dictionary<string, string>());
-				idx.InsertValues_ID("mandanten", new Parameter("aName", db), new Parameter("aDbName", db),
-					new Parameter("aHostname_IP", TestDb.Server), new Parameter("Port", (int)TestDb.Port), new Parameter("eInterface", "MYSQL"));
+				idx.InsertValues_ID("mandanten", new Parameter("aName", db), new Parameter("aDbName", db), new Parameter("aHostname_IP", TestDb.Server),
+					new Parameter("Port", (int)TestDb.Port), new Parameter("eInterface", "MYSQL"), new Parameter("bSperre", sperre));
 			}
+			return own;
+		}
 
-			// The administration deletes through the login of the logged-in user (boss of another
-			// mandant) and the boss login of the mandant, as Change_DbConnection makes it.
+		static void DropIndex(bool own, params string[] dbs)
+		{
+			using (DB_Connection c = TestDb.Connect())
+				c.nonquery(own ? "DROP DATABASE mandanten" : "DELETE FROM mandanten.mandanten WHERE aDbName IN ('" + string.Join("','", dbs) + "')");
+		}
+
+		[Fact]
+		public void Verbindung_testen_reports_whether_the_server_answers()
+		{
 			User boss = LogIn(MandantFixture.Db, "boss");
-			User mandBoss = null;
-			var dialogs = new Dialogs(f => DialogResult.OK);
 			try
 			{
-				mandBoss = new User(db, TestDb.Server, TestDb.Port, "MYSQL", "boss", "", true, false);
-				var form = (Mandantenverwaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Mandantenverwaltung));
-				GC.SuppressFinalize(form);
-				Reach.SetField(form, "user", boss);
-				Reach.SetField(form, "dbConn", boss.Datenbankverbindung);
-				Reach.SetField(form, "dbMandConn", mandBoss.Datenbankverbindung);
-				Reach.SetField(form, "mandant", mandBoss.Mandant);
-				Assert.True((bool)Reach.Call(form, "_DeleteMandant"));
-				Assert.True(mandBoss.Mandant.Deleted);
+				foreach (uint port in new uint[] { TestDb.Port, 1 })
+					using (var dialogs = new Dialogs(f => DialogResult.OK))
+					{
+						Reach.Call(Screen(boss, port), "btTestConnection1_Click", null, EventArgs.Empty);
+						Assert.StartsWith(port == 1 ? "Der Verbindungstest ist fehlgeschlagen." : "Der Verbindungstest war erfolgreich", Assert.Single(dialogs.Seen));
+					}
 			}
 			finally
 			{
-				dialogs.Dispose();
+				boss.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void The_search_panel_lists_the_unlocked_mandants_and_filters_by_name()
+		{
+			string other = "mand_other_" + Login.Run, hidden = "mand_hidden_" + Login.Run;
+			bool own = Index(MandantFixture.Db);
+			Index(other);
+			Index(hidden, -1);
+			User boss = LogIn(MandantFixture.Db, "boss");
+			try
+			{
+				using (var panel = new MandSuchpanel())
+				{
+					panel.Init();
+					panel.InitDB(boss);
+					Func<string[]> listed = () => Reach.Field<ListView>(panel, "lvMandanten").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).Where(d => d.EndsWith(Login.Run)).OrderBy(d => d).ToArray();
+					Assert.Equal(new[] { MandantFixture.Db, other }, listed());
+					Reach.Field<TextBox>(panel, "tbSuche").Text = "mand_oth*";
+					panel.SucheBeginnen();
+					Assert.Equal(new[] { other }, listed());
+				}
+			}
+			finally
+			{
+				boss.LogoutEx();
+				DropIndex(own, MandantFixture.Db, other, hidden);
+			}
+		}
+
+		[Fact]
+		public void The_withholding_tax_dialog_sets_the_exemptions_of_the_mandant()
+		{
+			User boss = LogIn(MandantFixture.Db, "boss");
+			try
+			{
+				Mandant m = boss.Mandant;
+				var rows = new List<string>();
+				using (new Dialogs(f =>
+				{
+					ListView lv = Reach.Find<ListView>(f);
+					rows.AddRange(lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+					lv.Items[1].Checked = true;
+					Reach.Field<ComboBox>(f, "cobSteuerregelung").SelectedIndex = 2;
+					return DialogResult.OK;
+				}))
+				using (var dlg = new QuellenSteuerMandantDialog(m))
+					dlg.ShowDialog();
+				Assert.Equal(new[] { "Quellensteuer Gewinn", "Quellensteuer MwSt", "Quellensteuer GwSt" }, rows);
+				Assert.True(m.QStMwStBefreit);
+				Assert.False(m.QStGewinnBefreit);
+				Assert.Same(WindowsControlLibrary.Belege.Steuerregelung.VereinfachteRegelung, m.Steuerregelung);
+
+				using (new Dialogs(f => { Reach.Find<ListView>(f).Items[1].Checked = false; return DialogResult.Cancel; }))
+				using (var dlg = new QuellenSteuerMandantDialog(m))
+					dlg.ShowDialog();
+				Assert.True(m.QStMwStBefreit);
+			}
+			finally
+			{
+				boss.LogoutEx();
+			}
+		}
+
+		[Fact]
+		public void Deleting_a_mandant_locks_it_or_drops_its_accounts_its_database_and_its_index_row()
+		{
+			string db = "mand_del_" + Login.Run;
+			using (DB_Connection c = TestDb.Connect())
+			using (new Dialogs(f => DialogResult.Abort))
+			{
+				TestDb.RunScript(c, "GEN_user_cleanup.sql", Login.Variables(db));
+				Assert.Equal(0, Create(c, db));
+			}
+			bool own = Index(db);
+
+			// The administration picks the mandant from the index, logs in as its boss and asks
+			// whether to lock ("Sperren") or, after the confirmation text, delete it.
+			User boss = LogIn(MandantFixture.Db, "boss");
+			Mandantenverwaltung form = Screen(boss, TestDb.Port);
+			try
+			{
+				using (DB_Connection idx = TestDb.Connect("mandanten"))
+					Assert.True((bool)Reach.Call(form, "Change_DbConnection", new FenvitoDataTable(idx, "SELECT * FROM mandanten WHERE aDbName='" + db + "'")));
+				User mandBoss = Reach.Field<User>(form, "user_mand");
+				Reach.SetField(form, "mandant", mandBoss.Mandant);
+				using (new Dialogs(f => f is DeleteForm ? DialogResult.Ignore : DialogResult.OK))
+					Assert.False((bool)Reach.Call(form, "DeleteMandant"));
+				Assert.True(mandBoss.Mandant.Sperre);
+				using (new Dialogs(f =>
+				{
+					if (!(f is DeleteForm))
+						return DialogResult.OK;
+					Reach.Field<TextBox>(f, "tbMand").Text = "Mandant löschen";
+					return Reach.Field<Button>(f, "btOK").Enabled ? DialogResult.OK : DialogResult.Cancel;
+				}))
+					Assert.True((bool)Reach.Call(form, "DeleteMandant"));
+				Assert.True(mandBoss.Mandant.Deleted);
+				Reach.Call(form, "UserMand_Logout");
+			}
+			finally
+			{
 				boss.LogoutEx();
 			}
 
@@ -260,9 +388,8 @@ namespace Fenvito.Tests.mand
 				string logins = string.Join("','", Login.Variables(db).Where(v => v.Key.StartsWith("$USER")).Select(v => v.Value.Trim('\'')));
 				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mysql.user WHERE User IN ('" + logins + "')"));
 				Assert.Equal("0", c.gettext("SELECT COUNT(*) FROM mandanten.mandanten WHERE aDbName='" + db + "'"));
-				if (ownIndex)
-					c.nonquery("DROP DATABASE mandanten");
 			}
+			DropIndex(own, db);
 		}
 
 		[Fact]

@@ -2,7 +2,12 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
+using CallaTia;
+using DatabaseLibrary;
 using Fenvito.Tests.Support;
+using WindowsControlLibrary;
+using WindowsControlLibrary.Globalization;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.FenvitoEinrichtung;
 using WindowsControlLibrary.Misc;
@@ -59,6 +64,48 @@ namespace Fenvito.Tests.other
             Assert.Equal("", neu.EmailSignatur);
             Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), new FenvitoColorSet(neu.ID)[eFenvitoColors.Scrollfarbe].ToArgb());
             Assert.Equal("42", boss.Datenbankverbindung.getScalar("SELECT Value FROM usereinstellungen WHERE ProfileID=" + neu.ID));
+        }
+
+        /// <summary>
+        /// The language check at login: another station works in English, and the licence grants
+        /// no further language, so the user is offered English or the end of the program.
+        /// </summary>
+        [Fact]
+        public void WithoutALicenceForAFurtherLanguageTheLoginOffersTheOneInUse()
+        {
+            User boss = login.As("other_sprachcheck");
+            boss.Datenbankverbindung.nonquery("INSERT INTO mandantensprache (MandantenspracheID, aBezeichnung, SprachID, Version, aCultureName, ISO639_2B) VALUES (2, '{\"ger\":\"Englisch\"}', 2, 1, 'en-GB', 'eng')");
+            string index = "other_index_" + Login.Run;
+            var start = new Form();
+            // The licence library keeps its connection to the index server; it is made anew for this index.
+            FieldInfo verbindung = typeof(Lizenzen).GetField("connection", BindingFlags.Static | BindingFlags.NonPublic);
+            (verbindung.GetValue(null) as DB_Connection)?.Close();
+            try
+            {
+                using (DB_Connection idx = TestDb.CreateIndex(index))
+                    idx.nonquery("INSERT INTO aktive_lizenzen_v4 (LizenzCode, aSprache, dateAlive) VALUES (0, 'eng', NOW())");
+                start.Show();
+                using (new Settings(@"Software\Valnefen\FENVITO", ("Database", index), ("Server", TestDb.Server), ("Port", TestDb.Port.ToString()),
+                    ("User", TestDb.Login), ("Password", TestDb.Password)))
+                using (var warte = new WarteWin("Sprachen werden geprüft ..."))
+                {
+                    using (new Dialogs(d => DialogResult.No))
+                        Assert.Equal(-1, boss.Profile.SprachCheck(warte, null));
+                    Assert.Equal(-1, Sprache.overrideMandSprachID);
+                    using (new Dialogs(d => DialogResult.Yes))
+                        Assert.Equal(1, boss.Profile.SprachCheck(warte, null));
+                    Assert.Equal(2, Sprache.overrideMandSprachID);
+                    Assert.Equal("en-GB", Sprache.overrideMandSprachTerm);
+                }
+            }
+            finally
+            {
+                Sprache.overrideMandSprachID = -1;
+                Sprache.overrideMandSprachTerm = "";
+                start.Dispose();
+                (verbindung.GetValue(null) as DB_Connection)?.Close();
+                TestDb.Drop(index);
+            }
         }
     }
 }

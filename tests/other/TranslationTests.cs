@@ -1,6 +1,7 @@
 using System;
 using DatabaseLibrary;
 using Fenvito.Tests.Support;
+using Uebersetzer;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.Globalization;
 using WindowsControlLibrary.SpecialControls;
@@ -49,6 +50,21 @@ namespace Fenvito.Tests.other
             int kopie = MehrsprachenText.Duplicate(boss.Datenbankverbindung, text.ID);
             Assert.NotEqual(text.ID, kopie);
             Assert.Equal("Payable at once", new MehrsprachenText(boss, kopie, eMehrsprachenTextModus.Text)[2]);
+        }
+
+        [Fact]
+        public void AMachineTranslationIsReadFromTheTranslatorPage()
+        {
+            User boss = login.As("other_web");
+            // The language names as the program keeps them, which name the page's language codes.
+            Sprachtools.Upsert_Key("Deutsch", "Deutsch", null, out _);
+            Sprachtools.Upsert_Key("Englisch", "Englisch", null, out _);
+            using (var seite = new UebersetzerSeite())
+            using (new Settings(boss.RegistryBasePath, ("Übersetzer URL", seite.Url)))
+            {
+                seite.Add("de", "en", "offene Rechnung", "open invoice");
+                Assert.Equal("Open invoice", Sprache.WebTranslateMulti("offene Rechnung", "Deutsch", "Englisch"));
+            }
         }
     }
 }

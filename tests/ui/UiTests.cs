@@ -116,6 +116,29 @@ namespace Fenvito.Tests.ui
 		}
 
 		[Fact]
+		public void CtrlDPrintsTheListThroughTheFormsModule()
+		{
+			using (var form = new Form { Text = "Benutzer" })
+			{
+				var lv = new FenvitoListView();
+				form.Controls.Add(lv);
+				lv.Columns.Add("Name");
+				lv.Items.Add("Müller");
+				form.Show();
+				// The forms module (loaded by name) shows the list in the print preview.
+				System.Drawing.Printing.PrintDocument druck = null;
+				using (new Dialogs(d =>
+				{
+					if (d is PrintPreviewDialog vorschau)
+						druck = vorschau.Document;
+					return DialogResult.Cancel;
+				}))
+					Assert.True((bool)Reach.Call(lv, "ProcessCmdKey", new Message(), Keys.Control | Keys.D));
+				Assert.Equal("Benutzer", druck.DocumentName);
+			}
+		}
+
+		[Fact]
 		public void VirtualListViewPagesItsRowsFromTheDatabase()
 		{
 			db.nonquery("CREATE TABLE ort (OrtID INT PRIMARY KEY, aPLZ VARCHAR(10), aOrt VARCHAR(50))");
@@ -151,7 +174,7 @@ namespace Fenvito.Tests.ui
 			Assert.Same(Domain.System, Domain.GetByID(8));
 			Assert.Null(Domain.GetByID(99));
 			Assert.Equal(6, (int)(EnumWrapper)Domain.PPS);
-			Assert.Equal(new[] { Domain.Fibu, Domain.fibu }, (Domain[])EnumWrapper.GetValues(typeof(Domain), 2, 2));
+			Assert.Equal(werte.Take(2).Concat(werte.Skip(4)), (Domain[])EnumWrapper.GetValues(typeof(Domain), 2, 2));
 			// The name is the one given, shown untranslated while nobody is logged in.
 			Assert.Equal("Kunden", Domain.Kunden.ToString());
 		}

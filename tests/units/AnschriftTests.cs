@@ -36,7 +36,8 @@ namespace Fenvito.Tests.units
                 AnschriftsFeld feld = new AnschriftsFeld();
                 form.Controls.Add(feld);
                 form.Show();
-                Anschrift anschrift = new Anschrift(user, false);
+                // The user's own address, as the user screen shows it.
+                Anschrift anschrift = user.Anschrift;
                 feld.Anschrift = anschrift;
                 feld.tbPLZ.Text = "803";
 
@@ -54,10 +55,10 @@ namespace Fenvito.Tests.units
                 Assert.Equal("München", feld.tbOrt.Text);
                 Assert.Equal("089", feld.tbVorwahl.Text);
 
-                // The chosen state is stored with the address.
+                // The chosen state is stored with the user's address.
                 Assert.True(feld.ValidateAndAcceptChanges());
                 anschrift.Save();
-                Assert.Equal("2", db.gettext("SELECT BundeslandID FROM anschrift WHERE AnschriftID=?", new Parameter("AnschriftID", anschrift.AnschriftID)));
+                Assert.Equal("2", db.gettext("SELECT a.BundeslandID FROM anschrift a JOIN user u ON u.AnschriftID=a.AnschriftID WHERE u.UserID=?", new Parameter("UserID", user.ID)));
                 Assert.Equal("Bayern", new Anschrift(anschrift.AnschriftID).Bundesland);
                 form.Close();
             }

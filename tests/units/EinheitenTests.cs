@@ -43,6 +43,66 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void NeueEinheitImSuchdialogAngelegt()
+        {
+            // The screen needs its licence; the search dialog that the unit pickers open does not.
+            Assert.Throws<CallaTia.LicenseException>(() => new EinheitenEditDialog());
+            using (EinheitenEditDialog dlg = new EinheitenEditDialog(true))
+            using (Dialogs d = new Dialogs())
+            {
+                dlg.Show();
+                Reach.Call(dlg, "Neu");
+                EinheitPanel panel = Reach.Find<EinheitPanel>(dlg);
+                panel.ztbBezeichnung.Text = "Meile";
+                panel.ztbEinheitenzeichen.Text = "mi";
+                Reach.Find<ComboBox>(dlg, "cobKategorie").SelectedItem = EinheitKategorie.Weg;
+                Reach.Find<DecimalTextBox>(dlg, "tbFaktor").Value = 1609.344m;
+                Assert.True((bool)Reach.Call(dlg, "Speichern"));
+                Assert.Empty(d.Seen);
+
+                // A second unit with the same symbol is refused.
+                Reach.Call(dlg, "Neu");
+                panel.ztbBezeichnung.Text = "Seemeile";
+                panel.ztbEinheitenzeichen.Text = "mi";
+                Assert.False((bool)Reach.Call(dlg, "Speichern"));
+                dlg.Close();
+            }
+            Einheit mi = EinheitenTabelle.GetEinheitByMatchCodeAndNothingMore("mi");
+            Assert.Equal("Meile", mi.Bezeichnung);
+            Assert.Same(EinheitKategorie.Weg, mi.Kategorie);
+            Assert.Equal(1609.344m, new WertEinheit(1m, mi).Convert(EinheitenTabelle.GetEinheitByID(EinheitenTabelle.METER)).Wert);
+            db.nonquery("DELETE FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", mi.ID));
+            EinheitenTabelle.Reload();
+        }
+
+        [Fact]
+        public void EinheitImPickerGewählt()
+        {
+            Einheit kg = EinheitenTabelle.GetEinheitByMatchCodeAndNothingMore("kg");
+            using (Form form = new Form())
+            using (Dialogs d = new Dialogs(f =>
+            {
+                // The grid lists the weights that match the typed text; the name column is chosen.
+                DataGridView grid = Reach.Find<DataGridView>(f);
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (row.Tag == kg)
+                        Reach.Call(Reach.Find<EinheitenGridControl>(f), "dataGridView_CellClicker", grid, new DataGridViewCellEventArgs(2, row.Index), false);
+                return DialogResult.OK;
+            }))
+            {
+                EinheitenPicker2 picker = new EinheitenPicker2 { LagerModus = true, IncludedKats = new System.Collections.Generic.List<EinheitKategorie> { EinheitKategorie.Gewicht } };
+                form.Controls.Add(picker);
+                form.Show();
+                Reach.Field<TextBox>(picker, "tbNummer").Text = "Kilo";
+                Reach.Field<Button>(picker, "buSuchen").PerformClick();
+                Assert.Same(kg, picker.Einheit);
+                Assert.Equal(WaWiEinheitModus.Bezeichnung, picker.EinheitModus);
+                Assert.Equal("Kilogramm", Reach.Field<TextBox>(picker, "tbNummer").Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void EinheitenAlsXmlExportiertUndWiederImportiert()
         {
             string datei = Path.Combine(Path.GetTempPath(), "units_einheiten.xml");
@@ -60,7 +120,7 @@ namespace Fenvito.Tests.units
                 Assert.Equal("Die Einheiten wurden aktualisiert.", d.Seen[d.Seen.Count - 1]);
                 Assert.Equal(1000m, Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", EinheitenTabelle.KILOMETER))));
                 Assert.Equal("12", Convert.ToDecimal(db.getScalar("SELECT fpFaktor FROM ppseinheit WHERE aEinheitenzeichen LIKE '%Dtz%'")).ToString("0"));
-                Assert.Equal("33", db.gettext("SELECT COUNT(*) FROM ppseinheit"));
+                Assert.Equal("34", db.gettext("SELECT COUNT(*) FROM ppseinheit"));
             }
             EinheitenTabelle.Reload();
         }

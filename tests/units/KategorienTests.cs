@@ -8,12 +8,13 @@ using Fenvito.Tests.Support;
 using WindowsControlLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.KategorienControls;
+using WindowsControlLibrary.Strukturen;
 using Xunit;
 
 namespace Fenvito.Tests.units
 {
     /// <summary>Category trees (nested sets in table kategorien), their paths and their assignment to records.</summary>
-    public class KategorienTests : IClassFixture<Login>
+    public class KategorienTests : IClassFixture<Login>, IDisposable
     {
         private readonly User user;
         private readonly DB_Connection db;
@@ -22,6 +23,14 @@ namespace Fenvito.Tests.units
         {
             user = login.As("units", "admin");
             db = user.Datenbankverbindung;
+            // The editor's window keeps its place on the main window's screen.
+            WindowsControlLibrary.FenvitoBaseForm.MainWindow = new Form();
+        }
+
+        public void Dispose()
+        {
+            WindowsControlLibrary.FenvitoBaseForm.MainWindow.Dispose();
+            WindowsControlLibrary.FenvitoBaseForm.MainWindow = null;
         }
 
         private static TreeNode Knoten(TreeNodeCollection nodes, string text)
@@ -83,9 +92,11 @@ namespace Fenvito.Tests.units
                 NestedSetPrüfen(KategorienTyp.ArtikelKategorien.ID);
                 Assert.Equal(5, Convert.ToInt32(db.getScalar("SELECT COUNT(*) FROM kategorien WHERE root=1 AND KategorienID<>root")));
 
-                // "Alles Kopieren" copies the selected branch into the customer categories.
+                // "Alles Kopieren" copies the clicked branch into the customer categories; the
+                // click's mouse-up keeps the node selected.
                 links.ExpandAll();
                 links.SelectedNode = Knoten(links.Nodes, "Boskop");
+                Reach.Call(dlg, "tvGrouptree1_MouseUp", links, new MouseEventArgs(MouseButtons.Left, 1, links.SelectedNode.Bounds.X + 2, links.SelectedNode.Bounds.Y + 2, 0));
                 Reach.Find<Button>(dlg, "buKategorieAllesKopieren").PerformClick();
                 NestedSetPrüfen(KategorienTyp.KundenKategorien.ID);
                 Assert.NotNull(Knoten(rechts.Nodes, "Boskop"));
@@ -103,6 +114,65 @@ namespace Fenvito.Tests.units
                 Reach.Call(dlg, "Exportieren");
                 Assert.Equal(new[] { "Bezeichnung;Tiefe", "Gemuese;1", "Obst;1", "Aepfel;2", "Boskop;3", "Birnen;2" }, File.ReadAllLines(export, Encoding.Default));
                 dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void StrukturImEditorAngelegtUndPfadGelesen()
+        {
+            using (KategorienEditDialog dlg = new KategorienEditDialog(user))
+            {
+                dlg.Show();
+                // The structures follow the category types in the type list: their text is their
+                // name and their value the structure.
+                ComboBox cob = Reach.Find<ComboBox>(dlg, "cobKategorienTyp1");
+                Struktur werkzeuge = null;
+                foreach (object o in cob.Items)
+                    if (o is Struktur s && s.StrukturID == StrukturTyp.Werkzeuge.ID)
+                        werkzeuge = s;
+                Assert.Equal("Werkzeuge", cob.GetItemText(werkzeuge));
+                cob.SelectedItem = werkzeuge;
+                Assert.Same(werkzeuge, cob.SelectedValue);
+
+                // A new root and a group beneath it, in the nested set of the structure.
+                KategorienTreeView links = Reach.Find<KategorienTreeView>(dlg, "tvGrouptree1");
+                Reach.Call(dlg, "miNeuerStamm_Click", null, EventArgs.Empty);
+                links.SelectedNode = links.Nodes[0];
+                links.New();
+                int gruppe = (int)links.Nodes[0].Nodes[0].Tag;
+                string pfad = Kategorie.NeuerStamm + "\\" + Kategorie.NeueGruppe;
+                Assert.Equal(pfad, Strukturen.FullPath(user, gruppe, StrukturTyp.Werkzeuge.ID, false));
+                Assert.Equal(gruppe, Strukturen.ParsePath(user, pfad, StrukturTyp.Werkzeuge.ID));
+                Assert.Equal("1 6", db.gettext("SELECT CONCAT(lft, ' ', rgt) FROM strukturtyp WHERE StrukturTypID=2"));
+                dlg.Close();
+            }
+        }
+
+        [Fact]
+        public void KategorieImPickerGewählt()
+        {
+            Kategorie bosch = new Kategorie(user, KategorienTyp.HerstellerKategorien.ID).AddChild("Bosch");
+            Kategorie elektro = bosch.AddChild("Elektro");
+            using (Form form = new Form())
+            using (Dialogs d = new Dialogs(f =>
+            {
+                KategorienControl baum = Reach.Find<KategorienControl>(f);
+                baum.tvGrouptree.ExpandAll();
+                baum.SelectedNode = Knoten(baum.tvGrouptree.Nodes, "Elektro");
+                return DialogResult.OK;
+            }))
+            {
+                KategorienPicker picker = new KategorienPicker();
+                form.Controls.Add(picker);
+                form.Show();
+                picker.User = user;
+                picker.KategorienTyp = KategorienTyp.HerstellerKategorien;
+
+                // The search button opens the tree of the manufacturer categories.
+                Reach.Find<Button>(picker, "buSuchen").PerformClick();
+                Assert.Equal(elektro.KategorienID, picker.KategorienID);
+                Assert.Equal("Bosch\\Elektro", Reach.Find<TextBox>(picker, "tbPath").Text);
+                form.Close();
             }
         }
 

@@ -151,6 +151,10 @@ namespace Fenvito.Tests.users
 				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("karl2"))));
 				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName LIKE 'karl%'"));
 				Assert.ThrowsAny<Exception>(() => LogIn("karl2", "Karl2"));
+
+				// The group goes as the group screen deletes it.
+				gruppe.Delete();
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM benutzergruppen WHERE GruppenID=" + gruppenID));
 			}
 			finally
 			{
@@ -168,6 +172,9 @@ namespace Fenvito.Tests.users
 				new Parameter("blobRollenRechte", Rights(0x42, 0x20)));
 			int gid = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Schreiber"), new Parameter("blobRollenRechte", new byte[] { 0x42, (byte)RoleAccess.CRW, 0x47, (byte)RoleAccess.Read }));
 			db.InsertValues("user_gruppen", new Parameter("UserID", 10), new Parameter("GruppenID", gid));
+			// A group nested in his group hands its rights on too.
+			int nested = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Lagerist"), new Parameter("blobRollenRechte", new byte[] { 0x93, (byte)RoleAccess.Read }));
+			db.InsertValues("benutzergruppenref", new Parameter("RootID", gid), new Parameter("NodeID", nested));
 			User admin = LogIn("admin", Password);
 			try
 			{
@@ -182,6 +189,7 @@ namespace Fenvito.Tests.users
 				// Role rights: the group grants 42 with create and 47 to read; the user's own
 				// denial of writing takes writing and creating away again.
 				Assert.True(zweiter.RolePermission("47", RoleAccess.Read));
+				Assert.True(zweiter.RolePermission("93", RoleAccess.Read));
 				Assert.True(zweiter.RolePermission("42", RoleAccess.Read));
 				Assert.False(zweiter.RolePermission("42", RoleAccess.Write));
 				Assert.False(zweiter.RolePermission("42", RoleAccess.Create));
@@ -251,29 +259,87 @@ namespace Fenvito.Tests.users
 			}
 		}
 
+		static void Button(BenutzerverwaltungsFormular f, string button) =>
+			Reach.Call(f, "OnToolbarButtonClick", new ToolBarButtonClickEventArgs(Reach.Field<ToolBarButton>(f, button)));
+
 		[Fact]
-		public void WindowLayoutIsKeptPerUser()
+		public void UserScreenSavesAUserWithGroupAndRoleKeepsItsLayoutAndDeletes()
 		{
-			User admin = LogIn("admin", Password);
+			int gruppenID = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Lager"));
+			User boss = LogIn("boss", Password);
 			Form mainWindow = FenvitoBaseForm.MainWindow;
+			Form main = new Form { IsMdiContainer = true };
 			try
 			{
-				FenvitoBaseForm.MainWindow = new Form();
-				bool such = false, extSP = false, extBP = false;
-				using (Form f = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(30, 40), Size = new System.Drawing.Size(300, 200) })
-					admin.SetWindowValues(typeof(UsersTests), f, false, true, false);
-				using (Form g = new Form { StartPosition = FormStartPosition.Manual })
+				FenvitoBaseForm.MainWindow = main;
+				main.Show();
+				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+				f.Show();
+				Button(f, "buNeu");
+				Reach.Field<Control>(f, "tbUser").Text = "erna";
+				Reach.Field<Control>(f, "tbPW").Text = "Erna1";
+				Reach.Field<Control>(f, "tbPW2").Text = "Erna1";
+				Reach.Field<RollenRechte>(f, "rollenRechte1").arrayRollenRechte = Rights(0x41, (byte)RoleAccess.Read);
+				Reach.Call(f, "buAlleGruppen_Click", null, EventArgs.Empty);
+				Button(f, "buSpeichern");
+				string id = db.gettext("SELECT UserID FROM user WHERE aUserName='erna'");
+				Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
+				Assert.Equal(gruppenID.ToString(), db.gettext("SELECT GruppenID FROM user_gruppen WHERE UserID=" + id));
+				User erna = new User(boss, int.Parse(id), true);
+				Assert.True(erna.RolePermission("41", RoleAccess.Read));
+				Assert.False(erna.RolePermission("41", RoleAccess.Write));
+
+				// Closed (under Mono the hidden picker placeholder must not refuse it) and opened
+				// again, the screen stands where it stood, kept in the user's profile.
+				f.Location = new System.Drawing.Point(40, 30);
+				f.Close();
+				Assert.True(f.IsDisposed);
+				Assert.Equal("40", db.gettext("SELECT XPos FROM userwindows WHERE ProfileID=" + boss.ProfileID));
+				f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+				f.Show();
+				Assert.Equal(new System.Drawing.Point(40, 30), f.Location);
+
+				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
+					item.Selected = item.SubItems[3].Text == "erna";
+				using (new Dialogs(d => DialogResult.Yes))
+					Button(f, "buLöschen");
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName='erna'"));
+				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
+			}
+			finally
+			{
+				main.Dispose();
+				FenvitoBaseForm.MainWindow = mainWindow;
+				boss.LogoutEx();
+				db.nonquery("DELETE FROM user_gruppen WHERE GruppenID=" + gruppenID);
+				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID=" + gruppenID);
+			}
+		}
+
+		[Fact]
+		public void PickerChoosesAUserInTheUserScreenAsSearchDialog()
+		{
+			User admin = LogIn("admin", Password);
+			try
+			{
+				using (Form f = new Form())
+				using (UserPicker picker = new UserPicker())
 				{
-					admin.GetWindowValues(typeof(UsersTests), g, ref such, ref extSP, ref extBP);
-					Assert.Equal(new System.Drawing.Point(30, 40), g.Location);
-					Assert.Equal(new System.Drawing.Size(300, 200), g.Size);
-					Assert.True(extSP);
-					Assert.False(extBP);
+					f.Controls.Add(picker);
+					f.Show();
+					using (new Dialogs(d => () =>
+					{
+						foreach (ListViewItem item in Reach.Field<UserSuchPanel>(d, "ucSuchPanel").lvBenutzer.Items)
+							item.Selected = item.SubItems[3].Text == "user";
+						Reach.Field<Button>(d, "buOK").PerformClick();
+					}))
+						Assert.True((bool)Reach.Call(picker, "Suchen"));
+					Assert.Equal(3, picker.UserID);
+					Assert.Equal("user", picker.Bezeichnung);
 				}
 			}
 			finally
 			{
-				FenvitoBaseForm.MainWindow = mainWindow;
 				admin.LogoutEx();
 			}
 		}

@@ -64,7 +64,7 @@ namespace WindowsControlLibrary.KategorienControls
             if (loaded)
                 return;
 
-            List<Object> entries = new List<Object>();
+            List<Object> entries = new GemischteEinträge();
 
             foreach (KategorienTyp n in KategorienTyp.GetValues())
             {
@@ -106,7 +106,7 @@ namespace WindowsControlLibrary.KategorienControls
             if (loaded)
                 return;
 
-            List<object> entries = new List<object>();
+            List<object> entries = new GemischteEinträge();
 
             foreach (KategorienTyp n in KategorienTyp.GetValues())
             {
@@ -186,6 +186,39 @@ namespace WindowsControlLibrary.KategorienControls
 
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The entries of a combo box that lists structures after the categories. The binding reads
+    /// Name and KatTyp with the properties of KategorieEntry; where they don't fit a structure,
+    /// .NET takes the structure itself (its text is its name, its value the structure), while
+    /// Mono throws. These properties give the .NET result on both.
+    /// </summary>
+    public class GemischteEinträge : List<object>, ITypedList
+    {
+        public string GetListName(PropertyDescriptor[] listAccessors) => "";
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
+            foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(typeof(KategorieEntry)))
+                properties.Add(new Eigenschaft(pd));
+            return new PropertyDescriptorCollection(properties.ToArray());
+        }
+
+        private class Eigenschaft : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor pd;
+            public Eigenschaft(PropertyDescriptor pd) : base(pd) { this.pd = pd; }
+            public override object GetValue(object component) => component is KategorieEntry ? pd.GetValue(component) : component;
+            public override Type ComponentType => typeof(object);
+            public override bool IsReadOnly => true;
+            public override Type PropertyType => typeof(object);
+            public override bool CanResetValue(object component) => false;
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) => false;
+        }
     }
 
     //Hilfsklasse, um KategoriTypen konkatenieren zu können

@@ -1389,8 +1389,9 @@ namespace WindowsControlLibrary.KategorienControls
 		}
 
 		/// <summary>
-		/// The WinForms selection is cleared on every mouse-up, so the last clicked node survives
-		/// only in selectednode. PfadZusammenbauen restores it from there.
+		/// A click beside the nodes clears the selection, so the last selected node survives only in
+		/// selectednode. PfadZusammenbauen restores it from there. Windows raises the mouse-up
+		/// before it selects the clicked node, Mono after: a click on a node keeps it selected.
 		/// </summary>
 		private void tvGrouptree1_MouseUp(object sender, MouseEventArgs e)
 		{
@@ -1398,7 +1399,8 @@ namespace WindowsControlLibrary.KategorienControls
 			{
 				tvGrouptree1.selectednode = tvGrouptree1.SelectedNode;
 			}
-			tvGrouptree1.SelectedNode = null;
+			if (tvGrouptree1.GetNodeAt(e.X, e.Y) == null)
+				tvGrouptree1.SelectedNode = null;
 		}
 
 		private void tvGrouptree2_MouseUp(object sender, MouseEventArgs e)
@@ -1407,7 +1409,8 @@ namespace WindowsControlLibrary.KategorienControls
 			{
 				tvGrouptree2.selectednode = tvGrouptree2.SelectedNode;
 			}
-			tvGrouptree2.SelectedNode = null;
+			if (tvGrouptree2.GetNodeAt(e.X, e.Y) == null)
+				tvGrouptree2.SelectedNode = null;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -88,7 +88,8 @@ namespace WindowsControlLibrary.Mandanten
         {
             // benutzer-abhängige Benutzer- und Passwortprüfung
             // Registry öffnen
-            Microsoft.Win32.RegistryKey reg = Registry.CurrentUser.CreateSubKey(DEMO ? @"Software\Valnefen\FENVITO DEMO" : @"Software\Valnefen\FENVITO");
+            string regKey = DEMO ? @"Software\Valnefen\FENVITO DEMO" : @"Software\Valnefen\FENVITO";
+            Microsoft.Win32.RegistryKey reg = Registry.CurrentUser.CreateSubKey(regKey);
 
             uint port;
             string db, server;
@@ -187,6 +188,10 @@ namespace WindowsControlLibrary.Mandanten
             // still returned.
             if (InitialLogin)
             {
+                // Under Mono the key handle is void once another handle of the same key has been
+                // closed (the static constructors that the error dialog runs): open it anew.
+                reg.Close();
+                reg = Registry.CurrentUser.CreateSubKey(regKey);
                 try
                 {
                     if (db != reg.GetValue("Database","").ToString())

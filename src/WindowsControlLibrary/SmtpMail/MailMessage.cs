@@ -639,6 +639,8 @@ namespace WindowsControlLibrary.SmtpMail
 
 									ContentType contents = new ContentType("application/octet-stream");
 									attachment.ContentType = string.IsNullOrEmpty(contentType) ? contents : new ContentType(contentType);
+									// .NET puts the attachment's name back into its content type when sending; Mono doesn't.
+									attachment.ContentType.Name = Path.GetFileName(at);
 								}
 
 								message.Attachments.Add(attachment);
