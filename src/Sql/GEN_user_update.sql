@@ -25,11 +25,11 @@ FLUSH PRIVILEGES;
 
 -- Rechte_UsrGrpMnd: boss and admin get their rights from the program by name; user may keep its
 -- own data and password (Usr1Read, Usr1Write, Usr1ChgPass). eTyp 1: a user kept by hand. Each has
--- an address of its own, as the program gives every new user.
+-- a number and an address of its own, as the program gives every new user.
 INSERT INTO `anschrift` (`AnschriftID`, `LandID`) VALUES (2, 1), (3, 1), (4, 1);
 INSERT INTO `user` (`UserID`, `aUserName`, `aUsernummer`, `aName`, `aVName`, `aFunktion`, `aAbteilung`,
   `aVorTel`, `aTel`, `aFax`, `aVorHandy`, `aHandy`, `aEmail`, `AnschriftID`, `dateAngelegt`,
   `bGesperrt`, `bEingeloggt`, `logins`, `Rechte_UsrGrpMnd`, `eTyp`) VALUES
-  (1, 'boss', '', 'boss', '', '', '', '', '', '', '', '', '', 2, NOW(), 0, 0, 0, -1, 1),
-  (2, 'admin', '', 'admin', '', '', '', '', '', '', '', '', '', 3, NOW(), 0, 0, 0, 0, 1),
-  (3, 'user', '', 'user', '', '', '', '', '', '', '', '', '', 4, NOW(), 0, 0, 0, 16777219, 1);
+  (1, 'boss', '1', 'boss', '', '', '', '', '', '', '', '', '', 2, NOW(), 0, 0, 0, -1, 1),
+  (2, 'admin', '2', 'admin', '', '', '', '', '', '', '', '', '', 3, NOW(), 0, 0, 0, 0, 1),
+  (3, 'user', '3', 'user', '', '', '', '', '', '', '', '', '', 4, NOW(), 0, 0, 0, 16777219, 1);
