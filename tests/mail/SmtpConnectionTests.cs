@@ -1,0 +1,49 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using Xunit;
+
+namespace Fenvito.Tests.mail
+{
+	/// <summary>The raw SMTP client (internal, Smtp.SmtpConnection): a mail sent command by command.</summary>
+	public class SmtpConnectionTests
+	{
+		[Fact]
+		public void MailSentCommandByCommandReachesTheServerAndTheLogHidesTheLogin()
+		{
+			Type t = typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
+			object c = Activator.CreateInstance(t, true);
+			MethodInfo reply = t.GetMethod("GetReply", BindingFlags.Instance | BindingFlags.NonPublic, null,
+				new[] { typeof(string).MakeByRefType(), typeof(int).MakeByRefType() }, null);
+			Func<string, int> send = cmd =>
+			{
+				if (cmd != null)
+					t.GetMethod("SendCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { cmd });
+				object[] args = { null, 0 };
+				reply.Invoke(c, args);
+				return (int)args[1];
+			};
+			using (var smtp = new LocalSmtpServer())
+			{
+				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
+					.Invoke(c, new object[] { "127.0.0.1", smtp.Port });
+				Assert.Equal(220, send(null));
+				Assert.Equal(250, send("HELO fenvito"));
+				send("AUTH PLAIN c2VjcmV0");
+				Assert.Equal(250, send("MAIL FROM:<fritz@example.org>"));
+				Assert.Equal(250, send("RCPT TO:<erika@example.org>"));
+				Assert.Equal(354, send("DATA"));
+				Assert.Equal(250, send("Subject: Roh\r\n\r\nZeile eins\r\n."));
+				send("QUIT");
+				t.GetMethod("Close", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
+
+				LocalSmtpServer.Mail mail = Assert.Single(smtp.Received);
+				Assert.Equal(new[] { "erika@example.org" }, mail.Rcpt);
+				Assert.Contains("Zeile eins", mail.Data);
+				string log = (string)t.GetProperty("Log_Text").GetValue(c);
+				Assert.Contains("C: AUTH PLAIN ***", log);
+				Assert.DoesNotContain("c2VjcmV0", log);
+			}
+		}
+	}
+}
