@@ -63,6 +63,20 @@ namespace WindowsControlLibrary
 		}
 
 		/// <summary>
+		/// Values of one subclass are equal by ID, so a relabelled or combined copy equals the
+		/// registered value (DruckParameterControl compares its list items so).
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			return obj is EnumWrapper e && e.GetType() == GetType() && e.id == id;
+		}
+
+		public override int GetHashCode()
+		{
+			return id;
+		}
+
+		/// <summary>
 		/// The registered values of the subclass T, as a T[].
 		/// </summary>
 		public static Array GetValues(Type T)

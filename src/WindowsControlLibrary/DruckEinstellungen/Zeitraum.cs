@@ -100,6 +100,7 @@ namespace WindowsControlLibrary.DruckEinstellungen
             {
                 d1 = Minimum;
                 d2 = Maximum;
+                return;
             }
             else
             {
