@@ -287,8 +287,11 @@ namespace Fenvito.Tests.mand
 			Index(other);
 			Index(hidden, -1);
 			User boss = LogIn(MandantFixture.Db, "boss");
+			// The search reads the index server and its login from the settings, as the start writes them.
 			try
 			{
+				using (new Settings(@"Software\Valnefen\FENVITO", ("Database", "mandanten"), ("Server", TestDb.Server),
+					("Port", TestDb.Port.ToString()), ("User", TestDb.Login), ("Password", TestDb.Password)))
 				using (var panel = new MandSuchpanel())
 				{
 					panel.Init();
