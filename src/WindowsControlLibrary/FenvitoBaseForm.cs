@@ -2592,16 +2592,7 @@ namespace WindowsControlLibrary
             }
 
             // Sortierten Array in TabControl einsetzen
-            // Each page is moved to its place and what is left over goes: Mono's TabPages[i] = page
-            // takes out the page that stood at i instead of only setting the slot.
-            for (int i = 0; i < tabPages.Length; i++)
-                if (TabControl.TabPages.IndexOf(tabPages[i]) != i)
-                {
-                    TabControl.TabPages.Remove(tabPages[i]);
-                    TabControl.TabPages.Insert(i, tabPages[i]);
-                }
-            while (TabControl.TabPages.Count > tabPages.Length)
-                TabControl.TabPages.RemoveAt(tabPages.Length);
+            FenvitoTabControl.Anordnen(TabControl.TabPages, tabPages);
             // Nach Neuanordnung ausgewählte Seite anzeigen
             TabControl.SelectedTab = selectedTab;			
         }

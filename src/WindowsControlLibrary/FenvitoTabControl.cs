@@ -288,17 +288,25 @@ namespace WindowsControlLibrary
                 }
             }
 
-            // Each page is moved to its place and what is left over goes: Mono's TabPages[i] = page takes out the page that stood at i.
-            for (int i = 0; i < tpArray.Length; i++)
-                if (this.TabPages.IndexOf(tpArray[i]) != i)
-                {
-                    this.TabPages.Remove(tpArray[i]);
-                    this.TabPages.Insert(i, tpArray[i]);
-                }
-            while (this.TabPages.Count > tpArray.Length)
-                this.TabPages.RemoveAt(tpArray.Length);
+            Anordnen(this.TabPages, tpArray);
 
 			this.SelectedTab = seltp;
+		}
+
+		/// <summary>
+		/// Puts the pages into the given order; pages beyond it go. Each page is moved to its place:
+		/// Mono's TabPages[i] = page takes out the page that stood at i instead of only setting the slot.
+		/// </summary>
+		internal static void Anordnen(TabControl.TabPageCollection pages, TabPage[] order)
+		{
+			for (int i = 0; i < order.Length; i++)
+				if (pages.IndexOf(order[i]) != i)
+				{
+					pages.Remove(order[i]);
+					pages.Insert(i, order[i]);
+				}
+			while (pages.Count > order.Length)
+				pages.RemoveAt(order.Length);
 		}
 
 		protected virtual void SaveTabControlOrder()

@@ -1570,15 +1570,7 @@ namespace WindowsControlLibrary.Base
             }
 
             //Reihenfolge setzen
-            // Each page is moved to its place and what is left over goes: Mono's TabPages[i] = page takes out the page that stood at i.
-            for (int i = 0; i < O.Length; i++)
-                if (this.myTabControl.TabPages.IndexOf(O[i]) != i)
-                {
-                    this.myTabControl.TabPages.Remove(O[i]);
-                    this.myTabControl.TabPages.Insert(i, O[i]);
-                }
-            while (this.myTabControl.TabPages.Count > O.Length)
-                this.myTabControl.TabPages.RemoveAt(O.Length);
+            FenvitoTabControl.Anordnen(this.myTabControl.TabPages, O);
 
             // Reordering changes the selected page, so the page selected before is selected again.
             this.myTabControl.SelectedTab = MerkFormular;
