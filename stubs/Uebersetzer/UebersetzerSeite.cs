@@ -6,32 +6,24 @@
 // Software\Valnefen\FENVITO) points the code at Url.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Web;
 
 namespace Uebersetzer
 {
-	public sealed class UebersetzerSeite : IDisposable
+	public sealed class UebersetzerSeite : Stubs.LokaleSeite
 	{
-		private readonly TcpListener listener;
 		private readonly Dictionary<string, string> texte = new Dictionary<string, string>();
-		private volatile bool stop;
 
-		public UebersetzerSeite()
+		public UebersetzerSeite() : base("UebersetzerSeite")
 		{
-			listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			new Thread(Serve) { IsBackground = true, Name = "UebersetzerSeite" }.Start();
 		}
 
 		/// <summary>The address of the page, without the query.</summary>
 		public string Url
 		{
-			get { return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/m"; }
+			get { return Adresse + "/m"; }
 		}
 
 		/// <summary>Adds a translation of Text from the language code Von (sl) into Nach (tl).</summary>
@@ -41,8 +33,10 @@ namespace Uebersetzer
 				texte[Von + "|" + Nach + "|" + Text] = Übersetzung;
 		}
 
-		private string Antwort(string pfad)
+		protected override string Seite(string pfad)
 		{
+			if (!pfad.StartsWith("/m", StringComparison.Ordinal))
+				return null;
 			int q = pfad.IndexOf('?');
 			var p = HttpUtility.ParseQueryString(q < 0 ? "" : pfad.Substring(q + 1), Encoding.UTF8);
 			string text = p["q"] ?? "", übersetzung;
@@ -51,42 +45,6 @@ namespace Uebersetzer
 					übersetzung = text;
 			return "<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"></head><body>\n<div class=\"result-container\">" +
 				WebUtility.HtmlEncode(übersetzung) + "</div>\n</body></html>\n";
-		}
-
-		private void Serve()
-		{
-			while (!stop)
-			{
-				TcpClient client;
-				try { client = listener.AcceptTcpClient(); }
-				catch (SocketException) { return; }
-				catch (ObjectDisposedException) { return; }
-				using (client)
-				{
-					try
-					{
-						NetworkStream stream = client.GetStream();
-						StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-						string[] teile = (reader.ReadLine() ?? "").Split(' ');
-						while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-						string pfad = teile.Length > 1 ? teile[1] : "";
-						bool gefunden = pfad.StartsWith("/m", StringComparison.Ordinal);
-						byte[] body = Encoding.UTF8.GetBytes(gefunden ? Antwort(pfad) : "Not found");
-						byte[] h = Encoding.ASCII.GetBytes((gefunden ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\n" +
-							"Content-Type: text/html; charset=utf-8\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-						stream.Write(h, 0, h.Length);
-						stream.Write(body, 0, body.Length);
-						stream.Flush();
-					}
-					catch (IOException) { }
-				}
-			}
-		}
-
-		public void Dispose()
-		{
-			stop = true;
-			listener.Stop();
 		}
 	}
 }

@@ -7,15 +7,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace Wechselkurse
 {
-	public sealed class WechselkursSeite : IDisposable
+	public sealed class WechselkursSeite : Stubs.LokaleSeite
 	{
 		private sealed class Kurs
 		{
@@ -23,26 +20,19 @@ namespace Wechselkurse
 			public decimal Euro;
 		}
 
-		private readonly TcpListener listener;
 		private readonly List<Kurs> kurse = new List<Kurs>();
-		private readonly Thread thread;
-		private volatile bool stop;
 
 		/// <summary>Date of the rates (the ECB's reference date).</summary>
 		public DateTime Datum = DateTime.Today;
 
-		public WechselkursSeite()
+		public WechselkursSeite() : base("WechselkursSeite")
 		{
-			listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			thread = new Thread(Serve) { IsBackground = true, Name = "WechselkursSeite" };
-			thread.Start();
 		}
 
 		/// <summary>The address of the page.</summary>
 		public string Url
 		{
-			get { return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/"; }
+			get { return Adresse + "/"; }
 		}
 
 		/// <summary>Adds a rate: one euro buys Euro units of the currency Iso.</summary>
@@ -77,41 +67,9 @@ namespace Wechselkurse
 			return sb.ToString();
 		}
 
-		private void Serve()
+		protected override string Seite(string pfad)
 		{
-			while (!stop)
-			{
-				TcpClient client;
-				try { client = listener.AcceptTcpClient(); }
-				catch (SocketException) { return; }
-				catch (ObjectDisposedException) { return; }
-				using (client)
-				{
-					try
-					{
-						NetworkStream stream = client.GetStream();
-						StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-						string line = reader.ReadLine();
-						while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-						string[] teile = (line ?? "").Split(' ');
-						string path = teile.Length > 1 ? teile[1] : "";
-						byte[] body = Encoding.UTF8.GetBytes(path == "/" ? Html() : "Not found");
-						string head = (path == "/" ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\n" +
-							"Content-Type: text/html; charset=utf-8\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
-						byte[] h = Encoding.ASCII.GetBytes(head);
-						stream.Write(h, 0, h.Length);
-						stream.Write(body, 0, body.Length);
-						stream.Flush();
-					}
-					catch (IOException) { }
-				}
-			}
-		}
-
-		public void Dispose()
-		{
-			stop = true;
-			listener.Stop();
+			return pfad == "/" ? Html() : null;
 		}
 	}
 }
