@@ -2437,6 +2437,12 @@ public class User : IDatensatz, IDatabaseRow
 			location.Y -= location.Y + size.Height - workArea.Bottom;
 
 		form.Location = location;
+		// Mono scales a form by its AutoScaleBaseSize when it loads, after this restore, by the font
+		// it finds for Arial (12px measures 6x15 with Nimbus Sans; on Windows 6x14, nothing is scaled):
+		// the window grew and moved on every reopen. The restored rectangle is put back once scaled.
+		Rectangle bounds = form.Bounds;
+		if (form.AutoScale && Type.GetType("Mono.Runtime") != null)
+			form.Load += (s, e) => { if (form.WindowState == FormWindowState.Normal) form.Bounds = bounds; };
 
 		int state = Convert.ToInt32(values[4]);
 		bExtSP = (state & 16) == 16;

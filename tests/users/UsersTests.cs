@@ -290,14 +290,18 @@ namespace Fenvito.Tests.users
 				Assert.False(erna.RolePermission("41", RoleAccess.Write));
 
 				// Closed (under Mono the hidden picker placeholder must not refuse it) and opened
-				// again, the screen stands where it stood, kept in the user's profile.
-				f.Location = new System.Drawing.Point(40, 30);
-				f.Close();
-				Assert.True(f.IsDisposed);
-				Assert.Equal("40", db.gettext("SELECT XPos FROM userwindows WHERE ProfileID=" + boss.ProfileID));
-				f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
-				f.Show();
-				Assert.Equal(new System.Drawing.Point(40, 30), f.Location);
+				// again three times, the screen keeps its place and size, kept in the user's profile.
+				System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(100, 84, f.Width + 10, f.Height + 10);
+				f.Bounds = bounds;
+				for (int i = 0; i < 3; i++)
+				{
+					f.Close();
+					Assert.True(f.IsDisposed);
+					Assert.Equal("84", db.gettext("SELECT YPos FROM userwindows WHERE ProfileID=" + boss.ProfileID));
+					f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+					f.Show();
+					Assert.Equal(bounds, f.Bounds);
+				}
 
 				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
 					item.Selected = item.SubItems[3].Text == "erna";
