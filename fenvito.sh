@@ -84,6 +84,7 @@ start)
 	# The index database, a first mandant and the settings, when absent (the program's own generator).
 	(cd "${FENVITO_OUT:-$ROOT/setup}/bin${FENVITO_OUT:+/Fenvito.Setup}/Release/net48" && mono FenvitoSetup.exe)
 	# Mail goes to a local SMTP server that writes each mail to ~/.fenvito/smtp.log.
+	mkdir -p "$HOME/.fenvito"
 	if ! (exec 3<>/dev/tcp/127.0.0.1/$FENVITO_SMTP_PORT) 2>/dev/null; then
 		(python3 -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:$FENVITO_SMTP_PORT >>"$HOME/.fenvito/smtp.log" 2>&1 &)
 	fi

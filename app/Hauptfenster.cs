@@ -89,6 +89,23 @@ namespace Mainproject
 			Application.Restart();
 		}
 
+		/// <summary>
+		/// Mono: Application.Exit (the error dialog's buttons) raises FormClosing but, unlike Windows, no FormClosed
+		/// after it, and called in a modal dialog it ends only the dialog's loop (its quit for Application.Run is lost
+		/// with the start page's window). As Windows: log out once every window is closed (the loop's next idle), then
+		/// end the process.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (e.CloseReason == CloseReason.ApplicationExitCall && !e.Cancel && Type.GetType("Mono.Runtime") != null)
+				Application.Idle += (s, a) =>
+				{
+					OnFormClosed(new FormClosedEventArgs(CloseReason.ApplicationExitCall));
+					Environment.Exit(0);
+				};
+		}
+
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			DatensatzPermSet.WipeOut(null);

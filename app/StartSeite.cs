@@ -71,9 +71,10 @@ namespace Mainproject
 				// The version message has been shown by the login.
 				return;
 			}
-			catch (Exception ex) when (ex.GetType() == typeof(Exception))
+			catch (Exception ex) when (ex.GetType() == typeof(Exception) && ex.Message == new Exception().Message)
 			{
-				// A locked user or mandant, or an unknown user: the login has shown its message.
+				// A locked user or mandant, or an unknown user (a plain Exception without a message): the login has
+				// shown its message. A refused database login comes with its message and is shown below.
 				return;
 			}
 			catch (Exception ex)

@@ -89,6 +89,42 @@ namespace Fenvito.Tests.users
 		}
 
 		[Fact]
+		public void StartPageShowsARefusedLoginAndNoSecondBoxForALockedUser()
+		{
+			string index = "users_index_" + Login.Run;
+			using (DB_Connection idx = TestDb.CreateIndex(index))
+				idx.InsertValues_ID("mandanten", new Parameter("aName", name), new Parameter("aDbName", name),
+					new Parameter("aHostname_IP", TestDb.Server), new Parameter("Port", (int)TestDb.Port), new Parameter("eInterface", "MYSQL"));
+			db.nonquery("UPDATE user SET bGesperrt=1 WHERE UserID=3");
+			try
+			{
+				using (new Settings(@"Software\Valnefen\FENVITO", ("Database", index)))
+				using (var start = new Mainproject.StartSeite(false))
+				using (Dialogs d = new Dialogs())
+				{
+					start.Show();
+					foreach (var (user, password) in new[] { ("boss", "falsch"), ("user", Password) })
+					{
+						Reach.Field<TextBox>(start, "tbUser").Text = user;
+						Reach.Field<TextBox>(start, "tbPasswort").Text = password;
+						Reach.Field<Button>(start, "btnLogin").PerformClick();
+					}
+					// The server's refusal names the user, not its account; the locked user gets the login's own box alone.
+					Assert.Equal(2, d.Seen.Count);
+					Assert.Contains("Access denied for user 'boss'", d.Seen[0]);
+					Assert.DoesNotContain(Account("boss"), d.Seen[0]);
+					Assert.Contains("gesperrt", d.Seen[1]);
+				}
+				Assert.Null(User.Current);
+			}
+			finally
+			{
+				db.nonquery("UPDATE user SET bGesperrt=0 WHERE UserID=3");
+				TestDb.Drop(index);
+			}
+		}
+
+		[Fact]
 		public void UserCreatedGivenGroupAndRoleFoundByPickerAndDeleted()
 		{
 			User admin = LogIn("admin", Password);
