@@ -22,12 +22,17 @@ install_missing() {
 	[ -e /usr/lib/$(uname -m)-linux-gnu/odbc/libmaodbc.so ] || need+=(odbc-mariadb)
 	command -v odbcinst >/dev/null || need+=(unixodbc)
 	command -v locale-gen >/dev/null || need+=(locales)
+	command -v cupsd >/dev/null && command -v lpadmin >/dev/null || need+=(cups-daemon cups-client)
 	if [ ${#need[@]} -gt 0 ]; then
 		apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}"
 	fi
 	if ! locale -a 2>/dev/null | grep -qi '^de_DE.utf8$'; then
 		sed -i 's/^# *de_DE.UTF-8 UTF-8/de_DE.UTF-8 UTF-8/' /etc/locale.gen && locale-gen >/dev/null
 	fi
+	# The list print's preview (Mono's System.Drawing through libcups) needs an installed printer: a raw CUPS queue.
+	LC_ALL=C lpstat -r | grep -q 'is running' || cupsd
+	lpstat -v Fenvito >/dev/null 2>&1 || lpadmin -p Fenvito -E -v ipp://127.0.0.1:9100/
+	LC_ALL=C lpstat -d | grep -q ': Fenvito$' || lpadmin -d Fenvito
 }
 
 start_db() {

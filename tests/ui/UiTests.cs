@@ -123,9 +123,10 @@ namespace Fenvito.Tests.ui
 				var lv = new FenvitoListView();
 				form.Controls.Add(lv);
 				lv.Columns.Add("Name");
-				lv.Items.Add("Müller");
+				for (int i = 0; i < 100; i++)
+					lv.Items.Add("Müller " + i);
 				form.Show();
-				// The forms module (loaded by name) shows the list in the print preview.
+				// The forms module (loaded by name) shows the list in the print preview, page by page.
 				System.Drawing.Printing.PrintDocument druck = null;
 				using (new Dialogs(d =>
 				{
@@ -135,6 +136,11 @@ namespace Fenvito.Tests.ui
 				}))
 					Assert.True((bool)Reach.Call(lv, "ProcessCmdKey", new Message(), Keys.Control | Keys.D));
 				Assert.Equal("Benutzer", druck.DocumentName);
+				// Without an installed printer (fenvito.sh sets up a CUPS queue) there are no pages.
+				var seiten = new System.Drawing.Printing.PreviewPrintController();
+				druck.PrintController = seiten;
+				druck.Print();
+				Assert.True(seiten.GetPreviewPageInfo().Length > 1);
 			}
 		}
 
