@@ -282,6 +282,10 @@ namespace WindowsControlLibrary
             // insert.
             var i = new ListViewItem();
             this.listView.Items.Add(i);
+            // Windows' LVM_EDITLABEL makes the edited item the one selected and focused; Mono's BeginEdit
+            // doesn't, and with nothing selected FenvitoListView takes Enter to move on: the edit never ends.
+            this.listView.SelectedItems.Clear();
+            i.Selected = i.Focused = true;
             i.BeginEdit();
             this.isNew = true;
         }

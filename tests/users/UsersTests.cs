@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Benutzerverwaltung;
 using CallaTia;
@@ -341,6 +342,45 @@ namespace Fenvito.Tests.users
 			finally
 			{
 				admin.LogoutEx();
+			}
+		}
+
+		/// <summary>In the lookup-value editor: Neu, the value typed, Enter as the keyboard gives it (through the message loop).</summary>
+		static void Eingeben(Form editor, string wert)
+		{
+			Dialogs.Click(editor, "buNeu")();
+			Control liste = Reach.Field<Control>(Reach.Find<ListView>(editor), "item_control");
+			TextBox feld = Reach.Field<TextBox>(liste, "edit_text_box");
+			feld.Text = wert;
+			Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = xplat.Assembly.GetType("System.Windows.Forms.Msg");
+			xplat.GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+				.Invoke(null, new object[] { feld.Handle, Enum.ToObject(msg, 0x100), (IntPtr)Keys.Return, IntPtr.Zero });
+		}
+
+		[Fact]
+		public void F4OnTheMobilePrefixBoxEditsItsValuesAndTheBoxOffersThem()
+		{
+			User boss = LogIn("boss", Password);
+			try
+			{
+				using (Form f = new Form())
+				{
+					// The Mobil prefix box of the user screen.
+					var cob = new WindowsControlLibrary.SpecialControls.EditableComboBox();
+					f.Controls.Add(cob);
+					f.Show();
+					cob.SetContent("Handyvorwahlen", boss.Datenbankverbindung, "Handy", "HandyID", "aVorwahl");
+					int schritt = 0;
+					using (new Dialogs(d => d is ComboContentEdit ? (schritt++ == 0 ? () => Eingeben(d, "0171") : Dialogs.Click(d, "buOK")) : (Action)null))
+						Assert.True((bool)Reach.Call(cob, "ProcessCmdKey", new Message(), Keys.F4));
+					Assert.Equal("0171", db.gettext("SELECT aVorwahl FROM handy"));
+					Assert.Contains("0171", cob.Items.Cast<object>().Select(o => o.ToString()));
+				}
+			}
+			finally
+			{
+				boss.LogoutEx();
+				db.nonquery("DELETE FROM handy");
 			}
 		}
 
