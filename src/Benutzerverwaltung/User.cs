@@ -1149,13 +1149,11 @@ public class User : IDatensatz, IDatabaseRow
 
 			dbConn.InsertSelect("UserBild", "UserBild", "UserID=" + RefUserID, 
 				new Parameter("UserID", NewUserID),
-				new Parameter("blobBild", null),
 				new Parameter("VersionHash", 0)
 				);
 
 			dbConn.InsertSelect("User_Gruppen", "User_Gruppen", "UserID=" + RefUserID, 
-				new Parameter("UserID", NewUserID),
-				new Parameter("GruppenID", null));
+				new Parameter("UserID", NewUserID));
 
 			this.EncryptedLogin		= username;
 			this.EncryptedPassword	= Environment.TickCount.ToString();

@@ -578,7 +578,7 @@ namespace DatabaseLibrary
 
 		/// <summary>
 		/// Copies the rows of srcTable that match the condition into destTable; the given
-		/// parameters replace columns of the copy, one with a null value keeps the source's column.
+		/// parameters replace columns of the copy, one with a null value writes NULL; the others are copied.
 		/// A generated key that isn't replaced is generated anew.
 		/// </summary>
 		public void InsertSelect(string destTable, string srcTable, string srcWhere, params Parameter[] overrides)
@@ -607,7 +607,7 @@ namespace DatabaseLibrary
 				{
 					string name = rd.GetString("Field");
 					Parameter p;
-					bool has = byName.TryGetValue(name, out p) && p.Value != null;
+					bool has = byName.TryGetValue(name, out p);
 					if (!has && (rd.GetString("Extra") ?? "").IndexOf("auto_increment", StringComparison.OrdinalIgnoreCase) >= 0)
 						continue;
 					if (cols.Length > 0)

@@ -63,6 +63,18 @@ namespace Fenvito.Tests.dal
         }
 
         [Fact]
+        public void InsertSelectWritesNullForANullParameterAndCopiesTheRest()
+        {
+            int quelle = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "dal.quelle"), new Parameter("aBeschreibung", "Text"),
+                new Parameter("blobRollenRechte", new byte[] { 1, 2 }));
+            int kopie = db.InsertSelect_ID("benutzergruppen", "benutzergruppen", "GruppenID=" + quelle,
+                new Parameter("aName", "dal.kopie"), new Parameter("aBeschreibung", null));
+            Assert.NotEqual(quelle, kopie);
+            Assert.Null(db.gettext("SELECT aBeschreibung FROM benutzergruppen WHERE GruppenID=" + kopie));
+            Assert.Equal(new byte[] { 1, 2 }, db.ReadBlob("benutzergruppen", "blobRollenRechte", "GruppenID", kopie));
+        }
+
+        [Fact]
         public void RollbackUndoesTheWholeTransaction()
         {
             db.BeginTransaction();

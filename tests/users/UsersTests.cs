@@ -165,6 +165,47 @@ namespace Fenvito.Tests.users
 		}
 
 		[Fact]
+		public void MemberOfADuplicatedGroupLogsIn()
+		{
+			User admin = LogIn("admin", Password);
+			User user = null;
+			int quelle = 0, kopie = 0;
+			try
+			{
+				// A group with rights, stored encrypted under its ID.
+				Gruppe gruppe = new Gruppe();
+				gruppe.QueryEditmode();
+				gruppe.Add("Einkauf", "Bestellungen", Rights(0x42, (byte)RoleAccess.RW));
+				gruppe.Save();
+				quelle = gruppe.ID;
+				gruppe.LeaveEditmode();
+
+				// Copied as the group screen copies it: read anew, selected, duplicated; the
+				// screen then shows the copy's effective rights.
+				gruppe = new Gruppe();
+				Reach.Field<FenvitoDataTable>(gruppe, "zdtGroup").Locate("GruppenID", quelle.ToString());
+				gruppe.Select();
+				gruppe.QueryEditmode();
+				kopie = gruppe.Duplicate(gruppe.ID, "Kopie von Einkauf");
+				Reach.Call(gruppe, "Read_Gruppen", kopie);
+				gruppe.LeaveEditmode();
+
+				// A member of the copy logs in; the copy hands on neither description nor rights.
+				db.InsertValues("user_gruppen", new Parameter("UserID", 3), new Parameter("GruppenID", kopie));
+				user = LogIn("user", Password);
+				Assert.False(user.RolePermission("42", RoleAccess.Read));
+				Assert.Null(db.gettext("SELECT aBeschreibung FROM benutzergruppen WHERE GruppenID=" + kopie));
+			}
+			finally
+			{
+				user?.LogoutEx();
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM user_gruppen WHERE UserID=3");
+				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID IN (" + quelle + "," + kopie + ")");
+			}
+		}
+
+		[Fact]
 		public void RightsOfAUserAGroupAndTheSuperUsers()
 		{
 			db.InsertValues("user", new Parameter("UserID", 10), new Parameter("aUserName", "zweiter"), new Parameter("aName", "Zweiter"),

@@ -251,20 +251,14 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         {
         
             // The copy is created directly in the database; description and rights are written as
-            // null there, while the local row below keeps the values of the source.
+            // null there (the rights are encrypted under the source's ID), and so in the local row below.
             int newID = dbConn.InsertSelect_ID ("benutzergruppen",    //Ziel Tabelle
                                                 "benutzergruppen",  //Quelle
                                                 "GruppenID=" + ID.ToString(), //Row
                                                 new Parameter("aName",Name),
                                                 new Parameter("aBeschreibung", null),
                                                 new Parameter("blobRollenRechte", null, OdbcType.Binary));
-            // Reads from the current row, so the source group must be selected before the call, as
-            // the remarks require.
-            string changeName = zdtGroup.GetString (iBeschreibung);
-            byte[] RollenRechte = zdtGroup.GetArray (iRollenRechte);
             curCursor = zdtGroup.AddRow() -1;
-            zdtGroup[iBeschreibung] = changeName;
-            zdtGroup[iRollenRechte] = RollenRechte;
             zdtGroup[iGruppenID] = newID;
             zdtGroup[iName] = Name;
             isnew=false;
@@ -416,7 +410,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
             // The group's own rights come on top of those inherited through the hierarchy.
             zdtGroup.Locate("GruppenID", GrpID.ToString());
             byte[] scRolleRecht = zdtGroup.GetArray("blobRollenRechte");
-            if (scRolleRecht.Length != 0)
+            if (scRolleRecht != null && scRolleRecht.Length != 0)
             {
                 foreach (var tRechte in Rolle.Unroll(scRolleRecht, GrpID))
                 {

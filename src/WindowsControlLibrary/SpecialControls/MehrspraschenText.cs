@@ -571,7 +571,7 @@ namespace WindowsControlLibrary.SpecialControls
 			// transaction. Each copied row gets the new TexteID and keeps its SprachID and aText.
 			DbConn.BeginTransaction();
 			int Id = GenerateID(DbConn);
-			DbConn.InsertSelect("sprachtext", "Sprachtext", "TexteID=" + TexteID.ToString(), new Parameter("TexteID", Id), new Parameter("SprachID", null), new Parameter("aText", null));
+			DbConn.InsertSelect("sprachtext", "Sprachtext", "TexteID=" + TexteID.ToString(), new Parameter("TexteID", Id));
 			DbConn.Commit();
 			return Id;
 		}
