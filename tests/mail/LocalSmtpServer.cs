@@ -56,6 +56,8 @@ namespace Fenvito.Tests.mail
 				{
 					using (TcpClient client = listener.AcceptTcpClient())
 					{
+						// A client that never ends its line gets no answer and, after this, the end of the connection.
+						client.ReceiveTimeout = 10000;
 						Serve(client.GetStream());
 					}
 				}
@@ -73,7 +75,7 @@ namespace Fenvito.Tests.mail
 			w.WriteLine("220 localhost SMTP");
 			Mail mail = new Mail();
 			string line;
-			while ((line = r.ReadLine()) != null)
+			while ((line = Line(r)) != null)
 			{
 				string cmd = line.Length < 4 ? line.ToUpperInvariant() : line.Substring(0, 4).ToUpperInvariant();
 				switch (cmd)
@@ -93,7 +95,7 @@ namespace Fenvito.Tests.mail
 					case "DATA":
 						w.WriteLine("354 End data with <CR><LF>.<CR><LF>");
 						StringBuilder data = new StringBuilder();
-						while ((line = r.ReadLine()) != null && line != ".")
+						while ((line = Line(r)) != null && line != ".")
 						{
 							data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
 						}
@@ -113,6 +115,19 @@ namespace Fenvito.Tests.mail
 						break;
 				}
 			}
+		}
+
+		/// <summary>The next line, ended by CR LF as SMTP says (a bare LF stays in it); null at the end.</summary>
+		private static string Line(StreamReader r)
+		{
+			StringBuilder line = new StringBuilder();
+			for (int c; (c = r.Read()) != -1; )
+			{
+				line.Append((char)c);
+				if (c == '\n' && line.Length > 1 && line[line.Length - 2] == '\r')
+					return line.ToString(0, line.Length - 2);
+			}
+			return null;
 		}
 
 		private static string Address(string line)

@@ -34,6 +34,7 @@ namespace Fenvito.Tests.units
                     Reach.Find<TextBox>(dlg, "tbNummer").Text = "9201";
                     Reach.Find<TextBox>(dlg, "tbName").Text = "Finanzamt Augsburg-Stadt";
                     Reach.Find<TextBox>(dlg, "tbOrt").Text = "Augsburg";
+                    Reach.Find<TextBox>(dlg, "tbPostfach").Text = "60 11 40";
                     Assert.True((bool)Reach.Call(dlg, "Speichern"));
                     dlg.Close();
                 }
@@ -47,6 +48,7 @@ namespace Fenvito.Tests.units
                     liste.SetFocusSelection(0, true);
                     Assert.Equal("9201", dlg.AusgewaehltesFinanzamt.Bufa_nr);
                     Assert.Equal("Augsburg", dlg.AusgewaehltesFinanzamt.Ort);
+                    Assert.Equal("60 11 40", dlg.AusgewaehltesFinanzamt.Postfach);
                     dlg.Close();
                 }
             }

@@ -149,6 +149,31 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void StrukturpfadImBaumDesTypsAufgelöst()
+        {
+            // Holz\Eiche under Material and under Maschine, each with its stored full path.
+            StrukturTyp[] typen = { StrukturTyp.Material, StrukturTyp.Maschine };
+            int[] eiche = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                int holz = new Struktur(user, typen[i]).AddChild("Holz").StrukturID;
+                eiche[i] = new Struktur(user, holz).AddChild("Eiche").StrukturID;
+                Assert.True(Strukturen.UpdateFullPath(user, new Struktur(user, holz)));
+            }
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(eiche[i], Strukturen.ParsePath(user, "Holz\\Eiche", typen[i].ID));
+        }
+
+        [Fact]
+        public void UmbenennungMitTrennzeichenNenntDasZeichen()
+        {
+            Kategorie bohrer = new Kategorie(user, KategorienTyp.LieferantenKategorien.ID).AddChild("Bohrer");
+            ApplicationException ex = Assert.Throws<ApplicationException>(() => bohrer.Rename("Bo\\hrer"));
+            Assert.Equal("Die Bezeichnung darf keines der folgenden Zeichen enthalten: \\.", ex.Message);
+            Assert.Equal("Bohrer", new Kategorie(user, bohrer.KategorienID).Bezeichnung);
+        }
+
+        [Fact]
         public void KategorieImPickerGewählt()
         {
             Kategorie bosch = new Kategorie(user, KategorienTyp.HerstellerKategorien.ID).AddChild("Bosch");

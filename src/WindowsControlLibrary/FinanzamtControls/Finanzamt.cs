@@ -260,7 +260,7 @@ namespace WindowsControlLibrary.FinanzamtControls
                     new Parameter("Bufa_Nr", Bufa_nr),
 					new Parameter("Ergaenzung_FAName", Ergänzung),
 					new Parameter("Finanzamtsname", Bezeichnung),
-                    new Parameter("Ergaenzung_FAName", Ergänzung),
+                    new Parameter("Postfach_Nr", this.postfach),
                     new Parameter("Strasse", this.strasse),
                     new Parameter("PLZ", this.plz),
                     new Parameter("Ort", this.ort),

@@ -231,7 +231,7 @@ namespace WindowsControlLibrary.KategorienControls
 			// Separators are disallowed because they delimit the segments of FullPath.
 			int i = Newlabel.IndexOfAny(Kategorien.Separators);
 			if (i != -1) throw new ApplicationException(
-				Sprachtools.Translate("Die Bezeichnung darf keines der folgenden Zeichen enthalten: {0}.",Kategorien.Separators[i]));
+				Sprachtools.Translate("Die Bezeichnung darf keines der folgenden Zeichen enthalten: {0}.",Newlabel[i]));
 			zjBezeichnung.SetString(Newlabel);
 			dbConn.UpdateValues("kategorien", "KategorienID=" + id.ToString(),
 				new Parameter("aBez", zjBezeichnung.JSON));

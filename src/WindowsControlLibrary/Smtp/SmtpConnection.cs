@@ -131,7 +131,8 @@ namespace WindowsControlLibrary.Smtp
 			
 			socket.Connect(host, port);
 			reader = new StreamReader(socket.GetStream(), UnicodeEncoding.ASCII);
-			writer = new StreamWriter(socket.GetStream(), UnicodeEncoding.ASCII);
+			// SMTP lines end in CR LF; WriteLine ends them so on Windows, under Mono with a bare LF.
+			writer = new StreamWriter(socket.GetStream(), UnicodeEncoding.ASCII) { NewLine = "\r\n" };
 
 			this.connected = true;
 		}

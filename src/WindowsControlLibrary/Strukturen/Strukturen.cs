@@ -127,8 +127,8 @@ namespace WindowsControlLibrary.Strukturen
 				if (Path == "")
 					return StrukturTyp;
 
-				// The first attempt is a direct match against the stored full path.
-				object o = User.Datenbankverbindung.getScalar("SELECT StrukturTypID FROM strukturtyp WHERE aFullSubPath LIKE " + DbTools.ValueToDBValue(ZJson.SubSearchString(null, Path)));
+				// The first attempt is a direct match against the stored full path in the tree of the type.
+				object o = User.Datenbankverbindung.getScalar("SELECT StrukturTypID FROM strukturtyp WHERE root=? AND aFullSubPath LIKE " + DbTools.ValueToDBValue(ZJson.SubSearchString(null, Path)), new Parameter("root", StrukturTyp));
 
 				if (o != null)
 					return Convert.ToInt32(o);
