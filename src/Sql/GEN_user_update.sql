@@ -33,3 +33,7 @@ INSERT INTO `user` (`UserID`, `aUserName`, `aUsernummer`, `aName`, `aVName`, `aF
   (1, 'boss', '1', 'boss', '', '', '', '', '', '', '', '', '', 2, NOW(), 0, 0, 0, -1, 1),
   (2, 'admin', '2', 'admin', '', '', '', '', '', '', '', '', '', 3, NOW(), 0, 0, 0, 0, 1),
   (3, 'user', '3', 'user', '', '', '', '', '', '', '', '', '', 4, NOW(), 0, 0, 0, 16777219, 1);
+
+-- The users' running number, as the user screen's Neu makes it: Kopieren reads it under a READ lock
+-- and can't create it there.
+INSERT INTO `laufendenummern` (`aBez`, `aBeschreibung`, `aWert`, `bAlpha`) VALUES ('User', 'User', '4', 0);

@@ -16,6 +16,7 @@ namespace Fenvito.Tests.users
 	public class UsersTests : IClassFixture<Login>, IDisposable
 	{
 		const string Password = "Geheim1";
+		readonly Login login;
 		readonly string name;
 		readonly DB_Connection db;
 		// The index server login, as the start writes it; the licence library's connection
@@ -25,6 +26,7 @@ namespace Fenvito.Tests.users
 
 		public UsersTests(Login login)
 		{
+			this.login = login;
 			name = login.Mandant("users", Password);
 			db = TestDb.Connect(name);
 		}
@@ -395,6 +397,32 @@ namespace Fenvito.Tests.users
 				boss.LogoutEx();
 				db.nonquery("DELETE FROM user_gruppen WHERE GruppenID=" + gruppenID);
 				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID=" + gruppenID);
+			}
+		}
+
+		[Fact]
+		public void KopierenInANewMandantCopiesAUserWithoutItsPersonalData()
+		{
+			// A mandant in which no user has been made with Neu yet: its running number is the shipped one.
+			string copyDb = login.Mandant("usercopy");
+			User boss = Login.LogIn(copyDb, "boss");
+			try
+			{
+				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss);
+				f.Show();
+				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
+					item.Selected = item.SubItems[3].Text == "user";
+				Button(f, "buKopieren");
+				f.Close();
+				using (DB_Connection c = TestDb.Connect(copyDb))
+				{
+					Assert.Equal("4", c.gettext("SELECT aUsernummer FROM user WHERE aUserName='Kopie von user'"));
+					Assert.Null(c.gettext("SELECT aName FROM user WHERE aUserName='Kopie von user'"));
+				}
+			}
+			finally
+			{
+				boss.LogoutEx();
 			}
 		}
 
