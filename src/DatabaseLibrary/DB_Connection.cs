@@ -578,7 +578,8 @@ namespace DatabaseLibrary
 
 		/// <summary>
 		/// Copies the rows of srcTable that match the condition into destTable; the given
-		/// parameters replace columns of the copy, one with a null value writes NULL; the others are copied.
+		/// parameters replace columns of the copy, one with a null value resets it to the column's default
+		/// (as a new row gets it); the others are copied.
 		/// A generated key that isn't replaced is generated anew.
 		/// </summary>
 		public void InsertSelect(string destTable, string srcTable, string srcWhere, params Parameter[] overrides)
@@ -616,7 +617,7 @@ namespace DatabaseLibrary
 						sel.Append(',');
 					}
 					cols.Append(Column(name));
-					sel.Append(has ? Placeholder(p, bound) : Column(name));
+					sel.Append(!has ? Column(name) : p.Value == null || p.Value is DBNull ? "DEFAULT(" + Column(name) + ")" : Placeholder(p, bound));
 				}
 			string sql = "INSERT INTO " + destTable + " (" + cols + ") SELECT " + sel + " FROM " + srcTable
 				+ (string.IsNullOrEmpty(srcWhere) ? "" : " WHERE " + srcWhere);

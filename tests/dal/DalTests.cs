@@ -63,7 +63,7 @@ namespace Fenvito.Tests.dal
         }
 
         [Fact]
-        public void InsertSelectWritesNullForANullParameterAndCopiesTheRest()
+        public void InsertSelectResetsANullParameterToTheColumnDefaultAndCopiesTheRest()
         {
             int quelle = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "dal.quelle"), new Parameter("aBeschreibung", "Text"),
                 new Parameter("blobRollenRechte", new byte[] { 1, 2 }));

@@ -406,9 +406,13 @@ namespace Fenvito.Tests.users
 			// A mandant in which no user has been made with Neu yet: its running number is the shipped one.
 			string copyDb = login.Mandant("usercopy");
 			User boss = Login.LogIn(copyDb, "boss");
+			Form mainWindow = FenvitoBaseForm.MainWindow;
+			Form main = new Form { IsMdiContainer = true };
 			try
 			{
-				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss);
+				FenvitoBaseForm.MainWindow = main;
+				main.Show();
+				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
 				f.Show();
 				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
 					item.Selected = item.SubItems[3].Text == "user";
@@ -419,9 +423,17 @@ namespace Fenvito.Tests.users
 					Assert.Equal("4", c.gettext("SELECT aUsernummer FROM user WHERE aUserName='Kopie von user'"));
 					Assert.Null(c.gettext("SELECT aName FROM user WHERE aUserName='Kopie von user'"));
 				}
+				// The copy is an unlocked user: the reopened list shows it without "Gesperrte anzeigen".
+				f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+				f.Show();
+				UserSuchPanel liste = Reach.Field<UserSuchPanel>(f, "ucSuchPanel");
+				Assert.False(Reach.Field<CheckBox>(liste, "cbGesperrte").Checked);
+				Assert.Contains(liste.lvBenutzer.Items.Cast<ListViewItem>(), item => item.SubItems[3].Text == "Kopie von user" && item.SubItems[1].Text == "");
 			}
 			finally
 			{
+				main.Dispose();
+				FenvitoBaseForm.MainWindow = mainWindow;
 				boss.LogoutEx();
 			}
 		}
