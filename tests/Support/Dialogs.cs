@@ -18,7 +18,7 @@ namespace Fenvito.Tests.Support
 		readonly Timer timer = new Timer { Interval = 50 };
 		readonly Func<Form, Action> answer;
 		public readonly List<string> Seen = new List<string>();
-		/// <summary>The dialog whose answer is posted and not yet begun.</summary>
+		/// <summary>The dialog whose answer is posted and not yet ended (it may open another dialog first).</summary>
 		Form posted;
 
 		public Dialogs(Func<Form, Action> answer)
@@ -32,7 +32,7 @@ namespace Fenvito.Tests.Support
 					return;
 				Seen.Add(Text(top));
 				posted = top;
-				top.BeginInvoke(new Action(() => { posted = null; a(); }));
+				top.BeginInvoke(new Action(() => { a(); posted = null; }));
 			};
 			timer.Start();
 		}
