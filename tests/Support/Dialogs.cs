@@ -18,8 +18,8 @@ namespace Fenvito.Tests.Support
 		readonly Timer timer = new Timer { Interval = 50 };
 		readonly Func<Form, Action> answer;
 		public readonly List<string> Seen = new List<string>();
-		/// <summary>The dialog whose answer is posted and not yet ended (it may open another dialog first).</summary>
-		Form posted;
+		/// <summary>The dialogs whose answers are posted and not yet ended (an answer may open another dialog first).</summary>
+		readonly HashSet<Form> posted = new HashSet<Form>();
 
 		public Dialogs(Func<Form, Action> answer)
 		{
@@ -27,12 +27,12 @@ namespace Fenvito.Tests.Support
 			timer.Tick += (s, e) =>
 			{
 				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None);
-				Action a = top == null || top == posted ? null : answer(top);
+				Action a = top == null || posted.Contains(top) ? null : answer(top);
 				if (a == null)
 					return;
 				Seen.Add(Text(top));
-				posted = top;
-				top.BeginInvoke(new Action(() => { a(); posted = null; }));
+				posted.Add(top);
+				top.BeginInvoke(new Action(() => { a(); posted.Remove(top); }));
 			};
 			timer.Start();
 		}
