@@ -10,6 +10,7 @@ using WindowsControlLibrary;
 using WindowsControlLibrary.Benutzerverwaltung;
 using WindowsControlLibrary.SpecialControls.Dokumentenverwaltung;
 using Xunit;
+using static Fenvito.Tests.Support.Screens;
 
 namespace Fenvito.Tests.other
 {
@@ -19,23 +20,6 @@ namespace Fenvito.Tests.other
         private readonly Login login;
 
         public ScreenServiceTests(Login login) => this.login = login;
-
-        private static void InMainWindow(Action<Form> job)
-        {
-            Form mainWindow = FenvitoBaseForm.MainWindow;
-            Form main = new Form { IsMdiContainer = true };
-            try
-            {
-                FenvitoBaseForm.MainWindow = main;
-                main.Show();
-                job(main);
-            }
-            finally
-            {
-                main.Dispose();
-                FenvitoBaseForm.MainWindow = mainWindow;
-            }
-        }
 
         private static string[] Seiten(BenutzerverwaltungsFormular f) =>
             Reach.Field<TabControl>(f, "tcBenutzer").TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();

@@ -347,53 +347,50 @@ namespace Fenvito.Tests.users
 		{
 			int gruppenID = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Lager"));
 			User boss = LogIn("boss", Password);
-			Form mainWindow = FenvitoBaseForm.MainWindow;
-			Form main = new Form { IsMdiContainer = true };
 			try
 			{
-				FenvitoBaseForm.MainWindow = main;
-				main.Show();
-				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
-				f.Show();
-				Button(f, "buNeu");
-				Reach.Field<Control>(f, "tbUser").Text = "erna";
-				Reach.Field<Control>(f, "tbPW").Text = "Erna1";
-				Reach.Field<Control>(f, "tbPW2").Text = "Erna1";
-				Reach.Field<RollenRechte>(f, "rollenRechte1").arrayRollenRechte = Rights(0x41, (byte)RoleAccess.Read);
-				Reach.Call(f, "buAlleGruppen_Click", null, EventArgs.Empty);
-				Button(f, "buSpeichern");
-				string id = db.gettext("SELECT UserID FROM user WHERE aUserName='erna'");
-				Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
-				Assert.Equal(gruppenID.ToString(), db.gettext("SELECT GruppenID FROM user_gruppen WHERE UserID=" + id));
-				User erna = new User(boss, int.Parse(id), true);
-				Assert.True(erna.RolePermission("41", RoleAccess.Read));
-				Assert.False(erna.RolePermission("41", RoleAccess.Write));
-
-				// Closed (under Mono the hidden picker placeholder must not refuse it) and opened
-				// again three times, the screen keeps its place and size, kept in the user's profile.
-				System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(100, 84, f.Width + 10, f.Height + 10);
-				f.Bounds = bounds;
-				for (int i = 0; i < 3; i++)
+				Screens.InMainWindow(main =>
 				{
-					f.Close();
-					Assert.True(f.IsDisposed);
-					Assert.Equal("84", db.gettext("SELECT YPos FROM userwindows WHERE ProfileID=" + boss.ProfileID));
-					f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+					BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
 					f.Show();
-					Assert.Equal(bounds, f.Bounds);
-				}
+					Button(f, "buNeu");
+					Reach.Field<Control>(f, "tbUser").Text = "erna";
+					Reach.Field<Control>(f, "tbPW").Text = "Erna1";
+					Reach.Field<Control>(f, "tbPW2").Text = "Erna1";
+					Reach.Field<RollenRechte>(f, "rollenRechte1").arrayRollenRechte = Rights(0x41, (byte)RoleAccess.Read);
+					Reach.Call(f, "buAlleGruppen_Click", null, EventArgs.Empty);
+					Button(f, "buSpeichern");
+					string id = db.gettext("SELECT UserID FROM user WHERE aUserName='erna'");
+					Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
+					Assert.Equal(gruppenID.ToString(), db.gettext("SELECT GruppenID FROM user_gruppen WHERE UserID=" + id));
+					User erna = new User(boss, int.Parse(id), true);
+					Assert.True(erna.RolePermission("41", RoleAccess.Read));
+					Assert.False(erna.RolePermission("41", RoleAccess.Write));
 
-				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
-					item.Selected = item.SubItems[3].Text == "erna";
-				using (new Dialogs(d => DialogResult.Yes))
-					Button(f, "buLöschen");
-				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName='erna'"));
-				Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
+					// Closed (under Mono the hidden picker placeholder must not refuse it) and opened
+					// again three times, the screen keeps its place and size, kept in the user's profile.
+					System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(100, 84, f.Width + 10, f.Height + 10);
+					f.Bounds = bounds;
+					for (int i = 0; i < 3; i++)
+					{
+						f.Close();
+						Assert.True(f.IsDisposed);
+						Assert.Equal("84", db.gettext("SELECT YPos FROM userwindows WHERE ProfileID=" + boss.ProfileID));
+						f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+						f.Show();
+						Assert.Equal(bounds, f.Bounds);
+					}
+
+					foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
+						item.Selected = item.SubItems[3].Text == "erna";
+					using (new Dialogs(d => DialogResult.Yes))
+						Button(f, "buLöschen");
+					Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM user WHERE aUserName='erna'"));
+					Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM mysql.user WHERE User=? AND Host='%'", new Parameter("User", Account("erna"))));
+				});
 			}
 			finally
 			{
-				main.Dispose();
-				FenvitoBaseForm.MainWindow = mainWindow;
 				boss.LogoutEx();
 				db.nonquery("DELETE FROM user_gruppen WHERE GruppenID=" + gruppenID);
 				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID=" + gruppenID);
@@ -406,34 +403,31 @@ namespace Fenvito.Tests.users
 			// A mandant in which no user has been made with Neu yet: its running number is the shipped one.
 			string copyDb = login.Mandant("usercopy");
 			User boss = Login.LogIn(copyDb, "boss");
-			Form mainWindow = FenvitoBaseForm.MainWindow;
-			Form main = new Form { IsMdiContainer = true };
 			try
 			{
-				FenvitoBaseForm.MainWindow = main;
-				main.Show();
-				BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
-				f.Show();
-				foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
-					item.Selected = item.SubItems[3].Text == "user";
-				Button(f, "buKopieren");
-				f.Close();
-				using (DB_Connection c = TestDb.Connect(copyDb))
+				Screens.InMainWindow(main =>
 				{
-					Assert.Equal("4", c.gettext("SELECT aUsernummer FROM user WHERE aUserName='Kopie von user'"));
-					Assert.Null(c.gettext("SELECT aName FROM user WHERE aUserName='Kopie von user'"));
-				}
-				// The copy is an unlocked user: the reopened list shows it without "Gesperrte anzeigen".
-				f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
-				f.Show();
-				UserSuchPanel liste = Reach.Field<UserSuchPanel>(f, "ucSuchPanel");
-				Assert.False(Reach.Field<CheckBox>(liste, "cbGesperrte").Checked);
-				Assert.Contains(liste.lvBenutzer.Items.Cast<ListViewItem>(), item => item.SubItems[3].Text == "Kopie von user" && item.SubItems[1].Text == "");
+					BenutzerverwaltungsFormular f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+					f.Show();
+					foreach (ListViewItem item in Reach.Field<UserSuchPanel>(f, "ucSuchPanel").lvBenutzer.Items)
+						item.Selected = item.SubItems[3].Text == "user";
+					Button(f, "buKopieren");
+					f.Close();
+					using (DB_Connection c = TestDb.Connect(copyDb))
+					{
+						Assert.Equal("4", c.gettext("SELECT aUsernummer FROM user WHERE aUserName='Kopie von user'"));
+						Assert.Null(c.gettext("SELECT aName FROM user WHERE aUserName='Kopie von user'"));
+					}
+					// The copy is an unlocked user: the reopened list shows it without "Gesperrte anzeigen".
+					f = new BenutzerverwaltungsFormular(boss) { MdiParent = main };
+					f.Show();
+					UserSuchPanel liste = Reach.Field<UserSuchPanel>(f, "ucSuchPanel");
+					Assert.False(Reach.Field<CheckBox>(liste, "cbGesperrte").Checked);
+					Assert.Contains(liste.lvBenutzer.Items.Cast<ListViewItem>(), item => item.SubItems[3].Text == "Kopie von user" && item.SubItems[1].Text == "");
+				});
 			}
 			finally
 			{
-				main.Dispose();
-				FenvitoBaseForm.MainWindow = mainWindow;
 				boss.LogoutEx();
 			}
 		}
