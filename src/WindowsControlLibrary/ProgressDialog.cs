@@ -245,7 +245,7 @@ namespace WindowsControlLibrary
 
         public void CloseDialog(bool aborted)
         {
-            CloseDialogMethod(aborted);
+            BeginInvoke(new CloseDialogDelegate(CloseDialogMethod), aborted);
         }
 
         /// <summary>

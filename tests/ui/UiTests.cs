@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DatabaseLibrary;
 using Fenvito.Tests.Support;
@@ -212,6 +213,53 @@ namespace Fenvito.Tests.ui
 			{
 				dlg.Shown += (s, e) => dlg.Taste(Keys.F2);
 				Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+			}
+		}
+
+		/// <summary>
+		/// The progress dialog runs its job on a worker thread: the worker's steps reach the bar and
+		/// CloseDialog(false) ends the dialog with OK; Abbrechen ends it with Cancel and the worker sees Aborted.
+		/// </summary>
+		[Fact]
+		public void ProgressDialogRunsItsWorkerAndStopsOnAbbrechen()
+		{
+			using (var dlg = new ProgressDialog("Import"))
+			{
+				dlg.StartThread += (s, e) =>
+				{
+					IProgressDialog p = e.IProgressDialog;
+					p.SetMinimum(0);
+					p.SetMaximum(7);
+					p.SetStep(1);
+					for (int i = 1; i <= 7; i++)
+					{
+						p.PerformStep();
+						p.SetText("Zeile " + i);
+					}
+					p.CloseDialog(false);
+				};
+				Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+				Assert.Equal(7, dlg.ProgressBar.Value);
+				Assert.False(dlg.Aborted);
+			}
+			using (var läuft = new ManualResetEventSlim())
+			using (var dlg = new ProgressDialog("Import"))
+			{
+				bool gesehen = false;
+				dlg.StartThread += (s, e) =>
+				{
+					IProgressDialog p = e.IProgressDialog;
+					p.SetMaximum(7);
+					p.SetStep(1);
+					p.PerformStep();
+					läuft.Set();
+					gesehen = SpinWait.SpinUntil(() => p.Aborted, 10000);
+				};
+				using (new Dialogs(f => läuft.IsSet ? Dialogs.Click(f, "buAbbrechen") : null))
+					Assert.Equal(DialogResult.Cancel, dlg.ShowDialog());
+				Assert.True(dlg.Aborted);
+				Assert.True(gesehen);
+				Assert.Equal(1, dlg.ProgressBar.Value);
 			}
 		}
 	}
