@@ -280,11 +280,19 @@ namespace BankenModul
         public static Bank LadenOderErstellen(string BLZ, string bankname, string email, string fax, string web, string vorwahl, string telefon,
             string ansprechpartner, string swift)
         {
-            // The bank built here only supplies a connection for the lookup; it has already
-            // inserted its own row, which is not returned.
-            Bank ba = (new Bank(true)).LoadByBLZ(BLZ, bankname, email, fax, web, vorwahl, telefon, ansprechpartner, swift);
+            // The bank built here only supplies a connection for the lookup; the row it inserted
+            // is removed again afterwards.
+            Bank helper = new Bank(false);
+            try
+            {
+                Bank ba = helper.LoadByBLZ(BLZ, bankname, email, fax, web, vorwahl, telefon, ansprechpartner, swift);
 
-            return ba;
+                return ba;
+            }
+            finally
+            {
+                helper.dbConn.DeleteRow("bank", "BankID=" + helper.BankID);
+            }
         }
 
 
@@ -341,8 +349,8 @@ namespace BankenModul
             // set.
             bbID = (row[10] == null) ? 0 : Convert.ToInt32(row[10]);
             anschrift = new Anschrift(Convert.ToInt32(row[11]));
-            // Each load replaces the locker.
-            rowVersionInfo = CreateRowVersionInfo();
+            // The locker is created on the first load only, so a held lock is kept.
+            if (rowVersionInfo == null) { rowVersionInfo = CreateRowVersionInfo(); }
 
         }
 
@@ -356,7 +364,7 @@ namespace BankenModul
                 Anschrift.Save();
 
                 dbConn.UpdateValues("bank", "BankID=" + BankID,
-                    new Parameter("AnschriftID", Anschrift),
+                    new Parameter("AnschriftID", Anschrift.AnschriftID),
                     new Parameter("aBankName", Name),
                     new Parameter("aBLZ", blz),
                     new Parameter("aEMail", mail),
