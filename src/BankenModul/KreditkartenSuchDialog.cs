@@ -93,6 +93,8 @@ namespace BankenModul
 				 == DialogResult.OK)
 			{
 				kreditkarte.Delete();
+				kreditkarte = null;
+				KreditkartenID = default(int);
 				kreditkartenSuchPanel1.LadenListView(kreditkarten.KreditkartenID);
 				UpdateButtons();
 			}
@@ -133,6 +135,7 @@ namespace BankenModul
 				// Rebuilt from the saved card, so later reloads and new cards use its
 				// KreditkartenID.
 				kreditkarten = new Kreditkarten(user.Datenbankverbindung, kreditkarte.Kreditkarten.KreditkartenID);
+				inserting = false;
                 this.kreditkartenSuchPanel1.LadenListView(kreditkarte.Kreditkarten.KreditkartenID);
 			}
 			else
