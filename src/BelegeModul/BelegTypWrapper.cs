@@ -145,7 +145,12 @@ namespace BelegeModul
 
 		public static string GetWrapperBezeichner(int id)
 		{
-			BelegTypWrapper wrapper = GetWrapper(id);
+			if (typen == null)
+			{
+				CreateTypen();
+			}
+			BelegTypWrapper wrapper;
+			typen.TryGetValue(id, out wrapper);
 			if (wrapper != null)
 			{
 				return wrapper.Bezeichner;
