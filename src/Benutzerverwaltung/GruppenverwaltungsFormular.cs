@@ -222,6 +222,7 @@ namespace Benutzerverwaltung
 				}
 				// zdr is kept because the Validating handlers of the name and description boxes
 				// write into this row.
+				zdtGroup.Locate("GruppenID", gruppe.ID.ToString());
 				zdr = zdtGroup.CurrentDataRow;	// wird für das Speichern benötigt
 				gruppe.Select();
 			}
@@ -360,6 +361,7 @@ namespace Benutzerverwaltung
 			// A new group always counts as modified, so it can be saved even with no further
 			// input.
 			gruppe.SetModified();	// es gibt immer was zu speichern
+			zdtGroup.Locate("GruppenID", gruppe.ID.ToString());
 			zdr = zdtGroup.CurrentDataRow;
 		}
 
@@ -442,6 +444,7 @@ namespace Benutzerverwaltung
 			// die neuen Tabs laden
 			MaskenLaden();
 			SwitchButtons(1);
+			zdtGroup.Locate("GruppenID", gruppe.ID.ToString());
 			zdr = zdtGroup.CurrentDataRow;
 		}
 
@@ -464,9 +467,10 @@ namespace Benutzerverwaltung
 					MessageBox.Show(Translate(
 						"Die Gruppentabellen sind z.Z. in Bearbeitung.\n{0}", ex.Message),
 						Translate(" Gruppen"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					gruppe.LeaveEditmode();
+					return;
 				}
-				// The list item is removed even if Delete threw an exception and the message was
-				// shown.
+				// The list item is only removed when Delete succeeds.
 				ucSuchPanel.lvGruppen.DeleteItem(lvi);
 				gruppe.LeaveEditmode();
 			}
@@ -580,8 +584,7 @@ namespace Benutzerverwaltung
 		/// <param name="level">rekursive Zählung der Aufrufe</param>
 		private void NextLeaf(TreeNode tn, int idx, ref int level)
 		{
-			// gb1 is scanned in row order, and the scan stops at the first non-matching row after
-			// a match. Children of one parent are therefore expected to sit in consecutive rows.
+			// gb1 is scanned in full, so children of one parent may sit in any rows.
 			// The level cap of 32 also ends the recursion if the references ever form a cycle.
 			if(gb1 == null || level > 32) return;
 			bool gef = false;
@@ -589,7 +592,7 @@ namespace Benutzerverwaltung
 			{
 				if(gb1[i, 0] != idx)
 				{
-					if(gef) return;		// nichts davor und Ende-> fertig.
+					continue;		// Zeile gehört zu einer anderen Gruppe
 				}
 				else
 				{
