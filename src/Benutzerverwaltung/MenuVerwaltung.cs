@@ -348,6 +348,7 @@ namespace Benutzerverwaltung
 		}
 		public void ConvertMenuList(Menu.MenuItemCollection mic)
 		{
+			ArrayList old_menu_list = new ArrayList(menu_list);
 			BuildMenuList(mic, false);
 			string[] result = new string[menu_list.Count];
 			int cnt = 0;
@@ -357,6 +358,14 @@ namespace Benutzerverwaltung
 				cnt++;
 			}
 			ExpandMenuList(result);
+			BitArray new_ba = new BitArray(menu_list.Count);
+			for (cnt = 0; cnt < menu_list.Count; cnt++)
+			{
+				int old_index = old_menu_list.IndexOf(menu_list[cnt]);
+				if (old_index > -1 && old_index < ba.Length) new_ba[cnt] = ba[old_index];
+			}
+			ba = new_ba;
+			byteArray = new byte[(menu_list.Count + 7) / 8];
 		}
 
 
@@ -369,7 +378,7 @@ namespace Benutzerverwaltung
 			{
 				dbConn.BeginTransaction();
 				dbConn.UpdateValues("User","UserID="+selUser.UserID,
-					new Parameter("MenuVersID",1),
+					new Parameter("MenuVersID",versID),
 					new Parameter("MenuBitArray",byteArray));
 				dbConn.Commit();
 			}
