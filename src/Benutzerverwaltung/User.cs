@@ -1325,7 +1325,7 @@ public class User : IDatensatz, IDatabaseRow
 			{
 				string CryptUser = Crypt(New_name + '@' + mandantbez);
 				string CryptPass = Crypt(New_name + ':' + Password + '@' + mandantbez);
-				if (CheckUser(New_name, true))
+				if (New_name != username && CheckUser(New_name, true))
 				{
 					return false;
 				}
@@ -1339,7 +1339,8 @@ public class User : IDatensatz, IDatabaseRow
 				// user (from MariaDB 10.4 on mysql.user is a view, the server renames the account itself)
 				if (dbConn.ServerVers >= 5000200)
 				{
-					dbConn.nonquery("RENAME USER '" + crypt_user + "'@'%' TO '" + CryptUser + "'@'%'");
+					if (CryptUser != crypt_user)
+						dbConn.nonquery("RENAME USER '" + crypt_user + "'@'%' TO '" + CryptUser + "'@'%'");
 					dbConn.nonquery("SET PASSWORD FOR '" + CryptUser + "'@'%'=" + MySQL_make_scramble_password(CryptPass));
 				}
 				else
@@ -1391,7 +1392,7 @@ public class User : IDatensatz, IDatabaseRow
 			{
 				string CryptUser = Crypt(New_name + '@' + mandantbez).ToLower();
 				string CryptPass = Crypt32(New_name + ':' + Password + '@' + mandantbez);
-				if (CheckUser(New_name, true))
+				if (New_name != username && CheckUser(New_name, true))
 				{
 					return false;
 				}
@@ -1403,7 +1404,8 @@ public class User : IDatensatz, IDatabaseRow
 				StringBuilder SQL = new StringBuilder(1024);
 				SQL.Append("ALTER ROLE \"" + crypt_user);
 				SQL.Append("\" RENAME TO \"" + CryptUser + "\"");
-				dbConn.nonquery(SQL.ToString());
+				if (CryptUser != crypt_user)
+					dbConn.nonquery(SQL.ToString());
 
 				SQL.Length = 0;
 				SQL.Append("ALTER ROLE \"" + CryptUser);
@@ -2226,7 +2228,7 @@ public class User : IDatensatz, IDatabaseRow
 		get	{ return crypt_user; }
 		set	
 		{ 
-			crypt_user = Crypt(value + '@' + mandantbez.ToLower());
+			crypt_user = Crypt(value + '@' + mandantbez);
 			if (dbConn.getDB_Type == DB_TYPE.POSTGRES)
 				crypt_user = crypt_user.ToLower();
 		}
@@ -2240,9 +2242,9 @@ public class User : IDatensatz, IDatabaseRow
 		set
 		{
 			if (Datenbankverbindung.getDB_Type == DB_TYPE.POSTGRES)
-				crypt_pass = Crypt32(username + ':' + value + '@' + mandantbez.ToLower());
+				crypt_pass = Crypt32(username + ':' + value + '@' + mandantbez);
 			else
-				crypt_pass = Crypt(username + ':' + value + '@' + mandantbez.ToLower());
+				crypt_pass = Crypt(username + ':' + value + '@' + mandantbez);
 			bNewPassword = true;
 		}
 	}
@@ -2720,6 +2722,8 @@ public class User : IDatensatz, IDatabaseRow
 				{
 					FenvitoEvents.Notification(Sprachtools.Translate("Zugriff verweigert!"));
 				}
+				else
+					throw ex;
 			}
 			else
 				throw ex;
