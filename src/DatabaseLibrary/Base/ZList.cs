@@ -51,9 +51,9 @@ namespace DatabaseLibrary.Base
         /// <returns>A copy of the current ZList<T> marked read-only.</returns>
         public ZList<T> AsReadOnly()
         {
-            // The clone shares the same internal item array as this list, so changes made through
-            // the writable original also show in the read-only copy.
-            ZList<T> TheCopy = (ZList<T>)this.MemberwiseClone(); // a shallow copy is used, so that references are passed to refer to the same object
+            // The copy has its own item array, so later changes made through the writable
+            // original do not show in the read-only copy.
+            ZList<T> TheCopy = new ZList<T>(this); // a shallow copy is used, so that references are passed to refer to the same object
             TheCopy.readOnly = true;
             return TheCopy;
         }
