@@ -53,6 +53,7 @@ namespace DatabaseLibrary.Tools
 		public static bool IsEnabled { get; private set; }
 
         private static List<Span> spans;
+        private static readonly object syncRoot = new object();
         public static bool IsOpenSequence { get { return spans != null; } }
         private static string sequenceKey;
         private static Form sequenceShortDescription;
@@ -148,8 +149,11 @@ namespace DatabaseLibrary.Tools
             {
                 // The first idle after activity opens an "Idle" span. The next idle with no span
                 // in between closes the sequence.
-                if (IsOpenSequence && spans[spans.Count - 1].Key == "Idle") { StopSequence(); }
-                else { NextSpan("Idle", null, null); }
+                lock (syncRoot)
+                {
+                    if (IsOpenSequence && spans.Count > 0 && spans[spans.Count - 1].Key == "Idle") { StopSequence(); }
+                    else { NextSpan("Idle", null, null); }
+                }
             }
             catch (Exception) { }
         }
@@ -167,6 +171,7 @@ namespace DatabaseLibrary.Tools
         {
             if (IsEnabled)
             {
+                lock (syncRoot)
                 try
                 {
                     // Repeated clicks or keys while a sequence is open only add to the long
@@ -198,12 +203,13 @@ namespace DatabaseLibrary.Tools
 		{
             if (IsEnabled && IsOpenSequence)
             {
+                lock (syncRoot)
                 try
                 {
-                    spans[spans.Count - 1].Stopwatch.Stop();
+                    if (spans.Count > 0) { spans[spans.Count - 1].Stopwatch.Stop(); }
                     // A trailing Idle span only marks the end, so it is dropped from the returned
                     // list.
-                    if (spans[spans.Count - 1].Key == "Idle") { spans.Remove(spans[spans.Count - 1]); }
+                    if (spans.Count > 0 && spans[spans.Count - 1].Key == "Idle") { spans.Remove(spans[spans.Count - 1]); }
                     List<Span> returnedSpans = spans;
                     // The sequence is marked closed before subscribers run. A handler that starts
                     // a new sequence then gets fresh lists and leaves the returned spans alone.
@@ -233,6 +239,7 @@ namespace DatabaseLibrary.Tools
 		{
 			if (IsEnabled && IsOpenSequence)    
 			{
+                lock (syncRoot)
                 try
                 {
                     // Stopping the running span here is what ends its measured duration.
@@ -246,7 +253,7 @@ namespace DatabaseLibrary.Tools
                         Thread.CurrentThread.ManagedThreadId == 1 ? null : Thread.CurrentThread.ManagedThreadId.ToString());
                     // An omitted span is not recorded, and the previous span's stopwatch is
                     // restarted. Its time then counts toward the span that was already running.
-                    if (omitSpan != null && omitSpan(span))
+                    if (omitSpan != null && key != "Idle" && omitSpan(span))
                     {
                         if (spans.Count > 0) { spans[spans.Count - 1].Stopwatch.Start(); }
                     }
