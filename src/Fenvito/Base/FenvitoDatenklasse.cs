@@ -313,10 +313,11 @@ namespace Fenvito.Base
             {
                 // Wenn der Datensatz neu war und nun wieder zurückgesetzt werden soll, ist der Datensatz gelöscht.
                 Delete();
+                modified = false;
             }
 
-            // A set modified flag still reloads after a Delete above; with ID reset to 0 that load
-            // finds no row and throws.
+            // A new record is not reloaded after the Delete above; its ID is reset to 0 and no row
+            // exists.
             if (modified)
             {
                 // Datensatz aus der Datenbank laden.
