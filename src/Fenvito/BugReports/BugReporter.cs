@@ -429,10 +429,10 @@ namespace Fenvito.BugReports
 		{
 			WindowsControlLibrary.SmtpMail.MailMessage msg=new WindowsControlLibrary.SmtpMail.MailMessage();
 
-			string absender=User.Current.VollName.Trim();
+			string absender=User.Current!=null?User.Current.VollName.Trim():"";
 			string absenderMail=absender+" <info@vendor.example>";
 
-			if(User.Current.Mail!=null)
+			if(User.Current!=null && User.Current.Mail!=null)
 			{
 				string em=Wurschdel(User.Current.Mail.Trim().ToLower());
 				// Wurschdel is its own inverse, so the stored suffixes are compared in encoded
