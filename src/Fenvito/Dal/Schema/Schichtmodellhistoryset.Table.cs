@@ -33,9 +33,7 @@ namespace Fenvito.Dal.Schema
 			this.primaryKey = this.SchichtModellHistorySetID;
 			this.autoInc = true;
 			this.SchichtModellSetID = new DatabaseLibrary.Dal.TableColumn(this,"SchichtModellSetID");
-			this.primaryKey = this.SchichtModellSetID;
 			this.SchichtModellID = new DatabaseLibrary.Dal.TableColumn(this,"SchichtModellID");
-			this.primaryKey = this.SchichtModellID;
 			// The quoted strings are the database column names. Renaming a field changes only the
 			// C# side, and the column string must stay as it is.
 			this.Eintrittsdatum = new DatabaseLibrary.Dal.TableColumn(this,"Eintrittsdatum");
