@@ -182,13 +182,12 @@ namespace Fenvito.Mailing
         if (myL != -1 && myL < myR)
         {
           coltmp = str.Split(brackets, StringSplitOptions.RemoveEmptyEntries);
-          if (coltmp.Length == 2)
+          if (coltmp.Length >= 2)
           {
             if (coltmp[1].IndexOf('@') > 0)
             {
-              // coltmp.Length is exactly 2 in this branch, so this test never holds and the else
-              // branch always runs.
-              if (coltmp.Length > 2 && coltmp[2].Trim() != "")
+              // Any non-blank text after the closing bracket marks the entry as an error.
+              if (coltmp.Length > 2 && string.Join("", coltmp, 2, coltmp.Length - 2).Trim() != "")
               {
                 na.Error = str;
               }
@@ -264,7 +263,7 @@ namespace Fenvito.Mailing
           else
           {
             na.Name = "";
-            na.Adresse = str;
+            na.Adresse = str.Trim(new char[] { ' ', '"' });
           }
         }
         else
@@ -541,9 +540,15 @@ namespace Fenvito.Mailing
       else
       {
         SmtpMailMessage mail = new SmtpMailMessage();
-        // This indexes the parse result directly. An empty or null AbsenderMail makes
-        // ExtractAddresses return null, and this line then throws.
-        mail.From = ExtractAddresses(AbsenderMail)[0];
+        // A missing or faulty sender address is reported like the other address errors.
+        if (lstAbsender != null && lstAbsender.Count > 0 && lstAbsender[0].Error == null)
+        {
+          mail.From = lstAbsender[0];
+        }
+        else
+        {
+          error += AbsenderMail + '\r';
+        }
         if (lstAddr != null)
         {
           foreach (Name_Addr na in lstAddr)
@@ -737,7 +742,7 @@ namespace Fenvito.Mailing
         return false;
       }
       // '@' must be neither the first nor the last character, so "@x.de" and "max@" fail.
-      return (a != 0 && str.Length != a);
+      return (a != 0 && str.Length - 1 != a);
     }
 
     /// <summary>
