@@ -21,11 +21,13 @@ namespace Fenvito.Mailing
 		private static Outlook.Application app=null;
 		private static Outlook.NameSpace nspc=null;
 		private static string error="";
+		private static int instances=0;
 
 		private Outlook._MailItem it;
 
 		public OutlookMAPI()
 		{
+			System.Threading.Interlocked.Increment(ref instances);
 			try
 			{
 				// Connects only once. Restart clears both fields, so the next construction
@@ -44,14 +46,13 @@ namespace Fenvito.Mailing
 			}
 		}
 		/// <summary>
-		/// The finalizer logs off the shared namespace, which also ends the session for other live
-		/// instances.
+		/// The finalizer logs off the shared namespace only when the last instance is finalized.
 		/// </summary>
 		~OutlookMAPI()
 		{
 			try
 			{
-				if (nspc!=null)
+				if (System.Threading.Interlocked.Decrement(ref instances) == 0 && nspc!=null)
 					nspc.Logoff();
 			}
 			catch (Exception exc)
@@ -67,8 +68,7 @@ namespace Fenvito.Mailing
 		}
 
 		/// <summary>
-		/// Each call replaces the field rather than appending, so only the last recipient of each
-		/// type is kept.
+		/// Each call appends the recipient to the field of its type.
 		/// </summary>
 		public bool AddRecip(string Name, string Addr, MAPIBase.RcpType Type)
 		{
@@ -79,15 +79,15 @@ namespace Fenvito.Mailing
 					string s=Name+" <"+ Addr + ">";
 					if (Type == MAPIBase.RcpType.TO)
 					{
-						it.To = s;
+						it.To = (it.To == null || it.To.Length == 0) ? s : it.To + "; " + s;
 					}
 					else if (Type == MAPIBase.RcpType.CC)
 					{
-						it.CC= s;
+						it.CC= (it.CC == null || it.CC.Length == 0) ? s : it.CC + "; " + s;
 					}
 					else if (Type == MAPIBase.RcpType.BCC)
 					{
-						it.BCC	= s;
+						it.BCC	= (it.BCC == null || it.BCC.Length == 0) ? s : it.BCC + "; " + s;
 					}
 					return true;
 				}
@@ -113,6 +113,7 @@ namespace Fenvito.Mailing
 			catch (Exception ex) 
 			{
 				Trace.WriteLine(ex.Message);
+				error = ex.Message;
 			}
 		}
 
