@@ -96,7 +96,7 @@ namespace Fenvito.RegistryHelper
 					"Software\\Valnefen\\Fenvito", schlz, standwertz));
 				// Every value is written as a quoted string entry, whatever its type in the
 				// registry.
-				Ergebnis.Add("\""+schlz+"\"=\""+regz+"\"");
+				Ergebnis.Add("\""+schlz+"\"=\""+regz.Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"");
 			}
 			return Ergebnis;
 		}
@@ -118,7 +118,7 @@ namespace Fenvito.RegistryHelper
 				standwertz=new object();standwertz="";
 				regz=  Convert.ToString(RegUtils.ReadValue(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, 
 					"Software\\Valnefen\\Fenvito\\Mandant", schlz, standwertz));
-				Ergebnis.Add("\""+schlz+"\"=\""+regz+"\"");
+				Ergebnis.Add("\""+schlz+"\"=\""+regz.Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"");
 			}
 			return Ergebnis;
 		}
@@ -140,7 +140,7 @@ namespace Fenvito.RegistryHelper
 				standwertz=new object();standwertz="";
 				regz=  Convert.ToString(RegUtils.ReadValue(RegUtils.RegistryRootKeys.HKEY_CURRENT_USER, 
 					"Software\\Valnefen\\Fenvito\\MySQL_Direct", schlz, standwertz));
-				Ergebnis.Add("\""+schlz+"\"=\""+regz+"\"");
+				Ergebnis.Add("\""+schlz+"\"=\""+regz.Replace("\\", "\\\\").Replace("\"", "\\\"")+"\"");
 			}
 			return Ergebnis;
 		}
