@@ -255,10 +255,11 @@ namespace Fenvito.Änderungsverfolgung
         {
             if (Enabled)
             {
-                sessionEntries.Add(entry);
+                if (!sessionEntries.Contains(entry))
+                    sessionEntries.Add(entry);
                 if (instantSave)
                     entry.Save();
-                else
+                else if (!unsavedEntries.Contains(entry))
                     unsavedEntries.Add(entry);
             }
         }
