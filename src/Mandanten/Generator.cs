@@ -89,7 +89,8 @@ namespace Mandanten
 						break;
 				}
 				// Backticks are doubled so the name cannot end the quoted identifier early.
-				dbConn.nonquery("USE `" + (User.Current.Datenbankverbindung.Database ?? "").Replace("`", "``") + "`");
+				if (User.Current != null)
+					dbConn.nonquery("USE `" + (User.Current.Datenbankverbindung.Database ?? "").Replace("`", "``") + "`");
 			}
 
 			return sql_err;                     
@@ -106,7 +107,8 @@ namespace Mandanten
 			parser_cnt = 0;
 			
 			Parser(cleanup_files, files);
-			dbConn.nonquery("USE `" + (User.Current.Datenbankverbindung.Database ?? "").Replace("`", "``") + "`");
+			if (User.Current != null)
+				dbConn.nonquery("USE `" + (User.Current.Datenbankverbindung.Database ?? "").Replace("`", "``") + "`");
 
 			return sql_err;                     
 		}
@@ -576,6 +578,12 @@ namespace Mandanten
 										next = "";
 										continue;
 									}
+								}
+								if (next != "") 
+								{
+									str = next;
+									next = "";
+									continue;
 								}
 								if (next == "") 
 								{
