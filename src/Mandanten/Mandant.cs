@@ -667,8 +667,8 @@ namespace Mandanten
 				if (dt==dtbis) return false;
 
 				// A window that crosses midnight, such as 22:00 to 02:00, gets its end moved to
-				// the next day. The current time is still normalised to the first day, so only the
-				// part before midnight is matched.
+				// the next day. The current time is checked on the first day and, moved by one
+				// day, on the next, so both parts of the window are matched.
 				while (dt>dtbis)
 				{
 					dtbis=dtbis.AddDays(1);
@@ -676,7 +676,7 @@ namespace Mandanten
 				DateTime Jetzt=DateTime.Now;
 				DateTime Jetzt2=new DateTime(Jetzt.Subtract(Jetzt.Date).Ticks).AddYears (1999); //Zeit normalisieren
 
-				return Jetzt2>=dt && Jetzt2<=dtbis;
+				return (Jetzt2>=dt && Jetzt2<=dtbis) || (Jetzt2.AddDays(1)>=dt && Jetzt2.AddDays(1)<=dtbis);
 			}
 		}
 
@@ -731,6 +731,7 @@ namespace Mandanten
 			{
 				System.Diagnostics.Trace.WriteLine ("Mandant:Save "+ee.Message);
 				dbConn.Rollback();
+				throw;
 			}
 		}
 
@@ -755,6 +756,8 @@ namespace Mandanten
 				Delete();
 				return;
 			}
+			anschrift=null;
+			bankverbindungen=null;
 			LoadMandant(user,Bezeichnung);
 			modified=false;
 		}
