@@ -398,7 +398,7 @@ namespace PPS
 				{
 					double denominator = progressBar.Value;
 					double dividend = dt.TotalSeconds ;
-					double result = Math.Max(denominator - dividend,1);
+					double result = Math.Max(denominator,1);
 					// Estimate of the total duration, scaled from the time so far and progress
 					// against Maximum; the divisor is held to at least 1 to avoid dividing by zero
 					// or a negative number.
