@@ -155,8 +155,8 @@ namespace WährungsModul
 		/// <returns></returns>
 		public static Währung GetByIDnullSafe(int währungID)
 		{
-			// Any load failure falls back to the tenant currency. When caching is on, that
-			// fallback is cached under the requested ID.
+			// Any load failure falls back to the tenant currency. That fallback is not
+			// cached under the requested ID.
 			if ( ht_cache == null)
 				try
 				{
@@ -176,7 +176,7 @@ namespace WährungsModul
 			}
 			catch
 			{
-				w = Benutzerverwaltung.User.Current.Mandant.Währung;
+				return Benutzerverwaltung.User.Current.Mandant.Währung;
 			}
 			if (ht_cache != null &&  !ht_cache.ContainsKey(währungID))
 						ht_cache.Add(währungID,w);
