@@ -179,6 +179,7 @@ namespace WährungsModul
 			tbKurs.Value = währung.Kurs;
 			tbNK.Value = währung.Nachkommastellen;
 			tbWKZ.Text = währung.WKZ;
+			tbZwRnd.Text = währung.ZwischenRunden;
 			dateKurs.Value=währung.Stand;
 
 			editiermodus = editiermodusGesichert;
@@ -381,7 +382,7 @@ namespace WährungsModul
 
 		protected override void Löschen()
 		{
-			if (!buLöschen.Enabled)
+			if (!buLöschen.Enabled || währung==null)
 				return;
 
 			try
@@ -426,6 +427,8 @@ namespace WährungsModul
 					Sprachtools.Translate("Verwerfen"),
 					MessageBoxButtons.YesNo))
 				{
+					if (währung==null)
+						return;
 					währung.Reject();
 					Editiermodus(false);
 
