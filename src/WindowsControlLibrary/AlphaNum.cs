@@ -40,7 +40,8 @@ namespace WindowsControlLibrary
 			/// <param name="sortString">Der alphanumerische Wert, der zu sortieren ist</param>
 			public AlphaNumSortObject(int id, string sortString)
 			{
-				// Each maximal digit run becomes one slot holding its numeric value. Every other
+				// Each maximal digit run becomes one slot holding its numeric value, capped just below
+				// maxnum. Every other
 				// character becomes one slot holding maxnum plus its char code. Example: "A10b"
 				// gives 0xFFFF0041, 10, 0xFFFF0062, then zeros.
 				this.id = id;
@@ -50,10 +51,11 @@ namespace WindowsControlLibrary
 				// Hilfsvariablen für die Zahlenverarbeitung:
 				bool sindWahrscheinlichNochZahlen = false;
 				int bereitsVertretEnd = 0;	// Gesamtlänge des Abschnitts im "SortNummer"-Array, bereits bearbeitet
-				uint nochZuVerarbeiten2 = 0;	// Mehrziffriger Wert
+				ulong nochZuVerarbeiten2 = 0;	// Mehrziffriger Wert
 
 				for (int i = 0; i < nochZuVerarbeiten.Length && bereitsVertretEnd < size; i++)	// bearbeitet die eingehenden Zeichen
 				{
+					nochZuVerarbeiten2 = Math.Min(nochZuVerarbeiten2, maxnum - 1);
 					// Aufspaltung der eingehenden Ziffern (einzeln) und Zusammenfassung zu höherwertigen Ziffernabschnitten
 					// (im "SortNummer"-Array
 					// Außerdem: Speichere besondere Zeichen (scharfes S etc) nach der Zahlendarstellung
@@ -116,7 +118,7 @@ namespace WindowsControlLibrary
                         if (sindWahrscheinlichNochZahlen)
                         {
                             // A pending digit run is stored before the character that ends it.
-                            sortNummer[bereitsVertretEnd] = nochZuVerarbeiten2;
+                            sortNummer[bereitsVertretEnd] = (uint)Math.Min(nochZuVerarbeiten2, maxnum - 1);
                             nochZuVerarbeiten2 = 0;
                             bereitsVertretEnd++;
                             if (bereitsVertretEnd >= size)
@@ -137,7 +139,7 @@ namespace WindowsControlLibrary
                 // here.
                 if(sindWahrscheinlichNochZahlen && bereitsVertretEnd < size)
                 {
-                    sortNummer[bereitsVertretEnd] = nochZuVerarbeiten2;
+                    sortNummer[bereitsVertretEnd] = (uint)Math.Min(nochZuVerarbeiten2, maxnum - 1);
                 }
             }
 
