@@ -426,9 +426,9 @@ namespace WindowsControlLibrary.AnschriftControls
             if (sender is FenvitoComboBox)
             {
                 // For combo boxes the FireDirtyOn flag decides whether a text change counts; when
-                // it is false, earlier edits are reset too.
+                // it is false, the flag is left as it is.
                 if (!((FenvitoComboBox)sender).FireDirtyOn)
-                    modified = false;
+                    return;
                 else
                     modified = true;
             }
