@@ -249,7 +249,7 @@ namespace WindowsControlLibrary.AnschriftControls
 					// Show comes first and placement after; refPos must have been set through
 					// SetPos.
 					Show();
-					Location = refPos.PointToScreen(new System.Drawing.Point(refPos.Location.X+dx, refPos.Location.Y+dy));
+					Location = refPos.PointToScreen(new System.Drawing.Point(dx, dy));
 				}
 
 				Control theControl = (Control)komponente;
