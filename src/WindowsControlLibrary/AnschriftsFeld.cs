@@ -417,7 +417,7 @@ namespace WindowsControlLibrary
 			object count=dbConn.getScalar("SELECT COUNT(*) FROM land",new Parameter[0]);
 			// The count only presizes the list. A null result gives capacity 0.
 			List<EnumWrapper4DataSource> values=new List<EnumWrapper4DataSource>(Convert.ToInt32(count ?? 0));
-			using(IDataReaderEx dra=Benutzerverwaltung.User.Current.Datenbankverbindung.getResultReaderEx("SELECT aLandname,LandID FROM land",new Parameter[0]))
+			using(IDataReaderEx dra=dbConn.getResultReaderEx("SELECT aLandname,LandID FROM land",new Parameter[0]))
 			{
 				while(dra.Read())
 				{
