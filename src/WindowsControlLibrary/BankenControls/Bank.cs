@@ -488,9 +488,10 @@ namespace WindowsControlLibrary.BankenControls
                     ansprechpartner = (string)row[9].ToString();
                     bbID =  row[10]==null || row[10] is DBNull ? 0 : Convert.ToInt32(row[10]);
                     anschrift = new Anschrift(Convert.ToInt32(row[11]));
-                    // The locker is created anew, so any edit lock held through the previous
-                    // locker is no longer tracked by this object.
-                    rowVersionInfo = CreateRowVersionInfo();
+                    // The locker is created only once, so an edit lock held through it stays
+                    // tracked by this object.
+                    if (rowVersionInfo == null)
+                        rowVersionInfo = CreateRowVersionInfo();
         }
 
         /// <summary>
