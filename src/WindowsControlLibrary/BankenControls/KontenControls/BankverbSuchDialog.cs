@@ -34,7 +34,7 @@ namespace WindowsControlLibrary.BankenControls.KontenControls
         {
             geschäftspartnerHistory = GeschäftspartnerHistory;
             user = User.Current;
-            dbConn = user.Datenbankverbindung;
+            if (user != null) dbConn = user.Datenbankverbindung;
             bankverbindungen = Bankverbindungen;
             mandantenverbindung = Mandantenverbindung;
 
