@@ -232,6 +232,7 @@ namespace WindowsControlLibrary.BankenControls.KontenControls
                     {
                         System.Diagnostics.Trace.WriteLine(e.Message, "Encrypting IBAN");
                         this.dataRow["aIBAN"] = value;
+                        this.dataRow["blobIBAN"] = null;
                     }
                 }
             }
@@ -272,11 +273,16 @@ namespace WindowsControlLibrary.BankenControls.KontenControls
 
         public void ResetStandard()
         {
-            // Clears bStandard for the other accounts of the same set, directly in the database.
-            // Rows already loaded in memory keep their old flag until reloaded.
+            // Clears bStandard for the other accounts of the same set, in the database and in the
+            // rows already loaded.
             User.Current.Datenbankverbindung.nonquery("UPDATE Bankverbindung SET bStandard=0 WHERE BankverbindungID<>" +
                                                             this.BankverbindungID.ToString() + " AND BankverbindungenID=" +
                                                             this.Bankverbindungen.BankverbindungenID.ToString());
+            foreach (DatabaseLibrary.FenvitoDataRow row in this.Bankverbindungen.DataTable)
+            {
+                if (row.GetInt32("BankverbindungID") != this.BankverbindungID && row.GetBoolean("bStandard"))
+                    row["bStandard"] = false;
+            }
         }
     }
 }
