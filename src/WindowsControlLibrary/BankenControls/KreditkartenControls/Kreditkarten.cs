@@ -149,6 +149,13 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 		 				
 			User.Current.Datenbankverbindung.nonquery("UPDATE Kreditkarte SET  bStandard=0 " +
 																				" WHERE KredID<>"+KreditkarteID.ToString()+" AND KreditkartenID="+Kreditkarten.KreditkartenID.ToString());
+			foreach(FenvitoDataRow row in Kreditkarten.DataTable)
+			{
+				if(row.GetInt32("KredID") != KreditkarteID && row.GetBoolean("bStandard"))
+				{
+					row["bStandard"] = false;
+				}
+			}
 		}
 
 	}
