@@ -97,6 +97,8 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 			if (MessageBox.Show(this, Sprachtools.Translate("Wollen Sie diese Kreditkartendaten wirklich löschen?"), "", MessageBoxButtons.OKCancel) == DialogResult.OK)
 			{
 				kreditkarte.Delete();
+				kreditkarte = null;
+				KreditkartenID = default(int);
 				kreditkartenSuchPanel1.LadenListView(kreditkarten.KreditkartenID);
 				UpdateButtons();
 			}
@@ -146,6 +148,7 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 					// The set is reloaded by the saved card's KreditkartenID, so later actions use
 					// the same set the card was saved into.
 					kreditkarten = new Kreditkarten(user.Datenbankverbindung, kreditkarte.Kreditkarten.KreditkartenID);
+					inserting = false;
 					kreditkartenSuchPanel1.LadenListView(kreditkarte.Kreditkarten.KreditkartenID);
 				}
 				else
@@ -156,8 +159,7 @@ namespace WindowsControlLibrary.BankenControls.KreditkartenControls
 				}
 			}
 			UpdateButtons();
-			// Reset only after the dialog and the list updates are done, so selection events
-			// during them stay ignored.
+			// Reset after the dialog closes, so selection events while it is open stay ignored.
 			inserting = false;
 		}
 
