@@ -14,6 +14,7 @@ namespace WindowsControlLibrary.Base.Helper
     public class DataRowLocker2:DataRowLocker
     {
         Token _oldToken;
+        bool _oldTokenSaved;
         Token _savedToken;
         Token _token;
 
@@ -151,7 +152,7 @@ namespace WindowsControlLibrary.Base.Helper
                     if (editiermodus)
                     {
                         editiermodus = false;
-                        base.CommitChanges();
+                        CommitChanges();
 
                         return true;
                     }
@@ -166,11 +167,14 @@ namespace WindowsControlLibrary.Base.Helper
         public override bool QueryEditmode()
         {
             // Queries without a token.
+            _oldTokenSaved = false;
             return base.QueryEditmode(null);
         }
 
         public override bool QueryEditmode(Token Token)
         {
+            // Only a token saved by this call's SetToken_Internal is restored when it fails.
+            _oldTokenSaved = false;
             return base.QueryEditmode(Token);
         }
 
@@ -185,7 +189,7 @@ namespace WindowsControlLibrary.Base.Helper
         {
             // Restores only when SetToken_Internal saved a previous token; otherwise _token stays
             // as it is.
-            if (_oldToken != null)
+            if (_oldTokenSaved)
             {
                 _token = _oldToken;
             }
@@ -238,6 +242,7 @@ namespace WindowsControlLibrary.Base.Helper
             if (Token == null)
             {
                 _oldToken = null;
+                _oldTokenSaved = false;
 
             }
             else
@@ -249,6 +254,7 @@ namespace WindowsControlLibrary.Base.Helper
 
                     // Keeps the previous token so ResetToken_Internal can restore it.
                     _oldToken = _token;
+                    _oldTokenSaved = true;
                     _token = Token;
                 }
             }
