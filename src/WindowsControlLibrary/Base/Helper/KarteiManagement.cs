@@ -39,6 +39,7 @@ namespace WindowsControlLibrary.Base.Helper
 
         public void Karteikarte_delete(TabPage Helppage)
         {
+            bool transaktionOffen = false;
             try
             {
                 // Tab pages are matched by control GUID plus page text, so page names must be
@@ -46,16 +47,20 @@ namespace WindowsControlLibrary.Base.Helper
                 string Where = "aTabControlGuid='" + ((FenvitoTabControl)TabControl).ControlGuid.ToString() + @"' and aKartei = '" + SqlText(Helppage.Text) + "'";
 
                 dbConn.BeginTransaction();
+                transaktionOffen = true;
                 dbConn.DeleteRow("dynKartei", Where);
                 dbConn.DeleteMultipleRows("DynSynapse", Where);
                 foreach (IDynamischesFeld idb in Helppage.Controls)
                     al.Remove(idb);
                 dbConn.Commit();
+                transaktionOffen = false;
 
                 Helppage.Dispose();
             }
             catch (Exception ex)
             {
+                if (transaktionOffen)
+                    dbConn.Rollback();
                 MessageBox.Show(FenvitoBaseForm4.MainWindow, Sprachtools.Translate("Kartei konnte nicht gelöscht werden: {0}", ex.Message));
             }
         }
