@@ -107,12 +107,14 @@ namespace WindowsControlLibrary.Base.Helper
 
         /// <summary>
         /// The group lock is claimed first; members are then reloaded if another user changed them
-        /// and put into temporary edit mode. Their temporary mode is set even when the base call
+        /// and put into temporary edit mode. Their temporary mode is left unset when the base call
         /// returns false.
         /// </summary>
         public override bool QueryEditMode()
         {
             bool first = base.QueryEditMode();
+            if (!first)
+                return false;
 
             if (pkRowDs != null)
                 foreach (ILockableDatensatz3 pk in pkRowDs.Values)
