@@ -253,12 +253,14 @@ namespace WindowsControlLibrary.Base
         /// <param name="helppage">Karteikarte</param>
         public void Karteikarte_delete(TabPage helppage)
         {
+            bool transaktionOffen = false;
             try
             {
                 string wherelong = "aTabControlGuid='" + ((FenvitoTabControl)(TabControl)).ControlGuid.ToString() + "'" +
                         " and aKartei = '" + helppage.Text.Replace("'", "''") + "'";
 
                 dbConn.BeginTransaction();
+                transaktionOffen = true;
 
                 // Rows are matched by the current page text, so the text must still equal the
                 // stored name.
@@ -274,6 +276,7 @@ namespace WindowsControlLibrary.Base
                     al.Remove(c);
                 }
                 dbConn.Commit();
+                transaktionOffen = false;
                 // Disposing after the commit keeps the page visible if the database delete failed.
                 helppage.Dispose();//lösch alle steuerungselemente von dem tabpage
 
@@ -281,6 +284,10 @@ namespace WindowsControlLibrary.Base
             }
             catch (Exception err)
             {
+                if (transaktionOffen)
+                {
+                    dbConn.Rollback();
+                }
                 System.Windows.Forms.MessageBox.Show(Sprachtools.Translate("Kartei konnte nicht gelöscht werden: {0}", err.Message));
             }
         }
