@@ -285,7 +285,7 @@ namespace WindowsControlLibrary.Base
 									{
 										// Bei Benutzerwechsel abfragen, ob der Benutzer noch angemeldet ist.
 										DateTime now = dbConn.GetDateTime();
-										if(now.Subtract(tableMRL.GetDateTime("TsLocked")) > tsLockTO)
+										if(now.Subtract(tableMRL.GetDateTime("TsCreated")) > tsLockTO)
 											istEingeloggt = User.IstEingeloggt(usrID);
 									}
 									if(istEingeloggt)
