@@ -153,7 +153,7 @@ namespace WindowsControlLibrary.BaseControls {
 					// not yet used below the row count, and the database row is rewritten. With 4
 					// rows and stored indices 0,1,2,4, the free slot is 3.
 					if (virtuelleSpalte >= dataG_T.RowCount) {
-						FreierIndex = Convert.ToInt32(dbConn.getSingleColumn("SELECT virtualindex + 1 AS FreierIndex FROM datagridviewcolumnindices WHERE !(virtualindex + 1 IN (SELECT virtualindex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + ")) AND virtualindex < " + dataG_T.RowCount.ToString() + " GROUP BY virtualindex")[0]);
+						FreierIndex = Convert.ToInt32(dbConn.getSingleColumn("SELECT virtualindex + 1 AS FreierIndex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + " AND !(virtualindex + 1 IN (SELECT virtualindex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + ")) AND virtualindex + 1 < " + dataG_T.RowCount.ToString() + " GROUP BY virtualindex").Cast<object>().FirstOrDefault());
 						virtuelleSpalte = FreierIndex;
 						dataG_T[vindizIdx] = virtuelleSpalte;
 						// The UPDATE matches on virtualindex equal to the row count, so it only
@@ -196,7 +196,7 @@ namespace WindowsControlLibrary.BaseControls {
 
 						virtuelleSpalte = reader.GetInt32("VirtualIndex");
 						if (virtuelleSpalte >= reader.Rows) {
-							FreierIndex = Convert.ToInt32(dbConn.getSingleColumn("SELECT virtualindex + 1 AS FreierIndex FROM datagridviewcolumnindices WHERE !(virtualindex + 1 IN (SELECT virtualindex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + ")) AND virtualindex < " + reader.Rows.ToString() + " GROUP BY virtualindex")[0]);
+							FreierIndex = Convert.ToInt32(dbConn.getSingleColumn("SELECT virtualindex + 1 AS FreierIndex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + " AND !(virtualindex + 1 IN (SELECT virtualindex FROM datagridviewcolumnindices WHERE datagridViewID=" + datagridViewID + " AND UserID=" + user.ID.ToString() + ")) AND virtualindex + 1 < " + reader.Rows.ToString() + " GROUP BY virtualindex").Cast<object>().FirstOrDefault());
 							virtuelleSpalte = FreierIndex;
 							dbConn.nonquery("UPDATE datagridviewcolumnindices SET virtualindex = " + FreierIndex.ToString() + " WHERE virtualindex = " + reader.Rows.ToString() + " AND UserID=" + user.ID.ToString() + " AND datagridViewID=" + datagridViewID);
 						}
@@ -412,23 +412,11 @@ namespace WindowsControlLibrary.BaseControls {
 			Spaltensichtbarkeitlesen()[ii] = false;
 		}
 		/// <summary>
-		/// The X position is mapped to a column index by adding the widths of visible columns in
-		/// collection order, not in display order. A point to the right of every column returns
-		/// Columns.Count.
+		/// The point is mapped to a column index by the grid's own hit test, which respects
+		/// display order, row headers and scrolling. A point on no column returns -1.
 		/// </summary>
 		private int Hittest(Point P) {
-			int i = 0;
-			int j = 0;
-			foreach (DataGridViewColumn col in Columns) {
-				if (col.Visible) {
-					j += col.Width;
-				}
-				if (P.X <= j) {
-					return i;
-				}
-				i += 1;
-			}
-			return i;
+			return HitTest(P.X, P.Y).ColumnIndex;
 		}
 		private void Init(bool Sortable) {
 			columnContextMenu = new ContextMenu();
@@ -1004,6 +992,7 @@ namespace WindowsControlLibrary.BaseControls {
 
 		protected override void OnMouseDown(MouseEventArgs e) {
 			if (e.Button == MouseButtons.Right
+				&& columnContextMenu != null
 				&& this.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.ColumnHeader) {
 				// The click position is kept so that the sort menu items can later find the column
 				// under it.
