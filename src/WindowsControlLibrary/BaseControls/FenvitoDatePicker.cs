@@ -215,6 +215,10 @@ namespace WindowsControlLibrary.BaseControls
                         {
                             // For month-and-year formats the user types no day, so "01" is put
                             // first as the day. "05.2024" is read as "01", "05", "2024".
+                            if (string.Compare(customFormat, "yyyy/mm", true) == 0)
+                            {
+                                splittedList.Reverse();
+                            }
                             splittedList.Insert(0, "01");
                         }
                     }
@@ -360,13 +364,13 @@ namespace WindowsControlLibrary.BaseControls
             DateTimeFormatInfo dtfi = DateTimeFormatInfo.CurrentInfo;
             CultureInfo CI = CultureInfo.CurrentCulture;
 
-            this.FenvitoValue.updateCustomFormat();
+            this.FenvitoValue?.updateCustomFormat();
             this.FenvitoValue = richtigeDate;
             DateTime dt = this.FenvitoValue.Date;
 
-            dt.ToString ( this.customFormat, dtfi );
+            string reparierterText = dt.ToString ( this.customFormat, dtfi );
             if(CI == DbTools.CI_fr_FR)
-                textBox.Text = lastDateVon.ToString();
+                textBox.Text = reparierterText;
         }
 
         private bool IsMonatUndTageGetausch ( string date1, string date2 )
@@ -646,7 +650,7 @@ namespace WindowsControlLibrary.BaseControls
         void monthCalendar_DateSelected(object sender, DateRangeEventArgs e)
         {
             form.Hide();
-            this.Value = monthCalendar.SelectionStart;
+            this.Value = this.Uhrzeitmöglich ? monthCalendar.SelectionStart.Date.Add(this.uhrzeit) : monthCalendar.SelectionStart;
 
             // Only OnValidated runs, which clears the error icon. The range check is left to the
             // calendar's own limits.
