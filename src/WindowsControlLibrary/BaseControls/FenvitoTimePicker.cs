@@ -225,7 +225,7 @@ namespace WindowsControlLibrary.BaseControls
 			if (e.Button == MouseButtons.Right)
 				return;
 
-			if (this.timeParseError)
+			if (!this.ValidateAndAcceptChanges())
 				return;
 
 			tbTime.BackColor = WindowsControlLibrary.Misc.FenvitoColors.FenvitoBackColor;
@@ -242,7 +242,7 @@ namespace WindowsControlLibrary.BaseControls
 			if (e.Button == MouseButtons.Right)
 				return;
 
-			if (this.timeParseError)
+			if (!this.ValidateAndAcceptChanges())
 				return;
 
 			tbTime.BackColor = WindowsControlLibrary.Misc.FenvitoColors.FenvitoBackColor;
@@ -340,11 +340,11 @@ namespace WindowsControlLibrary.BaseControls
 			}
 
 			// Each branch returns after its first match, so at most one pattern applies per call.
-			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9][0-9]$")) { this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate("0"); this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate(":"); return; }
-			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9][0-9][0-9]$")) { this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate(":"); return; }
-			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9]:[0-9]$")) { this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate("0"); this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate("0"); return; }
-			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9]:[0-9][0-9]$")) { this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate("0"); return; }
-			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9]:[0-9]$")) { this.tbTime.Text = WindowsControlLibrary.Globalization.Sprachtools.Translate("0"); }
+			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9][0-9]$")) { this.tbTime.Text = this.tbTime.Text.Insert(0, "0"); this.tbTime.Text = this.tbTime.Text.Insert(2, ":"); return; }
+			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9][0-9][0-9]$")) { this.tbTime.Text = this.tbTime.Text.Insert(2, ":"); return; }
+			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9]:[0-9]$")) { this.tbTime.Text = this.tbTime.Text.Insert(0, "0"); this.tbTime.Text = this.tbTime.Text.Insert(3, "0"); return; }
+			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9]:[0-9][0-9]$")) { this.tbTime.Text = this.tbTime.Text.Insert(0, "0"); return; }
+			if (Regex.IsMatch(this.tbTime.Text, @"^[0-9][0-9]:[0-9]$")) { this.tbTime.Text = this.tbTime.Text + "0"; }
 		}
 
 		private void timer_Tick(object sender, EventArgs e)
