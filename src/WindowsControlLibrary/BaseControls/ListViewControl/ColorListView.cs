@@ -219,7 +219,9 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
                 }
                 else
                 {
-                    e.SubItem.ForeColor = isProtected ? FenvitoColors.ProtectedFontColor : FenvitoColors.DefaultFontColor;
+                    e.SubItem.ForeColor = e.Item.Selected
+                        ? Color.White
+                        : isProtected ? FenvitoColors.ProtectedFontColor : FenvitoColors.DefaultFontColor;
                 }
             }
             else
