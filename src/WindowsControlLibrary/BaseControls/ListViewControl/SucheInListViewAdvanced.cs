@@ -497,7 +497,7 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
 
             // An index past the end, for example after rows were removed, drops the stored
             // position and starts again from the top.
-            if (sIndex > connectedListView.Items.Count || pIndex > connectedListView.Items.Count)
+            if (sIndex >= connectedListView.Items.Count || pIndex >= connectedListView.Items.Count)
             {
                 pIndex = -1;
                 sIndex = 0;
@@ -609,9 +609,9 @@ namespace WindowsControlLibrary.BaseControls.ListViewControl
                             pIndex = sIndex;
                         }
 
-                        // sIndex may equal Count here. deselectPreviousZeile then indexes Items
-                        // with that value.
-                        if (sIndex <= connectedListView.Items.Count) //Gehört zur alten Suchmethode
+                        // sIndex may equal Count here. deselectPreviousZeile is only called for
+                        // an index inside Items.
+                        if (sIndex < connectedListView.Items.Count) //Gehört zur alten Suchmethode
                         {
                             deselectPreviousZeile(sIndex);
                             var old = connectedListView.FindForm();
