@@ -144,7 +144,10 @@ namespace WindowsControlLibrary
 				ohneNummerneingabe = value;
 				if (value) {
 					BezeichnungVisible = true;
-					tbNummer.Visible = false;
+					if (tbNummer != null)
+						tbNummer.Visible = false;
+					else
+						tbCode.Visible = false;
 					buSuchen.Dock = DockStyle.Right;
 					tbBezeichnung.Dock = DockStyle.Fill;
 					tbBezeichnung.Protected = true;
