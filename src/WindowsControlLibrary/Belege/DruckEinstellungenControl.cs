@@ -178,7 +178,11 @@ namespace WindowsControlLibrary.Belege
 			for(int i = Controls.Count-1; i >= 0; i--)
 			{
 				if(Controls[i] is Label)
+				{
+					Control alterHeader = Controls[i];
 					Controls.RemoveAt(i);
+					alterHeader.Dispose();
+				}
 			}
 			// Headers are collected and added only after the loop, because adding to Controls
 			// while enumerating it would break the foreach.
