@@ -892,7 +892,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         /// <summary>
         /// Any count above zero counts as a linked profile.
         /// </summary>
-        private bool UserHaveLinkedProfiles() => Convert.ToInt32(User.Current.Datenbankverbindung.getScalar(string.Format("SELECT COUNT(*) FROM profiles pro WHERE pro.ProfileID={0}", selUser.UserID))) > 0;
+        private bool UserHaveLinkedProfiles() => Convert.ToInt32(User.Current.Datenbankverbindung.getScalar(string.Format("SELECT COUNT(*) FROM profiles pro WHERE pro.UserID={0}", selUser.UserID))) > 0;
 
         private bool ProfileCanBeDeleted(Profile P)
         {
