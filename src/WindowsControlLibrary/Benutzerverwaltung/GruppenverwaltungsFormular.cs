@@ -296,6 +296,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
 
 				MaskenLaden();
 				SwitchButtons(1);
+				zdtGroup.Locate("GruppenID", gruppe.ID.ToString());
 				zdr = zdtGroup.CurrentDataRow;
 			}	//if
 		}	//Kopieren()
@@ -312,9 +313,10 @@ namespace WindowsControlLibrary.Benutzerverwaltung
 				catch(Exception ex)
 				{
 					MessageBox.Show(this,Sprachtools.Translate("Die Gruppentabellen sind z.Z. in Bearbeitung.\n{0}",ex.Message),Sprachtools.Translate(" Gruppen"),MessageBoxButtons.OK,MessageBoxIcon.Warning);
+					gruppe.LeaveEditmode();
+					return;
 				}
-				// The list item is removed even when Delete throws; the message is the only sign
-				// of the failure.
+				// The list item is only removed when Delete succeeds.
 				ucSuchPanel.lvGruppen.DeleteItem(aktLVI);
 				gruppe.LeaveEditmode();
 			}	//if
@@ -512,6 +514,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
 				SwitchButtons(2);
 				gruppe.SetModified();
 
+				zdtGroup.Locate("GruppenID", gruppe.ID.ToString());
 				zdr = zdtGroup.CurrentDataRow;
 			}	//if
 		}	//Neu()
@@ -531,10 +534,9 @@ namespace WindowsControlLibrary.Benutzerverwaltung
 			{
 				if (this.gb1[i,0] != IDX)
 				{
-					// The scan ends at the first non-matching row that follows a match, so only
-					// the first contiguous run of rows for IDX is used.
+					// Rows for IDX need not be contiguous, so the scan goes on over all rows.
 					if (blFound)
-						return;
+						continue;
 				}
 				else
 				{
