@@ -58,9 +58,12 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                                 break;
                             }
                         }
-                        // If the row is missing, lockedUserID stays 0, so nothing throws and the
-                        // loop retries without end.
+                        // If the row is missing, the table is not locked and the loop ends.
                         dbConn.Commit();
+                        if (row == null)
+                        {
+                            break;
+                        }
                     }
                     catch(Exception rex)
                     {
