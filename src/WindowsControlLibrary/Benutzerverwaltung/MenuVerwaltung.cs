@@ -231,8 +231,8 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         }
 
         /// <summary>
-        /// Rebuilds menu_list from the live menu without touching ba. Bit positions then follow the
-        /// new order, even if old bits were stored for the old order.
+        /// Rebuilds menu_list from the live menu and moves each stored bit to its entry's new
+        /// position. Entries not in the old list start unset.
         /// </summary>
         public void ConvertMenuList(Menu.MenuItemCollection MIC)
         {
@@ -247,6 +247,14 @@ namespace WindowsControlLibrary.Benutzerverwaltung
             }
 
             ExpandMenuList(SL);
+            BitArray new_ba = new BitArray(menu_list.Count);
+            for (i = 0; i < menu_list.Count; i++)
+            {
+                int old_index = old_menu_list.IndexOf(menu_list[i]);
+                if (old_index > -1 && old_index < ba.Length) new_ba[i] = ba[old_index];
+            }
+            ba = new_ba;
+            byteArray = new byte[(menu_list.Count + 7) / 8];
             i = 0;
         }
 
@@ -445,7 +453,7 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                 dbConn.BeginTransaction();
 
                 dbConn.UpdateValues("User", "UserID=" + SelUser.UserID.ToString(),
-                    new Parameter("MenuVersID", 1),
+                    new Parameter("MenuVersID", versID),
                     new Parameter("MenuBitArray", byteArray));
 
                 dbConn.Commit();
