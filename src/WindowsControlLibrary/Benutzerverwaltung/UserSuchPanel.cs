@@ -188,9 +188,11 @@ namespace WindowsControlLibrary.Benutzerverwaltung
 			ladenListViewUser(Nummer, cobSuchArt.Text);
 
 			// FindByTag is expected to find the id among the loaded rows; if the user is outside
-			// the result, for example locked or not visible under the current rights, the result
-			// is used unchecked.
-			lvBenutzer.FindByTag(Userid).Selected = true;
+			// the result, for example locked or not visible under the current rights, nothing
+			// is selected.
+			var vorauswahl = lvBenutzer.FindByTag(Userid);
+			if (vorauswahl != null)
+				vorauswahl.Selected = true;
 		}
 
 		private void cobSuchArt_SelectedIndexChanged(object sender, EventArgs e)
