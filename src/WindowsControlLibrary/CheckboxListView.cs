@@ -161,7 +161,11 @@ namespace WindowsControlLibrary
         {
             // Items and checkboxes are cleared together to keep the three-per-item pairing.
             Items.Clear();
+            Control[] oldControls = new Control[Controls.Count];
+            Controls.CopyTo(oldControls, 0);
             Controls.Clear();
+            foreach (Control c in oldControls)
+                c.Dispose();
         }
 
         public void AddItem(ListViewItem item)
