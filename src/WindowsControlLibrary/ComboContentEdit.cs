@@ -56,6 +56,10 @@ namespace WindowsControlLibrary
         /// Set to true by buNeu_Click and exposed through IsNew.
         /// </summary>
         private bool isNew;
+        /// <summary>
+        /// True while a label in <c>listView</c> is being edited.
+        /// </summary>
+        private bool labelEditing;
 
         /// <summary>
         /// Bereinigung aller verwendeten Ressourcen.
@@ -246,6 +250,10 @@ namespace WindowsControlLibrary
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Handled keys are still passed to the base implementation, whose result is returned.
+            if (this.labelEditing)
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             if (keyData == Keys.Delete)
             {
                 this.buLöschen_Click(this, new EventArgs());
@@ -410,6 +418,7 @@ namespace WindowsControlLibrary
         /// <param name="e">EventArguments</param>
         protected void listView_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
+            this.labelEditing = false;
             // A null label means the edit was cancelled. Cancelling keeps the previous text.
             if ((e.Label == "") || (e.Label == null))
             {
@@ -454,6 +463,7 @@ namespace WindowsControlLibrary
             // Without this, Enter during a label edit would trigger buOK and close the dialog
             // instead of committing the text.
             this.AcceptButton = null;
+            this.labelEditing = true;
         }
 
         /// <summary>
