@@ -139,7 +139,9 @@ namespace WindowsControlLibrary
 				// this is not the prefered way cause the appended text can have 
 				// another foreground color than the existing text
 				string convertedRtf = ConvertTextToRtf(rtf2);
-				RichTextBox.Rtf += convertedRtf;
+				RichTextBox.Rtf = rtf1;
+				RichTextBox.Select(RichTextBox.Text.Length, 0);
+				RichTextBox.SelectedRtf = convertedRtf;
 			}
 			return RichTextBox.Rtf;
 		}
@@ -169,7 +171,9 @@ namespace WindowsControlLibrary
 				// this is not the prefered way cause the appended text can have 
 				// another foreground color than the existing text
 				string convertedRtf = ConvertTextToRtf(rtf2);
-				RichTextBox.Rtf += convertedRtf;
+				RichTextBox.Rtf = rtf1;
+				RichTextBox.Select(CursorIndex, 0);
+				RichTextBox.SelectedRtf = convertedRtf;
 			}
 			return RichTextBox.Rtf;
 		}
