@@ -60,12 +60,16 @@ namespace WindowsControlLibrary.Customizing
         {
             base.OnClick(e);
 
-            // All non-digits are removed from both parts, e.g. "030 / 12-34" and "5678" give
-            // "(03012)345678".
-            String num = String.Format("({0}){1}", Regex.Replace(VorwahlControl.Text, @"[^0-9]", ""), Regex.Replace(NachwahlControl.Text, @"[^0-9]", ""));
+            // All non-digits are removed from both parts; a leading "+" in the area code marks an
+            // international number, otherwise one leading trunk zero is dropped, e.g. "030 / 12-34"
+            // and "5678" give "(3012)345678".
+            String vorwahl = Regex.Replace(VorwahlControl.Text, @"[^0-9]", "");
+            Boolean international = VorwahlControl.Text.TrimStart().StartsWith("+");
+            if (!international && vorwahl.StartsWith("0"))
+                vorwahl = vorwahl.Substring(1);
+            String num = String.Format("{0}({1}){2}", international ? "+" : "", vorwahl, Regex.Replace(NachwahlControl.Text, @"[^0-9]", ""));
 
-            // The format always begins with "(", so this check never holds and "+49" is always put
-            // in front, e.g. "+49(03012)345678".
+            // Numbers without a leading "+" get "+49" in front, e.g. "+49(3012)345678".
             if (!num.StartsWith("+"))
                 num = "+49" + num;
 
