@@ -74,7 +74,7 @@ namespace WindowsControlLibrary.Dal {
 		public Expression Alias(Expression Expr) {
 			AliasedExpression result = new AliasedExpression(Expr);
 
-			this.selectFields.Add(Expr);
+			this.selectFields.Add(result);
 
 			return result;
 		}
@@ -276,7 +276,7 @@ namespace WindowsControlLibrary.Dal {
 				sb[sb.Length - 1] = ' ';
 
 				if (!(this.havingClause is null))
-					sb.Append("\r\nHAVING ").Append(this.havingClause.ExpressionString);
+					sb.Append("\r\nHAVING ").Append(this.havingClause.ExpressionString).Append(' ');
 
 				if (this.orderFields.Count > 0)
 					sb.Append("\r\nORDER BY ");
