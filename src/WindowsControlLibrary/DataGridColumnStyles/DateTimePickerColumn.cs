@@ -193,7 +193,7 @@ namespace WindowsControlLibrary.DataGridColumnStyles
         protected override void SetDataGridInColumn(DataGrid Value)
         {
             // The grid must be a FenvitoDataGrid; any other type fails this cast.
-            cm = ((BaseControls.FenvitoDataGrid)Value).DefaultCurrencyManager;
+            cm = Value != null ? ((BaseControls.FenvitoDataGrid)Value).DefaultCurrencyManager : null;
             base.SetDataGridInColumn(Value);
             // The picker is detached from a previous parent and hosted in the grid so it can be
             // placed over cells.
