@@ -49,6 +49,7 @@ namespace WindowsControlLibrary
 			// These two flags are set on the fields directly, so they never pass through History.
 			isDefault = rd.GetBoolean("bDefault");
 			systemEinheit = rd.GetBoolean("bSystem");
+			History.Enabled = true;
 		}
 
 		public Einheit(Einheiten einheiten)
@@ -202,7 +203,6 @@ namespace WindowsControlLibrary
 			    Benutzerverwaltung.User.Current.Datenbankverbindung.Commit();
 				modified = false;
 				this.isnew=false;
-				History.Save();
 			}
 			catch(DatabaseLibrary.Base.FenvitoDuplicateEntryException ex)
 			{
@@ -211,7 +211,12 @@ namespace WindowsControlLibrary
 				Benutzerverwaltung.User.Current.Datenbankverbindung.Rollback();
 				throw new ApplicationException(ex.Message);
 			}
-
+			catch
+			{
+				Benutzerverwaltung.User.Current.Datenbankverbindung.Rollback();
+				throw;
+			}
+			History.Save();
 		}
 
 		/// <summary>
