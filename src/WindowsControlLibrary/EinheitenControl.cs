@@ -287,6 +287,7 @@ namespace WindowsControlLibrary
 					return;
 				}
 				this.kategorie = value;
+				this.standardEinheit = null;
 				this.aktEinheiten = Einheiten.GetEinheitenByKategorie(kategorie);
                 this.cobEinheit.Items.Clear();
                 // The empty first entry lets the user clear the unit. The Einheit getter maps it
@@ -468,7 +469,7 @@ namespace WindowsControlLibrary
 		{
 			// Converts the Tag value, taken as being in the standard unit, into the newly selected
 			// unit. A protected control keeps its value.
-			if(!this.EinheitenUmrechnen || this.Protected) return;
+			if(!this.EinheitenUmrechnen || this.Protected || this.Tag == null) return;
 
 			WertEinheit umgerechnet = new WertEinheit((int)Tag, this.StandardEinheit);
 			this.Wert = umgerechnet.Convert(this.Einheit).Wert;
@@ -827,7 +828,9 @@ namespace WindowsControlLibrary
         private void miTemp_Click(object sender, EventArgs e)
         {
             // Assigning through the setter updates text, selection, events and Tag together.
-            this.WertEinheit = this.WertEinheit.Convert(Einheiten.GetEinheitByID((int)((FenvitoMenuItem)sender).Tag));
+            WertEinheit wertEinheit = this.WertEinheit;
+            if (wertEinheit == null) return;
+            this.WertEinheit = wertEinheit.Convert(Einheiten.GetEinheitByID((int)((FenvitoMenuItem)sender).Tag));
         }
 
         private void buBerechnen_Click(object sender, EventArgs e)
