@@ -86,6 +86,15 @@ namespace Microsoft.Office.Interop.Excel
 	[Guid("00020846-0000-0000-C000-000000000046")]
 	public interface Range
 	{
+		int Count { get; }
+		object Value2 { get; }
+	}
+
+	/// <summary>The used range of a sheet: the stand-in keeps no cells, so it is the empty cell A1, as in Excel.</summary>
+	public class RangeClass : Range
+	{
+		public int Count => 1;
+		public object Value2 => null;
 	}
 
 	public class ApplicationClass : Application, Workbooks, Window
@@ -191,6 +200,7 @@ namespace Microsoft.Office.Interop.Excel
 
 		public string Name { get; set; }
 		public Application Application => book.App;
+		public Range UsedRange => new RangeClass();
 
 		public void Activate() => book.App.ActiveSheet = this;
 

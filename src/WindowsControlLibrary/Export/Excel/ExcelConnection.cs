@@ -166,12 +166,14 @@ namespace WindowsControlLibrary.Export.Excel
 			{
 				AddWorkBook(System.Reflection.Missing.Value);
 			}
-			// At most three sheets are deleted per call, always from the end, and at least one
-			// sheet is always kept.
+			// At most three empty sheets are deleted per call, always from the end, stopping at the
+			// first sheet with content, and at least one sheet is always kept.
 			Int32 sicherheit = 3;
 			while (myWorkBook.Sheets.Count > 1)
 			{
-				((Microsoft.Office.Interop.Excel.Worksheet)myWorkBook.Sheets[myWorkBook.Sheets.Count]).Delete();
+				Microsoft.Office.Interop.Excel.Worksheet letztes = (Microsoft.Office.Interop.Excel.Worksheet)myWorkBook.Sheets[myWorkBook.Sheets.Count];
+				if (letztes.UsedRange.Count > 1 || letztes.UsedRange.Value2 != null) { break; }
+				letztes.Delete();
 				sicherheit --;
 				if (sicherheit==0) { break; }
 			}

@@ -46,6 +46,14 @@ namespace Microsoft.Office.Interop.Excel
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+        [DispId(412)]
+        Range UsedRange
+        {
+            [DispId(412)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         /// <summary>
         /// Every argument is optional; leaving one out passes a missing value so Excel applies its
         /// own default for that protection setting.
