@@ -286,8 +286,6 @@ namespace WindowsControlLibrary.Export.Excel
                         // 1. The style's flag decides, cell by cell, what stays editable.
                         writer.WriteAttributeString("ss", "Protected", null, Protected ? "1" : "0");
 
-                        HeaderFixieren(writer);
-
                         writer.WriteStartElement("Table");
                         {
                             writer.WriteAttributeString("ss", "ExpandedColumnCount", null, dt.Columns.Count.ToString());
@@ -335,7 +333,7 @@ namespace WindowsControlLibrary.Export.Excel
                                 {
                                     foreach (object obj in dr.ItemArray)
                                     {
-                                        bool hidden = false;
+                                        bool hidden = Protected;
                                         writer.WriteStartElement("Cell");
                                         {
                                             writer.WriteAttributeString("ss", "StyleID", null,
