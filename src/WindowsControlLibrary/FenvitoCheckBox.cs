@@ -247,6 +247,7 @@ namespace WindowsControlLibrary
 
 		private void FenvitoCheckBox_GotFocus(object sender, EventArgs e)
 		{
+			originalFarbe = this.BackColor.ToArgb();
 			if (!Protected)
 			{
 				this.BackColor = FenvitoColors.FenvitoBackColor;
