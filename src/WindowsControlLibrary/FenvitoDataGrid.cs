@@ -67,11 +67,6 @@ namespace WindowsControlLibrary
 				this.BindingContext[this.DataSource,this.DataMember].EndCurrentEdit();
 			}
 			
-			// AcceptChanges runs before validation, so row changes are committed even when
-			// validation then fails.
-			if (this.Table != null)
-				this.Table.AcceptChanges();
-
 			CancelEventArgs cargs = new CancelEventArgs();
 			this.OnValidating(cargs);
 
@@ -80,6 +75,10 @@ namespace WindowsControlLibrary
 			if (this.Table != null)
 				if (this.Table.HasErrors)
 					return false;
+
+			// AcceptChanges runs only after validation succeeds, so rejected edits stay pending.
+			if (!cargs.Cancel && this.Table != null)
+				this.Table.AcceptChanges();
 
 			return !cargs.Cancel;
 		}
