@@ -152,7 +152,7 @@ namespace WindowsControlLibrary
                 {
                     ArrayList tmp = new ArrayList(this.Controls);
                     zdg3cc.Focus(sender, new EventArgs());
-                    CurrentDataGrid3Cell = new DataGridCell(this.CurrentCell.RowNumber - 1,(base.CurrentRow.ItemArray.Length - 1) + GetFirstCellIndex(tmp));
+                    CurrentDataGrid3Cell = new DataGridCell(this.CurrentCell.RowNumber - 1, this.Controls.Count - this.GetFirstCellIndex(tmp) - 1);
                 }
                 else
                 {
@@ -346,11 +346,12 @@ namespace WindowsControlLibrary
 					UnSelect(CurrentRowIndex);
                 if (IsIndexPossible(CurrentRowIndex - 1, CurrentRowIndex - 1))
                 {
-					UnSelect(CurrentRowIndex);
+					if (sel == MSelect.up && IsSelected(CurrentRowIndex - 1))
+						UnSelect(CurrentRowIndex);
                     CurrentDataGrid3Cell = new DataGridCell(this.CurrentCell.RowNumber - 1, this.CurrentCell.ColumnNumber);
                     Select(CurrentCell.RowNumber);
 				} else { 
-                    CurrentDataGrid3Cell = new DataGridCell(this.CurrentCell.RowNumber - 1, this.CurrentCell.ColumnNumber);
+                    CurrentDataGrid3Cell = new DataGridCell(this.CurrentCell.RowNumber, this.CurrentCell.ColumnNumber);
                     Select(CurrentCell.RowNumber);
 				}
 				sel = MSelect.up;
