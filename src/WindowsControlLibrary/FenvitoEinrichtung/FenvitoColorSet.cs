@@ -130,7 +130,8 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
                 {
                     // Alpha is forced to 255, so a stored 0x00FF0000 loads as opaque red; rows
                     // whose name is not an eFenvitoColors value are skipped.
-                    dict.Add((eFenvitoColors)Enum.Parse(typeof(eFenvitoColors), zdt.GetString("eBezeichnung")), Color.FromArgb(zdt.GetInt32("Farbe") | unchecked((int)0xFF000000)));
+                    int farbe = zdt.GetInt32("Farbe");
+                    dict.Add((eFenvitoColors)Enum.Parse(typeof(eFenvitoColors), zdt.GetString("eBezeichnung")), farbe == 0 ? Color.Empty : Color.FromArgb(farbe | unchecked((int)0xFF000000)));
                 } catch(Exception E) { }
                 zdt.Next();
             }
