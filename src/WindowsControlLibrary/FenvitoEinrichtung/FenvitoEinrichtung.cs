@@ -649,6 +649,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 
         public void Reject()
         {
+            this.Load();
             this.modified = false;
         }
 
@@ -736,8 +737,9 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
         {
             if (einrichtung == null)
             {
-                einrichtung = new FenvitoEinrichtung(User.Current);
-                einrichtung.Load();
+                FenvitoEinrichtung neueEinrichtung = new FenvitoEinrichtung(User.Current);
+                neueEinrichtung.Load();
+                einrichtung = neueEinrichtung;
             }
             return einrichtung;
         }
