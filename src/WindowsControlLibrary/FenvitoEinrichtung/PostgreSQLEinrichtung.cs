@@ -140,7 +140,8 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 
 			// The locker is created only after a successful read, so Editiermodus and
 			// LeaveEditmode need Laden to have completed first.
-			rowVersionInfo = CreateRowVersionInfo();
+			if (rowVersionInfo == null)
+				rowVersionInfo = CreateRowVersionInfo();
 		}
 		public void LeaveEditmode()
 		{
@@ -172,6 +173,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 		}
 		public void Reject()
 		{
+			Laden();
 			modified = false;
 		}
 		public void Save()
