@@ -117,6 +117,7 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
                 }
                 else
                 {
+                    isNew = false;
                     fontSize = TMPZDT.GetInt32("FontSize");
                     // The colour is stored as a signed ARGB int, so opaque colours come back as
                     // negative numbers; for example, black is -16777216.
