@@ -247,8 +247,13 @@ namespace WindowsControlLibrary {
 		}
 
 		private void SetListViewToListBoxSelected () {
-			for (int i = 0; i < listBox.Items.Count; i++) {
-				listBox.SetSelected(i, Items[i].Selected);
+			isUpdating = true;
+			try {
+				for (int i = 0; i < listBox.Items.Count; i++) {
+					listBox.SetSelected(i, Items[i].Selected);
+				}
+			} finally {
+				isUpdating = false;
 			}
 		}
 
@@ -338,6 +343,7 @@ namespace WindowsControlLibrary {
 					if (NeuItem != null && NeuItem.Index != -1) {					
 						Items.Remove(NeuItem);;
 					}
+					NeuItem = null;
 				} 
 				showNeuItem = value;
 			}
@@ -603,6 +609,7 @@ namespace WindowsControlLibrary {
 			this.listBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DrawListBoxItem);
 			this.listBox.SelectedIndexChanged += new System.EventHandler(this.listBox_SelectedIndexChanged);
 			this.listBox.DoubleClick += new System.EventHandler(this.listBox_DoubleClick);
+			this.listBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listBox_MouseUp);
 			this.Controls.Add(this.listBox);
 			this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
 			this.Size = new System.Drawing.Size(160, 112);
