@@ -281,7 +281,7 @@ namespace WindowsControlLibrary
 						return -1;
 					return 1;
 				}
-				else if (!(isInt1 = Int32.TryParse(lvi1.SubItems[sortColumn].Text, out i1)) ||
+				else if (!(isInt1 = Int32.TryParse(lvi1.SubItems[sortColumn].Text, out i1)) |
 					!(isInt2 = Int32.TryParse(lvi2.SubItems[sortColumn].Text, out i2)))
 				{
 					// When only one side parses, the parsed number goes first in ascending order.
@@ -350,7 +350,7 @@ namespace WindowsControlLibrary
 						return -1;
 					return 1;
 				}
-				else if (!(isDec1 = decimal.TryParse(s1, out d1)) ||
+				else if (!(isDec1 = decimal.TryParse(s1, out d1)) |
 					!(isDec2 = decimal.TryParse(s2, out d2)))
 				{
 					if (isDec1 != isDec2)
@@ -400,7 +400,7 @@ namespace WindowsControlLibrary
 			/// <summary>
 			/// The leading digits, separators and signs form the number, and the rest is the unit.
 			/// For example, "12,5 kg" gives 12.5 with "kg" in a German culture. Malformed digits
-			/// make decimal.Parse throw.
+			/// count as 0.
 			/// </summary>
 			private decimal Parse(string text, out string einheit)
 			{
@@ -419,12 +419,16 @@ namespace WindowsControlLibrary
 				else if (i == text.Length)
 				{
 					einheit = "";
-					return decimal.Parse(text);
+					decimal d;
+					decimal.TryParse(text, out d);
+					return d;
 				}
 				else
 				{
 					einheit = text.Substring(i).Trim();
-					return decimal.Parse(text.Substring(0, i));
+					decimal d;
+					decimal.TryParse(text.Substring(0, i), out d);
+					return d;
 				}
 			}
 
@@ -1430,22 +1434,20 @@ namespace WindowsControlLibrary
 		}
 
 		/// <summary>
-		/// This walks the columns by physical order and sums their widths, so it ignores a
-		/// reordered display and horizontal scrolling. A point right of every column yields
-		/// Columns.Count.
+		/// This walks the columns in display order and sums their widths, taking horizontal
+		/// scrolling into account. A point right of every column yields Columns.Count.
 		/// </summary>
 		private int Hittest(Point p)
 		{
-			int index = 0;
+			int x = p.X + ScrollBarOffsetX();
 			int width = 0;
-			foreach (ColumnHeader i in Columns)
+			foreach (int index in GetColumnOrder())
 			{
-				width += i.Width;
-				if (p.X <= width)
+				width += Columns[index].Width;
+				if (x <= width)
 					return index;
-				index++;
 			}
-			return index;
+			return Columns.Count;
 		}
 
 		#region setMenuItems
@@ -1789,7 +1791,8 @@ namespace WindowsControlLibrary
 				// If the column has no entry in types, the cast yields the enum's zero value. When
 				// that value matches no case, comparer stays null and Sort() runs without a
 				// sorter.
-				FenvitoColumnTypes t = (FenvitoColumnTypes)types[Columns[column]];
+				object typeEntry = types[Columns[column]];
+				FenvitoColumnTypes t = typeEntry == null ? default(FenvitoColumnTypes) : (FenvitoColumnTypes)typeEntry;
 				BaseComparer comparer = null;
 				switch (t)
 				{
