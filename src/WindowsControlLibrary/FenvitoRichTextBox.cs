@@ -227,8 +227,11 @@ namespace WindowsControlLibrary
             get { return base.SelectionFont; }
             set
             {
+                int selStart = this.SelectionStart;
+                int selLength = this.SelectionLength;
                 base.SelectionFont = value;
                 base.Rtf = SetFixedTabs(base.Rtf);
+                this.Select(selStart, selLength);
             }
         }
 
@@ -665,8 +668,19 @@ namespace WindowsControlLibrary
             {
                 if (rtf2_empty)
                 {
-                    return (new FenvitoRichTextBox().Text);
+                    FenvitoRichTextBox rtbLeer = new FenvitoRichTextBox();
+                    string leer = rtbLeer.Text;
+                    rtbLeer.Dispose();
+                    rtb1.Dispose();
+                    rtb2.Dispose();
+                    return leer;
                 }
+            }
+
+            if (rtf1_empty || rtf2_empty)
+            {
+                rtb1.Dispose();
+                rtb2.Dispose();
             }
 
             if (rtf1_empty)
@@ -689,7 +703,11 @@ namespace WindowsControlLibrary
             rtb1.Select(rtb1.Text.Length, 0);
             rtb1.SelectedRtf = rtb2.SelectedRtf;
             
-            return (rtb1.Rtf);
+            string result = rtb1.Rtf;
+            rtb1.Dispose();
+            rtb2.Dispose();
+            rtbSep.Dispose();
+            return result;
         }
 
         protected override void Dispose(bool disposing)
