@@ -200,7 +200,8 @@ namespace WindowsControlLibrary
                 Base.Helper.KarteiManagement km = new Base.Helper.KarteiManagement(this, this.controlGuid.ToString(), this.baseForm.Customizing.DynamicFields);
 
                 Form cd = (Form)Interfaces.ObjectSupport.ObjectLoader(Interfaces.Dlls.CustomizingModul, "Fenvito.Customizing.Controls.ControlDialog", new string[] { km.Karteikarte_GetText(helppage) });
-                cd.ShowDialog();
+                if (cd.ShowDialog() == DialogResult.Cancel)
+                    return;
                 Interfaces.IControlDialog icd = (Interfaces.IControlDialog)cd;
 
                 // Any failure here, for example a duplicate page name, shows one generic message
