@@ -248,6 +248,8 @@ namespace WindowsControlLibrary
 
 		private void OnTextbaustein(object sender, EventArgs e)
 		{
+			if (this.Protected)
+				return;
             WindowsControlLibrary.Interfaces.Dlls dlls = WindowsControlLibrary.Interfaces.Dlls.TextModul;
             string formName = "Textmodul.TextModulFormular";
             object[] classArgs = new object[] { User.Current, true };
@@ -282,6 +284,8 @@ namespace WindowsControlLibrary
 
 		private void OnLöschen(object sender, EventArgs e)
 		{
+			if (this.Protected)
+				return;
 			// Replacing Text raises TextChanged and resets the caret.
 			this.Text=this.Text.Remove(this.SelectionStart,this.SelectionLength);
 		}
@@ -425,6 +429,8 @@ namespace WindowsControlLibrary
 
 		private void OnSignatur(object sender, EventArgs e)
 		{
+			if (this.Protected)
+				return;
 			MarkerEinfügen();
 		}
 
