@@ -330,9 +330,9 @@ namespace WindowsControlLibrary
 
 		private void bUp_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			// No stepping while the last validation failed, because hour/minute would have to
+			// No stepping while validation fails, because hour/minute would have to
 			// parse malformed text.
-			if (e.Button == MouseButtons.Right || timeParseError)
+			if (e.Button == MouseButtons.Right || !ValidateAndAcceptChanges())
 				return;
 			tbTime.BackColor = FenvitoColors.FenvitoBackColor;
 			timeUp();
@@ -344,7 +344,7 @@ namespace WindowsControlLibrary
 
 		private void bDown_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Right || timeParseError)
+			if (e.Button == MouseButtons.Right || !ValidateAndAcceptChanges())
 				return;
 			tbTime.BackColor = FenvitoColors.FenvitoBackColor;
 			timeDown();
