@@ -1007,7 +1007,7 @@ namespace WindowsControlLibrary
 							for (i=0;i<vcaa.Length;i++) {
 							    if (vcaa[i]==pos) 
 									{
-									sqlSortColumn=pos;
+									sqlSortColumn=pos+1;
 									SetSortedColumnImage(i,curr_sortDirection);
 									break;
 									}
@@ -1169,7 +1169,7 @@ namespace WindowsControlLibrary
 				s+=dbConn.Functions.Limit(maxRange, start);
 				}
 			else
-				s="FETCH ABSOLUTE "+start.ToString()+" FROM "+dbCursor;
+				s="MOVE ABSOLUTE "+start.ToString()+" IN "+dbCursor;
 
 			try {
 				FenvitoDataTable dt;
@@ -1177,7 +1177,10 @@ namespace WindowsControlLibrary
 				if (dbType==DB_TYPE.mysql)
 					dt=new FenvitoDataTable(dbConn, s);
 				else
+				{
+					dbConn.nonquery(s);
 					dt=new FenvitoDataTable(dbConn, "FETCH "+maxRange.ToString()+" FROM "+dbCursor);
+				}
 
 				i=start-minCache;
 
@@ -1504,9 +1507,9 @@ namespace WindowsControlLibrary
 				if (i > 0) Array.Copy(item_list, 0, tmp_items, 0, i);
 				if (i < maxArray) {
 					Array.Copy(item_list, i+1, tmp_items, i, maxArray-i-1);
-					for (int j=i+1;j<maxArray-i;i++)
-						if (tmp_items[i]!=null)
-							fiLastIndex.SetValue(tmp_items[i], last_index++);
+					for (int j=i;j<maxArray;j++)
+						if (tmp_items[j]!=null)
+							fiLastIndex.SetValue(tmp_items[j], last_index++);
 					}
 				item_list = tmp_items;
 
