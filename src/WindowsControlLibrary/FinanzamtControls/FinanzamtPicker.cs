@@ -22,9 +22,9 @@ namespace WindowsControlLibrary.FinanzamtControls
         public override int DatensatzID
         {
             get { return DatensatzToolkit.GetNullSafeID((IDatabaseRow)finanzamt); }
-            // Unlike the FinanzamtID setter, this assigns the field directly, so the text boxes
-            // are not updated and OnAuswahlGeändert is not raised.
-            set { finanzamt = DatensatzToolkit.IsValidID(value) ? new Finanzamt(value) : null; }
+            // Assigns through the Finanzamt property, so the text boxes are updated and
+            // OnAuswahlGeändert is raised.
+            set { Finanzamt = DatensatzToolkit.IsValidID(value) ? new Finanzamt(value) : null; }
         }
 
         /// <summary>
