@@ -151,8 +151,9 @@ namespace WindowsControlLibrary.FinanzamtControls
             if (tag == null || tag.ID == 0) return;
 
             // The row is found by the ID stored in the Tag; if the office is not in the current
-            // result, lvi is null and the lines below throw.
+            // result, lvi is null and nothing is done.
             ListViewItem lvi = vlvFinanzamt.FindByTag(tag.ID);
+            if (lvi == null) return;
             lvi.SubItems[chNummer.Index].Text = tag.Bufa_nr;
             lvi.SubItems[chBezeichung.Index].Text = tag.Bezeichnung;
             lvi.SubItems[chErgaenzung.Index].Text = tag.Ergänzung;
