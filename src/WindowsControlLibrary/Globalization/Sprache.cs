@@ -187,7 +187,7 @@ namespace WindowsControlLibrary.Globalization
         {
             get
             {
-                if (string.IsNullOrEmpty(csvkürzel))
+                if (string.IsNullOrEmpty(csvkürzel) && !ReferenceEquals(User.Current.Sprache, this))
                 {
                     // An empty value falls back to the current user's language. The result is
                     // cached in the field and is not persisted.
@@ -776,8 +776,8 @@ namespace WindowsControlLibrary.Globalization
         {
             string szzeichenkette = "SELECT aKey FROM stringkey INNER JOIN sprachstring ON stringkey.StringKeyID=sprachstring.StringKeyID WHERE sprachstring.aText=" + DbTools.ValueToDBValue(JeweiligerName) + "";
             // Returns the first key whose translated text equals the given name. If no row
-            // matches, getScalar may return null and ToString would then throw.
-            return User.Current.Datenbankverbindung.getScalar(szzeichenkette).ToString();
+            // matches, an empty string is returned.
+            return Convert.ToString(User.Current.Datenbankverbindung.getScalar(szzeichenkette));
         }
 
         /// <summary>
@@ -817,7 +817,7 @@ namespace WindowsControlLibrary.Globalization
             }
             inputText = getHTML(url + "?hl=de&sl=" +
                 SpracheFuerGoogleUebersetzer(OrigSprache) + "&tl=" + SpracheFuerGoogleUebersetzer(FRSprache) +
-                "&ie=UTF-8&prev=_m&q=" + Text);
+                "&ie=UTF-8&prev=_m&q=" + WebUtility.UrlEncode(Text));
 
             // An empty Text gives an empty result without any parsing.
             if (Text == "")
