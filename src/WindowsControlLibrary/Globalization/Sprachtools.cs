@@ -1101,7 +1101,8 @@ namespace WindowsControlLibrary.Globalization
             if (StringKeyID == 0) // Key nicht vorhanden
             {
                 // Ggf Neuaufnahme
-                if (Convert.ToInt32(DBConn.getScalar("SELECT StringKeyID FROM stringkey WHERE aKey=" + DbTools.ValueToDBValue(KeyKonvertieren_V3(ValueNew)))) == 0)
+                StringKeyID = Convert.ToInt32(DBConn.getScalar("SELECT StringKeyID FROM stringkey WHERE aKey=" + DbTools.ValueToDBValue(KeyKonvertieren_V3(ValueNew))));
+                if (StringKeyID == 0)
                     StringKeyID = DBConn.InsertValues_ID("stringkey", new Parameter("aKey", KeyKonvertieren_V3(ValueNew)), new Parameter("MaxPixelBreite", 100000), new Parameter("Version", 1));
 
                 // Whether or not a key was inserted, the link is written with the StringKeyID held
