@@ -116,6 +116,7 @@ namespace WindowsControlLibrary
 							{
 								hc_New.Count += handleCount;
 								hc_New.ThreshHold += threshHold;
+								sdHC[name] = hc_New;
 							}
 							else
 							{
