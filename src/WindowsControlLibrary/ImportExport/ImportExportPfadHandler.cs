@@ -134,8 +134,9 @@ namespace WindowsControlLibrary.ImportExport
         /// <param name="bezeichnung">Die Bezeichnung des Exports.</param>
         public void AddExportPfad(string pfad, string bezeichnung)
         {
-            // The bezeichnung parameter is not passed to the new path.
+            // The bezeichnung parameter is set on the new path.
             ImportExportPfad lPfad = new ImportExportPfad(Definitions.PfadTyp.Export, pfad);
+            lPfad.Bezeichnung = bezeichnung;
             this.mExportPfade.Add(lPfad);
         }
 
