@@ -5,10 +5,10 @@ using System.Security.Permissions;
 namespace WindowsControlLibrary.Interop
 {
 	/// <summary>
-	/// Sequential layout packed to 1 byte with automatic charset, matching the native find-info
+	/// Sequential layout with default packing and automatic charset, matching the native find-info
 	/// record.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Auto, Pack=1)]
+	[StructLayout(LayoutKind.Sequential, CharSet=System.Runtime.InteropServices.CharSet.Auto)]
 	public struct LVFINDINFO 
 	{
 		public int flags;
