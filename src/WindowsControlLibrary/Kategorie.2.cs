@@ -144,7 +144,7 @@ namespace WindowsControlLibrary
 				for (int i = start; i < paths.Length; ++i){
 					// The first matching descendant by lft is taken, so the segment can match
 					// deeper than the direct child level.
-					q = "select KategorienID from Kategorien where lft>" + k.Left + " and rgt<" + k.Right + " and aBez=? and root=" + kategorienTyp;
+					q = "select KategorienID from Kategorien where lft>" + k.Left + " and rgt<" + k.Right + " and aBez=? and root=" + k.Root;
 					if (lieferantID == -1)
 						q += " and lieferantID is null";
 					else
@@ -272,8 +272,11 @@ namespace WindowsControlLibrary
 				Kategorie k = Items[i];
 				if (!l.ContainsKey(k.ID))
 					l.Add(k.ID, k);
-				else
-					Remove(k);
+				else{
+					Items.Remove(k);
+					User.Current.Datenbankverbindung.nonquery("delete from " + zwischentabelle + " where " + idcol + "=" + ID + " and KategorienID=" + k.KategorienID);
+					User.Current.Datenbankverbindung.nonquery("insert into " + zwischentabelle + "(" + idcol + ",KategorienID)values("+ID+","+k.ID+")");
+				}
 			}
 
 			// Merge over two sorted ID lists: only in the snapshot means re-add, only in the
