@@ -107,7 +107,7 @@ namespace WindowsControlLibrary
 				// Only the last segment is matched in SQL, case-insensitively; the rows list each
 				// candidate's ancestors ordered by lft, excluding the top node, and are then
 				// compared with the segments in order.
-				string sql = "SELECT k1.kategorienid, k2.abez FROM kategorien k1 JOIN kategorien k2 ON k1.root=k2.root AND k2.lft<=k1.lft AND k2.rgt>=k1.rgt AND k2.kategorienid != k2.root WHERE LOWER(k1.abez) = LOWER('" + last + "') " + (typ.ID>0 ? "AND root=" + typ.ID + " " : "") + "ORDER BY k1.kategorienid, k2.lft";
+				string sql = "SELECT k1.kategorienid, k2.abez FROM kategorien k1 JOIN kategorien k2 ON k1.root=k2.root AND k2.lft<=k1.lft AND k2.rgt>=k1.rgt AND k2.kategorienid != k2.root WHERE LOWER(k1.abez) = LOWER('" + last + "') " + (typ.ID>0 ? "AND k1.root=" + typ.ID + " " : "") + "ORDER BY k1.kategorienid, k2.lft";
 				
 
 				using (DataReaderEx showBD = User.Current.Datenbankverbindung.getResultReaderEx(sql))
@@ -244,16 +244,16 @@ namespace WindowsControlLibrary
 					new Parameter("root", Root), new Parameter("rgt", Right));
 
 
-				// This instance's own lft/rgt fields are not refreshed after the shift.
-				id = dbConn.InsertValues_ID("Kategorien", new Parameter("root", Root),
+				// This instance's own rgt field is refreshed after the commit.
+				int neuID = dbConn.InsertValues_ID("Kategorien", new Parameter("root", Root),
 												  new Parameter("abez", name),
 												  new Parameter("lft", Right),
 												  new Parameter("rgt", Right + 1),
 												  new Parameter("lieferantID", ((lieferantID == -1) ? null : (object)lieferantID)));
 
 				dbConn.Commit();
-				bezeichnung = name;
-				return new Kategorie(User.Current, id);
+				right += 2;
+				return new Kategorie(User.Current, neuID);
 			}
 			catch (Exception)
 			{
