@@ -35,7 +35,7 @@ namespace WindowsControlLibrary.KategorienControls
 
         public Boolean Contains(Int32 ID)
         {
-            return this.BaseList.Contains(ID);
+            return this.TryGetValue(ID) != null;
         }
 
         public int IndexOf(Kategorie Kat)
