@@ -48,6 +48,8 @@ namespace WindowsControlLibrary.KategorienControls
         public void InsertNode(string name, int parentid)
         {
             tvGrouptree.InsertNode(name, parentid, false);
+            this.nodeList = new System.Collections.ArrayList();
+            this.NodeListeErstellen(this.tvGrouptree.Nodes);
         }
 
         public TreeNode SelectedNode
