@@ -1242,6 +1242,7 @@ namespace WindowsControlLibrary.KategorienControls
 		{
 			if (e.Button == MouseButtons.Left)
 			{
+				DragNDropAllesKopieren = false;
 				PerDragNDropGewählterKnoten = (TreeNode)e.Item;
 				if (PerDragNDropGewählterKnoten != null)
 				{
@@ -1257,6 +1258,7 @@ namespace WindowsControlLibrary.KategorienControls
 				PerDragNDropGewählterKnoten = (TreeNode)e.Item;
 				if (PerDragNDropGewählterKnoten != null)
 				{
+					tvGrouptree1.SelectedNode = PerDragNDropGewählterKnoten;
 					PfadZusammenbauen(ref DragNDroppfadlinks, ref DragNDropTaglinks, ref DragNDropOberKnoten);
 					tvGrouptree1.DoDragDrop(PerDragNDropGewählterKnoten, DragDropEffects.Copy);
 				}
