@@ -265,8 +265,8 @@ namespace WindowsControlLibrary.KategorienControls
 				{
 					// Counts down so that removing entries does not shift the indexes still to be
 					// visited. The editor already undoes on cancel; this restore then rebuilds the
-					// lists from the snapshots. KategorienListe is read here without a null check.
-					for ( int i = this.KategorienListe.Items.Count ; i > 0  ; i--)
+					// lists from the snapshots. KategorienListe may be null here.
+					for ( int i = this.KategorienListe == null ? 0 : this.KategorienListe.Items.Count ; i > 0  ; i--)
 					{
 						kategorienListe.Remove( kategorienListe.Items[i - 1 ] , artikelkategorien);
 					}
