@@ -116,11 +116,15 @@ namespace WindowsControlLibrary.KategorienControls
             // path again.
             if (currentID != value || (bool)tbPath.Tag)
             {
-               // Zero clears only the cached object; currentID, the text and the event stay
-               // unchanged.
+               // Zero clears the selection, the shown text and the pending flag.
                if (value == 0)
                {
+                  currentID = 0;
                   kategorie = null;
+                  text = "";
+                  tbPath.Text = text;
+                  tbPath.Tag = false;
+                  OnAuswahlGeändert();
                   return;
                }
 
@@ -211,7 +215,7 @@ namespace WindowsControlLibrary.KategorienControls
       {
          // Returning false leaves the key for further processing after the search dialog has
          // closed.
-         if (keyData == FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Suchen))
+         if (!isProtected && keyData == FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Suchen))
          {
             buSuchen_Click(this, EventArgs.Empty);
             return false;
