@@ -1056,14 +1056,15 @@ namespace WindowsControlLibrary
                     break;
                 }
             }
-            // -2 means the root has no visible node after it, so the path holds only the root.
-            if (this.tvGrouptree1.SelectedNode.NextVisibleNode != null)
+            // -2 means the root has no visible child after it, so the path holds only the root.
+            if (this.tvGrouptree1.SelectedNode.NextVisibleNode != null && this.tvGrouptree1.SelectedNode.NextVisibleNode.Parent != null)
             {
                 tvGrouptree1.SelectedNode = this.tvGrouptree1.SelectedNode.NextVisibleNode;
             }
             else 
             {
                 TagLinks = -2; 
+                return;
             }
             // Only visible nodes are read, so children of collapsed nodes are left out of the
             // copy, as the tooltip of buKategorieAllesKopieren says. The loop stops when it
@@ -1310,8 +1311,9 @@ namespace WindowsControlLibrary
         {
             if ( e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                // A left-button drag copies only the dragged node's text. DragNDropAllesKopieren
-                // is left as the last drop set it.
+                // A left-button drag copies only the dragged node's text, so DragNDropAllesKopieren
+                // is cleared.
+                DragNDropAllesKopieren = false;
                 this.PerDragNDropGewählterKnoten = (TreeNode) e.Item;
                 if (this.PerDragNDropGewählterKnoten != null)
                 {
@@ -1320,8 +1322,8 @@ namespace WindowsControlLibrary
             }
             else if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                // A right-button drag builds the branch path now, while the source selection is
-                // still the dragged one. The drop only opens menuDragDrop, and
+                // A right-button drag selects the dragged node and builds the branch path now.
+                // The drop only opens menuDragDrop, and
                 // miAllesKopieren_Click uses the stored path.
                 DragNDropAllesKopieren = true;
                 DragNDroppfadlinks = "";
@@ -1330,6 +1332,7 @@ namespace WindowsControlLibrary
                 this.PerDragNDropGewählterKnoten = (TreeNode)e.Item;
                 if (this.PerDragNDropGewählterKnoten != null)
                 {
+                    tvGrouptree1.SelectedNode = this.PerDragNDropGewählterKnoten;
                     this.PfadZusammenbauen(ref DragNDroppfadlinks, ref DragNDropTaglinks, ref DragNDropOberKnoten);
                     tvGrouptree1.DoDragDrop(this.PerDragNDropGewählterKnoten, System.Windows.Forms.DragDropEffects.Copy);
                 }
