@@ -31,8 +31,7 @@ namespace WindowsControlLibrary.LaufendeNummern
             tabelle = Table;
             spalte = Column;
             cond = Cond;
-            // Any exception rolls back and leaves the object half built: nummer stays null and
-            // Nummer then throws on parse.
+            // Any exception rolls back and is passed on to the caller.
             using (TransactionWrapper tw = TransactionWrapper.Wrap(Benutzerverwaltung.User.Current.Datenbankverbindung))
             {
                 DB_Connection conn = Benutzerverwaltung.User.Current.Datenbankverbindung;
@@ -54,7 +53,7 @@ namespace WindowsControlLibrary.LaufendeNummern
                     HoleFreieLaufendeNummer(nummernbez, tabelle, spalte, cond);
                     return;
                 }
-                catch { tw.Rollback(); return; }
+                catch { tw.Rollback(); throw; }
             }
         }
 
