@@ -113,6 +113,8 @@ namespace WindowsControlLibrary
 		{
 			DatabaseLibrary.DB_Connection con = Benutzerverwaltung.User.Current.Datenbankverbindung;
 			con.BeginTransaction();
+			try
+			{
             string laufendeNummer = con.gettext("select aWert from laufendenummern where abez=?", new DatabaseLibrary.Parameter("aBez", laufendeNummerBez));
 			// A missing counter is created, starting at "1", only for the six names below.
 			if(laufendeNummer == null)
@@ -191,6 +193,12 @@ namespace WindowsControlLibrary
 
 			con.Commit();
 			return nextNummer;
+			}
+			catch (Exception)
+			{
+				con.Rollback();
+				throw;
+			}
 		}
 		public void Save()
 		{
