@@ -107,9 +107,11 @@ namespace WindowsControlLibrary
 
 		public int IndexOf(System.Windows.Forms.ListViewItem lvi)
 		{
-			// Returns a view index; for an item not in list, IndexOf gives -1, so the result is
-			// ItemCount - list.Count - 1.
-			return owner.ItemCount - list.Count + list.IndexOf(lvi);
+			// Returns a view index; for an item not in list, the result is -1.
+			int i = list.IndexOf(lvi);
+			if (i < 0)
+				return -1;
+			return owner.ItemCount - list.Count + i;
 		}
 
 		#endregion
