@@ -432,7 +432,8 @@ namespace WindowsControlLibrary.Mandanten
                                         // no JSON text reaches the next SQL statement.
                                         if (txt == "$JSON_NEXT$" || txt == "$JSON_NXT$")
                                             {
-                                            JSON_Processor();
+                                            if (JSON_Processor() != 0)
+                                                break;
                                             sbJSON.Length = 0;
                                             sbSQL.Length = 0;
                                             sb.Length = 0;
@@ -566,11 +567,13 @@ namespace WindowsControlLibrary.Mandanten
                                 {
                                 ignore_exception = true;
                                 sql = sql.Substring("$IGNORE_1_EXCEPTION$".Length).TrimStart(' ');  //removing directive
-                                phrase = "";
-                                editZeile = "";
 
                                 if (sql.Trim() == "")
+                                    {
+                                    editZeile = phrase;
+                                    phrase = "";
                                     continue;     // - next line
+                                    }
                                 }
                             //-----------------------------------------------IGNORE-END-----
 
@@ -618,6 +621,12 @@ namespace WindowsControlLibrary.Mandanten
                                 phrase = "";       //einmal verwenden
                                 continue;
                                 }
+                            }
+                        if (phrase != "" && !bText && !beginnKom)
+                            {
+                            editZeile = phrase;
+                            phrase = "";
+                            continue;
                             }
                         if (phrase == "" && (!bText) | beginnKom)   //Normalfall - Ende noch nicht in dieser Zeile
                             {
