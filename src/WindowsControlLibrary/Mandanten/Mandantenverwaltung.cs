@@ -796,8 +796,10 @@ namespace WindowsControlLibrary.Mandanten
           {
             dbCTmp.DeleteRow("mandanten", string.Format("MandID={0}", new_mandID));
 
-            if (progress > 1)
-              dbCTmp.nonquery("DROP DATABASE IF EXISTS mand_x");
+            // Only a database that the scripts began to make is dropped (the generator read script
+            // lines only after its check found no database of that name).
+            if (progress > 1 && gen != null && gen.line_count > 0)
+              dbCTmp.nonquery("DROP DATABASE IF EXISTS `" + DatabaseName.Replace("`", "``") + "`");
           }
           catch { }
         }
@@ -946,8 +948,8 @@ namespace WindowsControlLibrary.Mandanten
               }
               else if (field is String)
               {
-                // Quotes and line breaks are escaped, but backslashes are left as they are.
-                tmp_insert.Append(((String)field).Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n"));
+                // Backslashes, quotes and line breaks are escaped.
+                tmp_insert.Append(((String)field).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n"));
               }
               else
               {
