@@ -82,7 +82,7 @@ public class QuellenSteuerMandantDialog : FenvitoDialog
         base.OnClosed(e);
 
         // Runs after base.OnClosed; Cancel leaves the Mandant unchanged.
-        if (this.DialogResult == DialogResult.OK)
+        if (this.DialogResult == DialogResult.OK && this.mandant != null)
         {
             this.mandant.Steuerregelung = Steuerregelung.GetByID(this.cobSteuerregelung.SelectedIndex);
 
