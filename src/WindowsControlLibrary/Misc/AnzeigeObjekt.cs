@@ -63,10 +63,17 @@ namespace WindowsControlLibrary.Misc
       {
          // If several rows match, the last row read wins; with no rows the previous values stay.
          DatabaseLibrary.DataReaderEx drEx = User.Current.Datenbankverbindung.getResultReaderEx( "SELECT aArtikelnummer, aBez FROM Varianten WHERE VariantenID =" + VariantenID );
-         while( drEx.Read() )
+         try
          {
-            this.ArtikelNummer      = drEx.GetNullsafeString("aArtikelnummer");
-            this.ArtikelBezeichnung = drEx.GetNullsafeString("aBez");
+            while( drEx.Read() )
+            {
+               this.ArtikelNummer      = drEx.GetNullsafeString("aArtikelnummer");
+               this.ArtikelBezeichnung = drEx.GetNullsafeString("aBez");
+            }
+         }
+         finally
+         {
+            ( (object)drEx as System.IDisposable )?.Dispose();
          }
       }
    }
