@@ -86,7 +86,12 @@ namespace WindowsControlLibrary.Misc
                     Ctrl,
                     null);
 
-            var click = BuildList(typeof(EventHandlerList).GetField("head", BindingFlags.Instance | BindingFlags.NonPublic), Events);
+            var all = BuildList(typeof(EventHandlerList).GetField("head", BindingFlags.Instance | BindingFlags.NonPublic), Events);
+            var clickKey = typeof(Control).GetField(EventClick, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var click = new Dictionary<object, Delegate[]>();
+            Delegate[] clickHandlers;
+            if (all.TryGetValue(clickKey, out clickHandlers))
+                click.Add(clickKey, clickHandlers);
 
             return new Dictionary<String, Dictionary<Object, Delegate[]>>
             {
