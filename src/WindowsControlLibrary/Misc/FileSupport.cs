@@ -12,7 +12,8 @@ namespace WindowsControlLibrary.Misc
       public static string GetValidFilename( string Filepath, char Replacement )
       {
          Filepath = Filepath.Replace( '/', '_' );
-         string rootPath = Path.GetDirectoryName( Filepath );
+         int sepIndex = Filepath.LastIndexOf( '\\' );
+         string rootPath = sepIndex >= 0 ? Filepath.Substring( 0, sepIndex ) : string.Empty;
          StringBuilder sb = new StringBuilder( Filepath.Substring( rootPath.Length).TrimStart('\\').Trim() );
          char[] invalidChars = Path.GetInvalidFileNameChars();
 
@@ -37,8 +38,9 @@ namespace WindowsControlLibrary.Misc
 		public static void GetValidFilename( ref StringBuilder SbFilename, char Replacement )
 		{
 			string stmp = SbFilename.ToString().Replace('/', '_');
-			string rootPath = Path.GetDirectoryName(stmp) + @"\";
-			string fileNameOnly = Path.GetFileName(stmp);
+			int sepIndex = stmp.LastIndexOf('\\');
+			string rootPath = (sepIndex >= 0 ? stmp.Substring(0, sepIndex) : string.Empty) + @"\";
+			string fileNameOnly = stmp.Substring(sepIndex + 1);
 			SbFilename.Length = 0;
 			SbFilename.Append(fileNameOnly.Trim());
 
