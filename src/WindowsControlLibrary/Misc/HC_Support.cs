@@ -378,6 +378,7 @@ namespace WindowsControlLibrary.Misc
                      {
                         thc.Count += handleCount;
                         thc.ThreshHold += threshHold;
+                        sdHC[ name ] = thc;
                      }
                      else
                      {
