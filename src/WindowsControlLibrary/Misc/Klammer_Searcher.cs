@@ -252,7 +252,7 @@ namespace WindowsControlLibrary.Misc {
                                 break;
                             }
                         }
-                        init = fSize > 0 ? sizeIndexByBody.Key.RightIndex : sizeIndexByBody.Key.RightIndex + 1;
+                        init = fSize > 0 ? sizeIndexByBody.Key.RightIndex : sizeIndexByBody.Key.LeftIndex + 1;
                         fsIndexesInBodyCount++;
                     } else if(fontIndexByBody.Key.RightIndex < sizeIndexByBody.Key.LeftIndex) {
                         for(int i = init ; i <= fontIndexByBody.Key.RightIndex - 1 ; i++)
@@ -387,7 +387,7 @@ namespace WindowsControlLibrary.Misc {
                             if(CouldBeValidFont(isAFonst)) {
                                 sb.Append(wrtf[j]);
                             } else {
-                                var fKey = wrtf[v.LeftIndex + 2].Equals('f') && Char.IsDigit(wrtf[v.LeftIndex + 3]) ? wrtf[v.LeftIndex + 3] - '0' : index;
+                                var fKey = wrtf[v.LeftIndex + 2].Equals('f') && Char.IsDigit(wrtf[v.LeftIndex + 3]) ? extractNumberFromString(wrtf, v.LeftIndex + 1) : index;
                                 foreach(var kvp in fontTabelle) {
                                     if(kvp.Key.Equals(fKey)) {
                                         throw new ArgumentException();
