@@ -81,7 +81,13 @@ namespace WindowsControlLibrary.Misc
         /// </summary>
         ~MultiRowLocker()
         {
-            Release();
+            try
+            {
+                Release();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
