@@ -138,7 +138,7 @@ namespace WindowsControlLibrary.Misc
    public static class ExceptionHelper
    {
       private static Type					tException = typeof( Exception );
-      private static MethodInfo miHResult       = tException.GetMethod( "get_HResult", BindingFlags.NonPublic | BindingFlags.Instance );
+      private static MethodInfo miHResult       = tException.GetMethod( "get_HResult", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance );
 
 
       public static int GetHResult( Exception Exc )
