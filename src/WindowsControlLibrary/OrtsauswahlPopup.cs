@@ -266,7 +266,7 @@ namespace WindowsControlLibrary
 			{
 				this.Show();
 				// Positioned after Show, relative to refPos offset by dx and dy.
-				this.Location = refPos.PointToScreen(new Point(refPos.Location.X + dx, refPos.Location.Y + dy));
+				this.Location = refPos.PointToScreen(new Point(dx, dy));
 			}
 			System.Windows.Forms.Control feld = (System.Windows.Forms.Control)komponente;
 			if (feld != null)
