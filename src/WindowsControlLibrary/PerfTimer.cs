@@ -26,6 +26,7 @@ namespace WindowsControlLibrary
         /// </summary>
         static System.IO.StreamWriter fs;
         static int instances=0;
+        private bool counted;
 
         /// <summary>
         /// Constructor: Initializes class with frequency of timer hardware and
@@ -40,6 +41,7 @@ namespace WindowsControlLibrary
                  fs = File.AppendText("c:\\fenvito.log");
             }
             instances++;
+            counted = true;
 			QueryPerformanceFrequency(ref m_i64Frequency);
 
 			// reset the start count
@@ -56,6 +58,10 @@ namespace WindowsControlLibrary
 		/// </summary>
 		~PerfTimer()
         {
+            if (!counted)
+            {
+                return;
+            }
             instances--;
             if (instances == 0)
             {
