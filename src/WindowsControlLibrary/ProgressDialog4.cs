@@ -84,17 +84,18 @@ namespace WindowsControlLibrary
 		{
 			// The overall bar holds 1000 ticks per overall unit (see SetMaximumGesamtMethod), so
 			// one finished item is worth 1000 ticks. For large items toftr is the item size per
-			// tick: with EinzelMax 5000, toftr is 5. Ten units make DifCurrent 10 >= 2*5, so the
-			// bar gains 1 tick and DifCurrent drops to 5. At most one tick is added per call.
+			// tick: with EinzelMax 5000, toftr is 5. Ten units make DifCurrent 10, so the bar
+			// gains 2 ticks and DifCurrent drops to 0. Any remainder below one tick is kept.
 			decimal toftr=EinzelMax;
 			if(EinzelMax>=1000)
 			{
 				toftr=toftr/1000;
 				DifCurrent=DifCurrent+einzellinc;
-				if(DifCurrent>=2*toftr)
+				int ticks=(int)(DifCurrent/toftr);
+				if(ticks>0)
 				{
-					pbGesamt.Increment(1);
-					DifCurrent=DifCurrent-toftr;
+					pbGesamt.Increment(ticks);
+					DifCurrent=DifCurrent-ticks*toftr;
 				}
 			}
 			else
