@@ -132,7 +132,7 @@ namespace WindowsControlLibrary {
 		}
 
 		private ProgressDialog2 dlg;
-		private volatile AutoResetEvent ProgressAutoResetEvent;
+		private volatile AutoResetEvent ProgressAutoResetEvent = new AutoResetEvent(false);
 
 		private static ProgressDialogAsync staticDlg;
 
@@ -157,9 +157,7 @@ namespace WindowsControlLibrary {
 			thread.Start();
 		}
 		private void Runner() {
-			// The event is created on the worker thread, so for a short time after Show the
-			// callers may find it still null.
-			ProgressAutoResetEvent = new AutoResetEvent(false);
+			// The event is created with the object, before the worker thread starts.
 			dlg = new ProgressDialog2(this,title);
 			dlg.Show();
 			while (status != ProgressDialogStatus.KillThread) {
@@ -185,9 +183,8 @@ namespace WindowsControlLibrary {
 						dlg.DoShowHide(title,-1000,-1000);
 						wait = 3000;
 					}
-					// A new event replaces the old one after every wake-up, so a signal sent
-					// during the update is lost.
-					ProgressAutoResetEvent = new AutoResetEvent(false);
+					// The same event is kept after every wake-up, so a signal sent
+					// during the update is seen on the next wait.
 				}
 			}
 			dlg.DoClose();
