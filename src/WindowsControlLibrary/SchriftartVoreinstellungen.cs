@@ -41,6 +41,7 @@ namespace WindowsControlLibrary
             {
                 if (schriftReader.Read())
                 {
+                    isNew = false;
                     FontSize = schriftReader.GetInt32("fontsize");
                     // The colour is stored as the 32-bit ARGB integer written by ToArgb in Save,
                     // alpha included.
@@ -109,7 +110,7 @@ namespace WindowsControlLibrary
 
         /// <summary>
         /// Re-reads every preset, e.g. after the current user changes, so user-specific ones pick
-        /// up that user's row. A preset found in the database keeps isNew from before.
+        /// up that user's row. A preset found in the database is marked as existing.
         /// </summary>
         public static void Reload()
         {
