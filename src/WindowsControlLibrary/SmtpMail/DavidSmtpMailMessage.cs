@@ -84,18 +84,18 @@ namespace WindowsControlLibrary.SmtpMail
 				newMail.Options.OptimizedDelivery = true;
 				newMail.Options.UserHold = false;
 				DvMessagePriority dpri;
-				// The guards cover every int, so default is never reached. Below 3 is low, 3 is
-				// normal and above 3 is high; the unset Priority of 0 gives low.
+				// The guards cover every int, so default is never reached. Below 3 is high (1 is the
+				// highest), 3 is normal and above 3 is low; the unset Priority of 0 gives high.
 				switch (Priority)
 				{
 					case int i when i < 3:
-						dpri = DvMessagePriority.davidPRIORITY_LOW;
+						dpri = DvMessagePriority.davidPRIORITY_HIGH;
 						break;
 					case int i when i == 3:
 						dpri = DvMessagePriority.davidPRIORITY_NORMAL;
 						break;
 					case int i when i > 3:
-						dpri = DvMessagePriority.davidPRIORITY_HIGH;
+						dpri = DvMessagePriority.davidPRIORITY_LOW;
 						break;
 					default:
 						throw new Exception(Sprachtools.Translate("Dieser Fehler sollte niemals auftreten"));
@@ -176,7 +176,8 @@ namespace WindowsControlLibrary.SmtpMail
 				// renamed image0 in one pass.
 				HTML = reg.Replace(HTML, $"alt=\"{imageName}\" src=\"cid:{imageName}\"", 1);
 
-				using (MemoryStream mem = new MemoryStream(Convert.FromBase64String(HTMLBildWert)))
+				// The stream stays open because the image reads from it for its whole lifetime.
+				MemoryStream mem = new MemoryStream(Convert.FromBase64String(HTMLBildWert));
 				{
 					mem.Position = 0;
 					Image img = Image.FromStream(mem);
