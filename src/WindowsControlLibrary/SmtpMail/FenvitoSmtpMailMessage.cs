@@ -41,8 +41,11 @@ namespace WindowsControlLibrary.SmtpMail
 			// HTML must be set, since Body is always derived from it. AlternateViews grow on every
 			// call, so each instance should be sent only once.
 			Body = System.Web.HttpUtility.HtmlDecode(Regex.Replace(HTML, "<(.|\n)*?>", ""));
+			AlternateView txtView = AlternateView.CreateAlternateViewFromString(Body, System.Text.Encoding.UTF8, "text/plain");
+			AlternateViews.Add(txtView);
 			if (IsBodyHtml)
 			{
+				Body = string.Empty;
 				string HTML = this.HTML;
 				List<LinkedResource> resourceList = new List<LinkedResource>();
 				resourceList = ExtrahiereUndKorrigiereBilder(ref HTML);
@@ -59,8 +62,6 @@ namespace WindowsControlLibrary.SmtpMail
 
 				AlternateViews.Add(htmlView);
 			}
-			AlternateView txtView = AlternateView.CreateAlternateViewFromString(Body, System.Text.Encoding.UTF8, "text/plain");
-			AlternateViews.Add(txtView);
 
 			Mandant mandant = User.Current.Mandant;
 			SmtpClient client = new SmtpClient(mandant.SMTP_Server, mandant.SMTP_Port);
