@@ -75,7 +75,7 @@ namespace WindowsControlLibrary.SmtpMail
             // matters.
             app = null;
             nspc = null;
-            new OutlookMAPI();
+            GC.SuppressFinalize(new OutlookMAPI());
         }
 
         public bool AddRecip(string Name, string Addr, MAPIBase.RcpType Type)
@@ -208,7 +208,7 @@ namespace WindowsControlLibrary.SmtpMail
                         mailItem.Body = HttpUtility.HtmlDecode(Regex.Replace(Body, "<(.|n)*?>", ""));
                     }
 
-                    // Priority 3 is normal; any value above or below it maps to high importance.
+                    // Priority 3 is normal; values below it map to high importance, values above it to low.
                     if (Priority < 3)
                     {
                         mailItem.Importance = OlImportance.olImportanceHigh;
@@ -219,7 +219,7 @@ namespace WindowsControlLibrary.SmtpMail
                     }
                     else
                     {
-                        mailItem.Importance = OlImportance.olImportanceHigh;
+                        mailItem.Importance = OlImportance.olImportanceLow;
                     }
                     mailItem.Send();
 
@@ -267,7 +267,7 @@ namespace WindowsControlLibrary.SmtpMail
                 // yields "AAA".
                 string oldPath = imageRegexFinder.Match(HTML).Value.Replace("src=\"", "").Replace("\"", "").Split(',')[1];
                 HTML = imageRegexFinder.Replace(HTML, "alt=\"" + imageName + "\" src=\"cid:" + imageName + "\"", 1); // 1 Ersetzung
-                using (MemoryStream Stream = new MemoryStream(Convert.FromBase64String(oldPath)))
+                MemoryStream Stream = new MemoryStream(Convert.FromBase64String(oldPath));
                 {
                     Stream.Position = 0;
                     // The image is not disposed here; the caller saves it, and the list holds the
