@@ -97,11 +97,11 @@ namespace WindowsControlLibrary.SmtpMail
             try {
                 switch (Priority)
                 {
-                    // Priorities 1 and 2 become low, and every other value becomes normal, which
-                    // differs from the Outlook path, where these map to high.
+                    // Priorities 1 and 2 become high, 4 and 5 become low, and every other value
+                    // becomes normal, matching the Outlook path.
                     case 1:
                     case 2:
-                        msg.Priority = MailPriority.Low;
+                        msg.Priority = MailPriority.High;
                         break;
 
                     case 3:
@@ -110,7 +110,7 @@ namespace WindowsControlLibrary.SmtpMail
 
                     case 4:
                     case 5:
-                        msg.Priority = MailPriority.Normal;
+                        msg.Priority = MailPriority.Low;
                         break;
 
                     default:
