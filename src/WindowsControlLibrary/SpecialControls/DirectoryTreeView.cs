@@ -221,6 +221,7 @@ namespace WindowsControlLibrary.SpecialControls
                 base.Nodes.Clear();
             }
             TreeNode node = new TreeNode(name, 0, 0);
+            node.Tag = pfad;
             base.Nodes.Add(node);
             node.Nodes.Clear();
             DirectoryInfo directory = new DirectoryInfo(pfad);
@@ -246,7 +247,7 @@ namespace WindowsControlLibrary.SpecialControls
 
         /// <summary>
         /// FullPath starts with the root's text, so cutting through the first backslash makes it
-        /// relative to SetDir. Example: SetDir "C:\Data", node "Docs\A\B" gives "A\B" and then
+        /// relative to the root's directory. Example: SetDir "C:\Data", node "Docs\A\B" gives "A\B" and then
         /// "C:\Data\A\B". Clearing first keeps repeated expansion from duplicating children.
         /// </summary>
         private void AddDirectories(TreeNode tn)
@@ -254,7 +255,12 @@ namespace WindowsControlLibrary.SpecialControls
             tn.Nodes.Clear();
             string relativePath = tn.FullPath;
             relativePath = relativePath.Remove(0, relativePath.IndexOf(@"\") + 1);
-            string path = this.setdir + @"\" + relativePath;
+            TreeNode root = tn;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            string path = ((root.Tag as string) ?? (this.setdir + @"\")) + relativePath;
             DirectoryInfo directory = new DirectoryInfo(path);
             DirectoryInfo[] subDirectories;
             try
@@ -397,7 +403,7 @@ namespace WindowsControlLibrary.SpecialControls
         }
 
         /// <summary>
-        /// Delete is never raised for TopNode. Insert on TopNode raises create instead of new
+        /// Delete is never raised for a root node. Insert on a root node raises create instead of new
         /// subfolder.
         /// </summary>
         private void DirectoryTreeView_KeyDown(object sender, KeyEventArgs e)
@@ -410,13 +416,13 @@ namespace WindowsControlLibrary.SpecialControls
             // node.
             this.MyText = base.SelectedNode.FullPath;
             this.MyNode = base.SelectedNode;
-            if ((e.KeyData == Keys.Delete) && (base.SelectedNode != base.TopNode))
+            if ((e.KeyData == Keys.Delete) && (base.SelectedNode.Parent != null))
             {
                 this.Loeschen(sender, new EventArgs());
             }
             if (e.KeyData == Keys.Insert)
             {
-                if (base.SelectedNode != base.TopNode)
+                if (base.SelectedNode.Parent != null)
                 {
                     this.Neu(sender, new EventArgs());
                 }
