@@ -240,19 +240,21 @@ namespace WindowsControlLibrary.SpecialControls
         void dtv_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
             // The root node stands for the record folder itself and may not be renamed.
-            dtv.LabelEdit = (dtv.SelectedNode == dtv.TopNode) ? false : true;
+            dtv.LabelEdit = (dtv.SelectedNode.Parent == null) ? false : true;
 
-            // With several roots, the selected node or its parent is matched by name against the
+            // With several roots, the root node above the selection is matched by name against the
             // registered roots. On a match the control switches table, id, server path and
-            // Dokumente to that root. Deeper nodes match neither and keep the values of the last
-            // match. If several entries match, the last one wins.
+            // Dokumente to that root. If several entries match, the last one wins.
             if (IsNächsterKnoten)
             {
+                TreeNode wurzel = dtv.SelectedNode;
+                while (wurzel.Parent != null)
+                    wurzel = wurzel.Parent;
                 foreach (DatenFürAnzeigeFertigungArtikel i in arrdfafa)
                 {
                     if (dtv.SelectedNode.Parent != null)
                     {
-                        if (i.RootName == dtv.SelectedNode.Text || i.RootName == dtv.SelectedNode.Parent.Text)
+                        if (i.RootName == wurzel.Text)
                         {
                             this.rootname = i.RootName;
                             this.rootdir = i.DokumentID.ToString();
@@ -675,10 +677,11 @@ namespace WindowsControlLibrary.SpecialControls
                                 ; // Es ist möglich das der Prozess schon wieder beendet ist.
                             }
 
-                            // Only a free file is claimed; reopening one the user already holds
-                            // leaves the lock as it is. The lock is released with SetUser(...,
-                            // true) in UpdateListViewItem when the program exits.
-                            if (userId == 0)
+                            // Only a free file opened in a tracked process is claimed; reopening
+                            // one the user already holds leaves the lock as it is. The lock is
+                            // released with SetUser(..., true) in UpdateListViewItem when the
+                            // program exits.
+                            if (userId == 0 && anwendungen.ContainsKey(p))
                                 Dokumente.SetUser(Dokumente.ID, this.TableName, false);
                         }
                         catch (System.ComponentModel.Win32Exception)
@@ -1217,7 +1220,11 @@ namespace WindowsControlLibrary.SpecialControls
 			// Registers the root for multi-root mode before activating. arrdfafa is read again on
 			// every selection and tree rebuild.
 			DatenFürAnzeigeFertigungArtikel dfafa = new DatenFürAnzeigeFertigungArtikel(tablename, RootName, DID, Serverpfad);
-			if (!arrdfafa.Contains(dfafa))
+			if (!arrdfafa.Exists(delegate(DatenFürAnzeigeFertigungArtikel x)
+				{
+					return x.Tabelle == dfafa.Tabelle && x.RootName == dfafa.RootName
+						&& x.DokumentID == dfafa.DokumentID && x.Serverpfad == dfafa.Serverpfad;
+				}))
 				arrdfafa.Add(dfafa);
 			
 			this.IsNächsterKnoten = IsNächsterKnoten;
