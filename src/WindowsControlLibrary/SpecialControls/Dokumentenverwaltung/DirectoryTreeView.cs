@@ -162,6 +162,7 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
 			if(!IsNächsterKnoten)
 				Nodes.Clear();
             TreeNode knoten1 = new TreeNode(name, 0, 0);
+			knoten1.Tag = pfad;
 			Nodes.Add(knoten1);
 			knoten1.Nodes.Clear();
 
@@ -205,7 +206,10 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
 			// root has no separator, so IndexOf returns -1 and nothing is removed.
 			filepath = filepath.Remove(0, filepath.IndexOf(@"\")+1);
 
-			DirectoryInfo di = new DirectoryInfo(this.SetDir + @"\" + filepath);
+			TreeNode root = tn;
+			while (root.Parent != null)
+				root = root.Parent;
+			DirectoryInfo di = new DirectoryInfo(((root.Tag as string) ?? (this.SetDir + @"\")) + filepath);
 			DirectoryInfo[] subdirs;
 			try
 			{
@@ -326,7 +330,7 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
 
 		/// <summary>
 		/// The selected node becomes the edit target before the request is raised. Delete is
-		/// ignored on TopNode, and Insert on TopNode raises a create request instead of a
+		/// ignored on a root node, and Insert on a root node raises a create request instead of a
 		/// new-subfolder request.
 		/// </summary>
 		private void DirectoryTreeView_KeyDown(object sender, KeyEventArgs e)
@@ -334,12 +338,11 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
 			if(this.Protected || this.SelectedNode == null) return;
 			MyPath = SelectedNode.FullPath;
 			MyNode = SelectedNode;
-			// TopNode is the first visible node, which is the root only while the tree is scrolled
-			// to the top.
-			if(e.KeyData == Keys.Delete && SelectedNode!=this.TopNode)
+			// A node without a parent is a root node, whether or not the tree is scrolled.
+			if(e.KeyData == Keys.Delete && SelectedNode.Parent != null)
 				Loeschen(sender, EventArgs.Empty);
 			if(e.KeyData == Keys.Insert)
-				if (SelectedNode!=this.TopNode)
+				if (SelectedNode.Parent != null)
 					Neu(sender, EventArgs.Empty);
 				else
 					Erstellen(sender, EventArgs.Empty);
