@@ -219,11 +219,11 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
 
             if (cfd > 0)
             {
-                ZDT = Search("aZielVerzeichnis LIKE '"+ DbTools.Escape(FirstName.Replace('\\', '/')) +"%' and DokumenteNID = "+Did);
+                ZDT = Search("(aZielVerzeichnis = '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "' OR aZielVerzeichnis LIKE '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "/%') and DokumenteNID = " + Did);
             }
             else
             {
-                ZDT = Search("aZielVerzeichnis LIKE '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "%' and DokumenteNID IS NULL ");
+                ZDT = Search("(aZielVerzeichnis = '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "' OR aZielVerzeichnis LIKE '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "/%') and DokumenteNID IS NULL ");
             }
 
 
@@ -235,9 +235,9 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
             while (!ZDT.EOF)
             {
                 // Rows store "/" while FirstName and NewName use "\", so the value is turned to
-                // "\" for the replace and back to "/" for storing.
+                // "\" for the rename and back to "/" for storing.
                 string NewDir = ZDT.GetString("aZielVerzeichnis").Replace('/', '\\');
-                NewDir = NewDir.Replace(FirstName, NewName);
+                NewDir = NewName + NewDir.Substring(FirstName.Length);
                 ZDT["aZielVerzeichnis"] = NewDir.Replace('\\', '/');
 
                 ZDT.Next();
@@ -253,11 +253,11 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
             //Refresh
             if (cfd > 0)
             {
-                ZDT = Search("aZielVerzeichnis = '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "' AND DokumenteNID = " + Did);
+                ZDT = Search("aZielVerzeichnis = '" + DbTools.Escape(NewName.Replace('\\', '/')) + "' AND DokumenteNID = " + Did);
             }
             else
             {
-                ZDT = Search("aZielVerzeichnis = '" + DbTools.Escape(FirstName.Replace('\\', '/')) + "' and DokumenteNID IS NULL ");
+                ZDT = Search("aZielVerzeichnis = '" + DbTools.Escape(NewName.Replace('\\', '/')) + "' and DokumenteNID IS NULL ");
             }
             return ZDT;
             }
@@ -387,11 +387,11 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
                 int ricm = ZDT.Query.LastIndexOf("=") - ZDT.Query.IndexOf("=");
                 if (ricm > 0)
                 {
-                    ZDT = Search("aZielVerzeichnis LIKE '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "%' AND DokumenteNID=" + Did.ToString());
+                    ZDT = Search("(aZielVerzeichnis = '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "' OR aZielVerzeichnis LIKE '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "/%') AND DokumenteNID=" + Did.ToString());
                 }
                 else
                 {
-                    ZDT = Search("aZielVerzeichnis LIKE '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "%' AND DokumenteNID IS NULL");
+                    ZDT = Search("(aZielVerzeichnis = '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "' OR aZielVerzeichnis LIKE '" + DbTools.Escape(Reldir.Replace("\\", "/")) + "/%') AND DokumenteNID IS NULL");
                 }
 
                 // Rows are deleted from the last one backwards until the cursor reaches BOF.
