@@ -77,7 +77,8 @@ namespace WindowsControlLibrary.SpecialControls
 		{
 			base.OnValidated (e);
             // Leaving the field succeeded, so any earlier error hint on the host is cleared.
-            this.errorProvider1.SetError(this.ErrorProviderHost, "");
+            if(this.ErrorProviderHost!=null)
+                this.errorProvider1.SetError(this.ErrorProviderHost, "");
 		}
 
 
@@ -100,7 +101,8 @@ namespace WindowsControlLibrary.SpecialControls
 					if(String.IsNullOrEmpty(result)==false)
 					{
 						e.Cancel=true;
-						this.errorProvider1.SetError(this.ErrorProviderHost, Sprachtools.Translate("Die Adresse [{0}] scheint ungültig zu sein.",result));
+						if(this.ErrorProviderHost!=null)
+							this.errorProvider1.SetError(this.ErrorProviderHost, Sprachtools.Translate("Die Adresse [{0}] scheint ungültig zu sein.",result));
 					}
 				}
 			}
