@@ -113,6 +113,7 @@ namespace WindowsControlLibrary.SpecialControls
       set
       {
         bearbeitenErlauben = value;
+        if (User.Current == null) return;
         miBearbeiten.Enabled = value;
       }
     }
@@ -170,6 +171,7 @@ namespace WindowsControlLibrary.SpecialControls
       set
       {
         hinzufügenerlauben = value;
+        if (User.Current == null) return;
         miHinzufügen.Enabled = value;
       }
     }
