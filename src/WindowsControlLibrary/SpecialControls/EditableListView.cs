@@ -331,6 +331,9 @@ namespace WindowsControlLibrary.SpecialControls
 				case ControlCommand.Löschen:
 					this.Löschen();
 					break;
+				case ControlCommand.Duplizieren:
+					this.OnDuplizieren(this, EventArgs.Empty);
+					break;
 			}
 		}
 		/// <summary>
@@ -519,7 +522,7 @@ namespace WindowsControlLibrary.SpecialControls
 		/// <param name="e"></param>
 		private void OnDuplizieren(object sender, EventArgs e)
 		{
-			if (SelectedItems.Count == 0 || this.ItemBearbeiten == null) return;
+			if (!this.CanExecuteCommand(ControlCommand.Duplizieren)) return;
 			// The copy row is added with empty subitems and the text "<Copy>", then selected. The
 			// edit handler receives the new row and the source row's Tag so it can fill the row.
 			ListViewItem copyItem = SelectedItems[0];
