@@ -125,8 +125,7 @@ namespace WindowsControlLibrary.SpecialControls
 
 			NeuItem.ForeColor = System.Drawing.Color.Blue;
 			// This copies NeuItemTag as it is during construction, which is null. The tree
-			// identifies the "Neu" row by comparing Tags, so any row with a null Tag is treated as
-			// the "Neu" row.
+			// identifies the "Neu" row by reference, not by its Tag.
 			NeuItem.Tag = this.NeuItemTag;
 			
 			ContextMenu.MenuItems.Add(0, menuNeu);
@@ -213,8 +212,8 @@ namespace WindowsControlLibrary.SpecialControls
 				return;
 			}
 			menuNeu.Enabled = ItemHinzufügen != null;
-			menuLöschen.Enabled = ItemLöschen != null && SelectedItems.Count > 0 && SelectedItems[0].Tag != this.NeuItemTag;
-			menuBearbeiten.Enabled = ItemBearbeiten != null && SelectedItems.Count > 0 && SelectedItems[0].Tag != this.NeuItemTag;
+			menuLöschen.Enabled = ItemLöschen != null && SelectedItems.Count > 0 && SelectedItems[0] != NeuItem;
+			menuBearbeiten.Enabled = ItemBearbeiten != null && SelectedItems.Count > 0 && SelectedItems[0] != NeuItem;
 		}
 
 		/// <summary>
@@ -241,7 +240,7 @@ namespace WindowsControlLibrary.SpecialControls
 		{
 			if (SelectedIndices.Count>0)
 			{
-				if(base.SelectedItems[0].Tag == this.NeuItemTag)
+				if(base.SelectedItems[0] == NeuItem && !this.Protected)
 					this.OnNeu(this, new EventArgs());
 				else
 					base.OnDoubleClick(e);
@@ -257,7 +256,7 @@ namespace WindowsControlLibrary.SpecialControls
 		protected override void OnItemActivate(EventArgs e)
 		{
 			if (Protected == false && SelectedItems.Count > 0)
-				if (this.SelectedItems[0].Tag == this.NeuItemTag)
+				if (this.SelectedItems[0] == NeuItem)
 					this.OnNeu(this, new EventArgs());
 				else
 					OnBearbeiten(this, new EventArgs());
@@ -303,7 +302,8 @@ namespace WindowsControlLibrary.SpecialControls
 		{
 			if (!this.Protected)
 			{
-				if (keyData == FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Löschen) && SelectedItems.Count > 0 && SelectedItems[0].Tag != this.NeuItemTag)
+				if (keyData == FenvitoTastenBelegung.GetKey(FenvitoKeyActions.Löschen) && SelectedItems.Count > 0 && SelectedItems[0] != NeuItem
+					&& (notEditableNodes == null || !IsInNotEditableNodes(SelectedItems[0])))
 				{
 					this.OnLöschen(this, new EventArgs());
 					return true;
