@@ -232,6 +232,9 @@ namespace WindowsControlLibrary.SpecialControls
                 case WindowsControlLibrary.BaseControls.ControlCommand.Löschen:
                     this.Löschen();
                     break;
+                case WindowsControlLibrary.BaseControls.ControlCommand.Duplizieren:
+                    this.OnDuplizieren(this, System.EventArgs.Empty);
+                    break;
             }//switch
         }//ExecuteCommand
 
