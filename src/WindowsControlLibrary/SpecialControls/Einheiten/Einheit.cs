@@ -80,8 +80,6 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
    this.Kategorie = EinheitKategorie.GetByID(RD.GetInt32("KategorieID"));
    this.codeKolumbien = RD.GetNullsafeString("aERechnungKolumbienCode");
    this.codeZugferd = RD.GetNullsafeString("aERechnungUNN20N21Code");
-   // bezeichnung is still empty at this point, so bezeichnung_old starts as "" for loaded units.
-   this.bezeichnung_old = this.bezeichnung;
    string str1 = RD.GetString("aEinheitenzeichen");
    // An empty or "{}" symbol column means no translations exist. All three texts are then started
    // as empty German entries, and the name columns are not read.
@@ -106,6 +104,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
     this.jsonBezMz = new DatabaseLibrary.JSON.ZJson(sprache, str3 ?? "");
     this.bezeichnungMZ = this.jsonBezMz.GetString() ?? str3;
    }
+   // bezeichnung_old starts as the loaded name.
+   this.bezeichnung_old = this.bezeichnung;
   }
 
   public List<string> Bezeichnung_Liste => this.jsonBez.Values;
@@ -201,6 +201,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
      return;
     this.History.OnUpdateValue(Globalization.Sprachtools.Translate("Bezeichnung"), (object) this.bezeichnung, (object) value);
     this.jsonBez.SetString(Benutzerverwaltung.User.Current.ISO639_2B, value);
+    this.bezeichnung = value;
    }
   }
 
@@ -251,7 +252,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
   }
 
   /// <summary>
-  /// The getter replaces empty values with "ZZ" and maps KGM and PCE to other codes. It stores the
+  /// The getter replaces empty values with "ZZ" and maps PCE to another code. It stores the
   /// result, so later saves write the mapped value.
   /// </summary>
   public string CodeZugferd
@@ -261,7 +262,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
     if (string.IsNullOrEmpty(this.codeZugferd))
      this.codeZugferd = "ZZ";
     else if (this.codeZugferd == "KGM")
-     this.codeZugferd = "KMK";
+     this.codeZugferd = "KGM";
     else if (this.codeZugferd == "PCE")
      this.codeZugferd = "H87";
     return this.codeZugferd;
@@ -367,8 +368,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
   public void Reject() => this.modified = false;
 
   /// <summary>
-  /// Runs in one transaction. Only a duplicate-entry error triggers a rollback, rethrown as
-  /// ApplicationException; other exceptions leave the transaction open.
+  /// Runs in one transaction. A duplicate-entry error triggers a rollback, rethrown as
+  /// ApplicationException; other exceptions are rolled back and rethrown.
   /// </summary>
   public void Save()
   {
@@ -429,6 +430,11 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
    {
     datenbankverbindung.Rollback();
     throw new ApplicationException(ex.Message);
+   }
+   catch
+   {
+    datenbankverbindung.Rollback();
+    throw;
    }
   }
 
