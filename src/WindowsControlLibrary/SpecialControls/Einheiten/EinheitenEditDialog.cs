@@ -518,7 +518,7 @@ public class EinheitenEditDialog : FenvitoBaseForm2
   {
     // Deletion is blocked for system and SI units. When the unit is still referenced, the
     // constraint message text is parsed to get the name of the referencing table.
-    if (!tsLöschen.Enabled && editiermodus || !RechteVorhanden()) return;
+    if (!tsLöschen.Enabled || editiermodus || !RechteVorhanden()) return;
     if (aktEinheit.SystemEigen || aktEinheit.SI_Einheit)
     {
       MessageBox.Show(this, "Diese Einheit kann nicht gelöscht werden.".Translate(),
