@@ -251,7 +251,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten {
 
         private void InitializeComponent() {
             ((ISupportInitialize)(this.error)).BeginInit();
-            this.suchTimer = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.suchTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // suchTimer
