@@ -47,6 +47,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
             }
 
             Berechnen();
+            dtbErgebnis.Value = fläche;
         }
         private void FlaechenDimensionenEingabeDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
