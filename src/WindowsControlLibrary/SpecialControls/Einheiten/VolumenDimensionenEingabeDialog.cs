@@ -70,6 +70,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 			}
 
 			this.Berechnen();
+			this.dtbErgebnis.Value = this.volumen;
 		}
 
 
