@@ -165,7 +165,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 
   public static WaWiEinheitModus GetModus(Einheit E, string Wert)
   {
-   return E.Bezeichnung == Wert ? WaWiEinheitModus.Bezeichnung : (E.Bezeichnung_Mehrzahl == Wert ? WaWiEinheitModus.Bezeichnung : WaWiEinheitModus.Einheitenzeichen);
+   return E.Bezeichnung == Wert ? WaWiEinheitModus.Bezeichnung : (E.Bezeichnung_Mehrzahl == Wert ? WaWiEinheitModus.Bezeichnung_MZ : WaWiEinheitModus.Einheitenzeichen);
   }
 
   /// <summary>
