@@ -158,6 +158,7 @@ public class FenvitoCustomDrawTabControl : TabControl
 
 	protected override void OnFontChanged(EventArgs e)
 	{
+		base.OnFontChanged(e);
 		IntPtr wParam = Font.ToHfont();
 		SendMessage(base.Handle, 48u, wParam, new IntPtr(-1));
 		SendMessage(base.Handle, 29u, IntPtr.Zero, IntPtr.Zero);
