@@ -89,6 +89,7 @@ namespace WindowsControlLibrary.SpecialControls
             // This handler is added after DrawListBoxItem, so DrawListViewItem subscribers paint
             // over the built-in drawing.
             this.listBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.listBox_DrawItem);
+            this.listBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listBox_MouseUp);
         }
 
         private void AddNeuItem()
@@ -209,10 +210,12 @@ namespace WindowsControlLibrary.SpecialControls
 
         private void SetListViewToListBoxSelected()
         {
+            isUpdating = true;
             for (int i = 0; i < listBox.Items.Count; i++)
             {
                 listBox.SetSelected(i, Items[i].Selected);
             }
+            isUpdating = false;
         }
 
         private void SetSelected()
