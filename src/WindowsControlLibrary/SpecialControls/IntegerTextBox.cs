@@ -127,10 +127,10 @@ namespace WindowsControlLibrary.SpecialControls
 				}
 				catch(OverflowException)
 				{
-                    // An out-of-range value reads as 0 after setting the hint, and is not
-                    // rethrown, so OnValidating does not see an overflow from here.
+                    // An out-of-range value sets the hint and is rethrown, so OnValidating
+                    // sees the overflow from here.
                     this.errorProvider1.SetError(this.ErrorProviderHost, Sprachtools.Translate("Der Wert war zu klein oder zu groß. Gültige Werte müssen im Bereich {0} bis {1} liegen.", this.min, this.max));
-					return 0;
+					throw;
 				}
 			}
 			set
