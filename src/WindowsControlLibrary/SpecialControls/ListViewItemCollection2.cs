@@ -98,8 +98,11 @@ namespace WindowsControlLibrary.SpecialControls
         public int IndexOf(ListViewItem LVI)
         {
             // Offsets the position in the inner list by the number of virtual items. An item not
-            // found gives ItemCount - Count - 1.
-            return (owner.ItemCount - list.Count) + list.IndexOf(LVI);      // ItemCount ist Virtual
+            // found gives -1.
+            int pos = list.IndexOf(LVI);
+            if (pos < 0)
+                return -1;
+            return (owner.ItemCount - list.Count) + pos;      // ItemCount ist Virtual
         }
 
         private int InternalIndex(int IDX)
