@@ -35,7 +35,8 @@ namespace WindowsControlLibrary.SpecialControls
 			while ( Item.SubItems.Count < parent.Columns.Count )
 				Item.SubItems.Add( new ListViewItem.ListViewSubItem() );
 
-			ItemAdded( Item, null );
+			if ( ItemAdded != null )
+				ItemAdded( Item, null );
 
 			base.Add ( Item );
 
@@ -44,14 +45,16 @@ namespace WindowsControlLibrary.SpecialControls
 
 		public override void Clear()
 		{
-			ItemsCleared( this, null );
+			if ( ItemsCleared != null )
+				ItemsCleared( this, null );
 
 			base.Clear ();
 		}
 
 		public override void Remove( ListViewItem Item )
 		{
-			ItemRemoved( Item, null );
+			if ( ItemRemoved != null )
+				ItemRemoved( Item, null );
 
 			base.Remove ( Item );
 		}
@@ -60,7 +63,8 @@ namespace WindowsControlLibrary.SpecialControls
 		{
 			// The item is read through the parent's Items before removal, so the handler still
 			// sees the entry at that index.
-			ItemRemoved( parent.Items[Index], null );
+			if ( ItemRemoved != null )
+				ItemRemoved( parent.Items[Index], null );
 
 			base.RemoveAt ( Index );
 		}
