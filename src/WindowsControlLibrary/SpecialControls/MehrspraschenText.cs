@@ -140,6 +140,7 @@ namespace WindowsControlLibrary.SpecialControls
 
 			//Model
 			mandantenspracheModus = MandantenspracheModus;
+			mehrsprachenTextModus = MehrsprachenTextModus;
 
 			Texte = new List<SprachText>();
 			int DefaultSprache = PreferedSpracheID;
@@ -585,12 +586,12 @@ namespace WindowsControlLibrary.SpecialControls
 		{
 			try
 			{
-				// Any failure yields 0; the DbConn parameter is not used for this insert.
+				// Any failure is passed on to the caller; the DbConn parameter is not used for this insert.
 				return User.Current.Datenbankverbindung.InsertValues_ID("Textzuordnung");
 			}
 			catch
 			{
-				return 0;
+				throw;
 			}
 		}
 		#endregion
