@@ -207,7 +207,7 @@ namespace WindowsControlLibrary.SpecialControls.ProgressDialoge
 		}
 		
 		public void CloseDialog(bool aborted){
-			CloseDialogMethod(aborted);
+			this.BeginInvoke(new CloseDialogDelegate(CloseDialogMethod), new object[] {aborted});
 		}
 
 		private void ShowMe_Method(){
