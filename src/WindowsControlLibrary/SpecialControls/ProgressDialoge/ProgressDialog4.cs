@@ -109,9 +109,8 @@ namespace WindowsControlLibrary.SpecialControls.ProgressDialoge
         private void GetGesamtFortschritt(int einzellinc)
         {
             // pbGesamt counts 1000 units per overall item, so a large item moves it in fractions.
-            // With EinzelMax 5000, dif is 5. The first unit comes at 10 and then one more every 5,
-            // so 5000 steps of 1 add 999 units and leave 5 pending. Only one unit is added per
-            // call, so increments larger than dif build up in DifCurrent.
+            // With EinzelMax 5000, dif is 5. One unit is added for every 5 of item progress, so
+            // 5000 steps of 1 add 1000 units. Larger increments add several units in one call.
             if (EinzelMax >= 1000)
             {
                 // Wenn der Einzelfortschritt kleiner ist geht das Inkrement schief, da magisch auf ganze int Zahlen gerundet wird deswegen mit Faktor *1000 arbeiten
@@ -123,10 +122,11 @@ namespace WindowsControlLibrary.SpecialControls.ProgressDialoge
 
                 DifCurrent = DifCurrent + einzellinc;
 
-                if (DifCurrent >= dif * 2)
+                int units = (int)(DifCurrent / dif);
+                if (units > 0)
                 {
-                    pbGesamt.Increment(1);
-                    DifCurrent = DifCurrent - dif;
+                    pbGesamt.Increment(units);
+                    DifCurrent = DifCurrent - units * dif;
                 }
             }
             else
