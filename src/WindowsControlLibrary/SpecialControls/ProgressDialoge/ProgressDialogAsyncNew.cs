@@ -149,7 +149,7 @@ namespace WindowsControlLibrary.SpecialControls.ProgressDialoge
                             mWait = 300;
                             // The dialog's messages are pumped on this thread every 300 ms, so a
                             // status change takes effect within about one wait, without the event.
-                            while (mStatus == ProgressDialogStatus.Active)
+                            while (mStatus == ProgressDialogStatus.Active && mProgressDialog != null)
                             {
                                 mProgressDialog.DoUpdate();
 
@@ -214,19 +214,23 @@ namespace WindowsControlLibrary.SpecialControls.ProgressDialoge
             this.SetParentHandle();
             mStatus = ProgressDialogStatus.Active;
             isResumable = true;
-            if (!isThreadRunning)
+            lock (mRunnerSyncEvent)
             {
-                // Clears any stale signal. The Set after Start still counts even if the new thread
-                // reaches WaitOne later.
-                mRunnerSyncEvent.Reset();
-                mShowDialogThread = new System.Threading.Thread(this.ShowProgressDialogThread);
-                mShowDialogThread.IsBackground = true;
-                mShowDialogThread.Start();
-                mRunnerSyncEvent.Set();
-            }
-            else
-            {
-                mRunnerSyncEvent.Set();
+                if (!isThreadRunning)
+                {
+                    isThreadRunning = true;
+                    // Clears any stale signal. The Set after Start still counts even if the new thread
+                    // reaches WaitOne later.
+                    mRunnerSyncEvent.Reset();
+                    mShowDialogThread = new System.Threading.Thread(this.ShowProgressDialogThread);
+                    mShowDialogThread.IsBackground = true;
+                    mShowDialogThread.Start();
+                    mRunnerSyncEvent.Set();
+                }
+                else
+                {
+                    mRunnerSyncEvent.Set();
+                }
             }
             
         }
