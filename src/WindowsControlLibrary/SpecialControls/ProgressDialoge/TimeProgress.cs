@@ -38,12 +38,17 @@ public class TimeProgress : IDisposable
 	{
 		get
 		{
-			return dlg.TopMost;
+			return OnDialogThread(() => dlg.TopMost);
 		}
 		set
 		{
-			dlg.TopMost = value;
+			OnDialogThread(() => dlg.TopMost = value);
 		}
+	}
+
+	private T OnDialogThread<T>(Func<T> func)
+	{
+		return dlg.InvokeRequired ? (T)dlg.Invoke(func) : func();
 	}
 
 	public void Close()
@@ -84,18 +89,18 @@ public class TimeProgress : IDisposable
 
 	public bool Focus()
 	{
-		return dlg.Focus();
+		return OnDialogThread(() => dlg.Focus());
 	}
 
 	public string Text
 	{
 		get
 		{
-			return dlg.Text;
+			return OnDialogThread(() => dlg.Text);
 		}
 		set
 		{
-			dlg.Text = value;
+			OnDialogThread(() => dlg.Text = value);
 		}
 	}
 
