@@ -265,7 +265,7 @@ public class TimeProgressDialog : Form
 		{
 			double totalSeconds = timeSpan.TotalSeconds;
 			// Divisor floored at 1 so it never reaches zero or turns negative.
-			double num3 = Math.Max(num2 - totalSeconds, 1.0);
+			double num3 = Math.Max(num2, 1.0);
 			double num4 = totalSeconds * (double)progressBar.Maximum / num3;
 			// Seconds converted to ticks: 10,000,000 ticks per second.
 			long num5 = 10000000L * (long)num4;
@@ -294,6 +294,7 @@ public class TimeProgressDialog : Form
 			{
 				Thread.ResetAbort();
 				_ = ex.Message;
+				break;
 			}
 		}
 	}
