@@ -106,7 +106,7 @@ namespace WindowsControlLibrary.SpecialControls
                 while (i < pathSegments.Length)
                 {
                     sql = "select StrukturTypID from StrukturTyp where lft>" + s.Left
-                            + " and rgt<" + s.Right + " and aBezeichnung=? and root=" + strukturTyp;
+                            + " and rgt<" + s.Right + " and aBezeichnung=? and root=" + s.Root;
                     sql += " order by lft asc limit 1";
                     sc = user.Datenbankverbindung.gettext(sql, new Parameter("aBezeichnung", pathSegments[i]));
                     // A missing segment makes int.Parse fail, and the catch turns that into an
@@ -164,7 +164,7 @@ namespace WindowsControlLibrary.SpecialControls
             this.zwischentabelle = zwischentabelle;
             this.idcol = idcol;
             Items = new ArrayList();
-            foreach (string item in dbConn.getSingleColumn("select rt.RessourcenTypID from RessourceTyp rt," + zwischentabelle + " z where z." + idcol + "=" + this.ID + " and rt.RessourcenTypID=z.RessourcenTypID"))
+            foreach (string item in dbConn.getSingleColumn("select z.StrukturTypID from " + zwischentabelle + " z where z." + idcol + "=" + this.ID))
             {
                 string pfad = Strukturen.FullPath(this.User, int.Parse(item), (int)this.StrukturTyp, false);
                 Items.Add(new Struktur(int.Parse(item), pfad));
