@@ -191,6 +191,10 @@ namespace WindowsControlLibrary.SpecialControls
 				}
 				else
 				{
+					if (SelectedNode.Tag is TreeViewObject)
+					{
+						return (int)SelectedNode.Parent.Tag;
+					}
 					return (int)SelectedNode.Tag;
 				}
 			}
