@@ -159,12 +159,12 @@ namespace WindowsControlLibrary.SpecialControls
 		#region EventHandler
 
 		/// <summary>
-		/// Does nothing without a list. Otherwise it reloads and raises ContentChanged after the
-		/// dialog closes, whatever its result.
+		/// Does nothing without a list or while protected. Otherwise it reloads and raises
+		/// ContentChanged after the dialog closes, whatever its result.
 		/// </summary>
 		private void Bearbeiten()
 		{
-			if (this.StrukturenListe == null)
+			if (this.StrukturenListe == null || isProtected)
 				return;
 			StrukturenEditor editor = new StrukturenEditor(this.StrukturenListe);
 			editor.ShowDialog();
