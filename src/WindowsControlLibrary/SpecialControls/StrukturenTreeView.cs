@@ -60,6 +60,7 @@ namespace WindowsControlLibrary.SpecialControls
 			contextMenu1.MenuItems.Add(new MenuItem(Sprachtools.Translate("-") ));
 			contextMenu1.MenuItems.Add(menuAllesAufklappen = new MenuItem(Sprachtools.Translate("Alles Aufklappen"), new EventHandler(Expand) ));
 			contextMenu1.MenuItems.Add(menuAllesZuklappen = new MenuItem(Sprachtools.Translate("Alles Zuklappen"), new EventHandler(Collapse) ));
+			contextMenu1.Popup += new EventHandler(WillPopUp);
 			ContextMenu = contextMenu1;
 
 		}
