@@ -13,6 +13,8 @@ public class TitelComboContentEdit : Form
 
 	private int i;
 
+	private bool labelEditActive;
+
 	private System.ComponentModel.IContainer components;
 
 	protected Button buNeu;
@@ -157,6 +159,7 @@ public class TitelComboContentEdit : Form
 
 	protected void listView_AfterLabelEdit(object sender, LabelEditEventArgs e)
 	{
+		labelEditActive = false;
 		if (e.Label == "" || e.Label == null)
 		{
 			e.CancelEdit = true;
@@ -168,6 +171,7 @@ public class TitelComboContentEdit : Form
 			if (!ecob.AddText(e.Label))
 			{
 				e.CancelEdit = true;
+				return;
 			}
 			listView.Items[e.Item].Tag = Convert.ToInt32(User.Current.Datenbankverbindung.gettext("select " + this.ecob.AbfrageID + " from " + this.ecob.Tabelle + " where " + this.ecob.Abfragespalte + "='" + label + "'"));
 		}
@@ -181,6 +185,7 @@ public class TitelComboContentEdit : Form
 
 	protected void listView_BeforeLabelEdit(object sender, LabelEditEventArgs e)
 	{
+		labelEditActive = true;
 		AcceptButton = null;
 	}
 
@@ -215,11 +220,11 @@ public class TitelComboContentEdit : Form
 
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	{
-		if (keyData == Keys.Delete)
+		if (keyData == Keys.Delete && !labelEditActive)
 		{
 			buLöschen_Click(this, new EventArgs());
 		}
-		else if (keyData == Keys.Escape)
+		else if (keyData == Keys.Escape && !labelEditActive)
 		{
 			Close();
 		}
