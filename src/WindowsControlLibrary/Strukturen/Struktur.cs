@@ -176,11 +176,12 @@ public class Struktur
 			// rgt value of this node.
 			dbConn.nonquery("UPDATE strukturtyp SET lft=lft+2 WHERE root=? AND lft>?", new Parameter("root", root), new Parameter("rgt", right));
 			dbConn.nonquery("UPDATE strukturtyp SET rgt=rgt+2 WHERE root=? AND rgt>=?", new Parameter("root", root), new Parameter("rgt", right));
-			// The new row id is stored in this instance's id, so this object refers to the child
-			// afterwards, while its lft, rgt and label are not refreshed.
-			id = dbConn.InsertValues_ID("strukturtyp", new Parameter("aBezeichnung", zjBezeichnung.JSON), new Parameter("root", root), new Parameter("lft", right), new Parameter("rgt", right + 1));
+			// The new row id is kept apart from this instance's id, and this node's rgt is moved
+			// past the new child; its lft and label are not refreshed.
+			int childId = dbConn.InsertValues_ID("strukturtyp", new Parameter("aBezeichnung", zjBezeichnung.JSON), new Parameter("root", root), new Parameter("lft", right), new Parameter("rgt", right + 1));
 			dbConn.Commit();
-			return new Struktur(id, Name);
+			right += 2;
+			return new Struktur(childId, Name);
 		}
 		catch
 		{
