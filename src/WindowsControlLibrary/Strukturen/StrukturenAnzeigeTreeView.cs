@@ -90,6 +90,7 @@ public class StrukturenAnzeigeTreeView : TreeView
 			if (struktur.Level > level)
 			{
 				i = Füllen(strukturen, treeNodeCollection, i, level + 1, DatensatzListe);
+				continue;
 			}
 			// A shallower item ends this recursion; stepping back one index lets the caller handle
 			// that item itself. Level 1 never ends a recursion.
@@ -150,7 +151,11 @@ public class StrukturenAnzeigeTreeView : TreeView
 			if (base.SelectedNode != null)
 			{
 				// Category nodes carry an int Tag, while record leaves carry their TreeViewObject,
-				// so this cast holds only when a category is selected.
+				// so a selected leaf yields the id of its category.
+				if (base.SelectedNode.Tag is TreeViewObject)
+				{
+					return (int)base.SelectedNode.Parent.Tag;
+				}
 				return (int)base.SelectedNode.Tag;
 			}
 			// With nothing selected, the root id of the structure type is returned.
