@@ -162,7 +162,11 @@ namespace WindowsControlLibrary.Strukturen
 				if (!isort.ContainsKey(S.StrukturID))
 					isort.Add(S.StrukturID, S);
 				else
+				{
 					Remove(S, true);
+					dbConn.nonquery("INSERT INTO " + zwischentabelle + "(" + idcol + ",KategorienID,bStruktur)VALUES(" + ID.ToString() + "," + S.StrukturID.ToString() + ",1)");
+					i--;
+				}
 			}
 
 			int c = 0;
