@@ -236,6 +236,7 @@ namespace WindowsControlLibrary.Strukturen
 				// If Rename throws, the user is notified and editing restarts; ausgewählt then
 				// stops BeforeLabelEdit from overwriting the saved text.
 				new Struktur(this.user, (int)e.Node.Tag).Rename(e.Label == null ? e.Node.Text : e.Label);
+				ausgewählt = false;
 			}
 			catch (ApplicationException ex)
 			{
