@@ -17,7 +17,7 @@ namespace WindowsControlLibrary.Varianten
 
 		public void ShowScrollBar()
 		{
-			APIs.APIsUser32.ShowScrollBar(Handle, 276, false);
+			APIs.APIsUser32.ShowScrollBar(Handle, 0, false);
 		}
 	}
 }
