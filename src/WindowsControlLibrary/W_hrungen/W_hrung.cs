@@ -236,7 +236,7 @@ namespace WindowsControlLibrary.Währungen
         public decimal FremdwährungsKurs
         {
             get { return 1 / KursmandantenWährung; }
-            set { kursmandantenWährung = value; }
+            set { kursmandantenWährung = 1 / value; }
         }
 
         /// <summary>
@@ -499,10 +499,9 @@ namespace WindowsControlLibrary.Währungen
             }
             catch
             {
-                w = User.Current.Mandant.Währung;
+                // The company currency is returned but not cached under the requested ID.
+                return User.Current.Mandant.Währung;
             }
-            // The company currency is cached under the requested ID, so a later lookup of that ID
-            // returns it without querying again.
             if (ht_cache != null && !ht_cache.ContainsKey(währungID))
             {
                 ht_cache.Add(währungID, w);
