@@ -474,10 +474,10 @@ namespace WindowsControlLibrary.Währungen
 				else if (i == 5)
 				{
 					euro = zeile[j].Substring(zeile[j].LastIndexOf(">") + 1, zeile[j].Length - zeile[j].LastIndexOf(">") - 1);
-					// The site writes the rate with a point, and it becomes a comma before parsing
-					// with the current culture, for example "1.0836" becomes "1,0836". The result
-					// is only right under a culture whose decimal separator is the comma.
-					value = decimal.Parse(euro.Replace(".",","));
+					// The site writes the rate with a point, for example "1.0836", and it is parsed
+					// with the invariant culture, so the result does not depend on the current
+					// culture.
+					value = decimal.Parse(euro, System.Globalization.CultureInfo.InvariantCulture);
 					// The table is keyed by ISO code. A code that appears twice makes
 					// Hashtable.Add throw ArgumentException, and the load then ends in the catch
 					// in LadeKurse.
@@ -831,6 +831,8 @@ namespace WindowsControlLibrary.Währungen
 			{
 				if (tcFormular.SelectedTab == tcWährung)
 				{
+					if (währung == null)
+						return;
 					währung.Reject();
 					Editiermodus(false);
 					if (währung.Deleted)
@@ -1019,6 +1021,7 @@ namespace WindowsControlLibrary.Währungen
 				Editiermodus(false);
 				LeereMaskeLaden(tcWährung);
 				währung = null;
+				tsLöschen.Enabled = false;
 			}
 
 			UpdateButtons();
