@@ -307,18 +307,14 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                 return;
             }
             string ID;
-            bool bEOF = false;
             for (int r = 0; r < gb1.GetLength(0); r++)
             {
                 if (gb1[r, 0] != Idx)
                 {
-                    // This relies on gb1 being sorted by RootID, as the ORDER BY in the
-                    // constructor ensures. After the block of matching rows ends, the loop stops
-                    // early.
-                    if (bEOF) return; // daten müssen sortiert vorliegen !
+                    // Rows added or renumbered in the form sit behind the sorted ones, so all
+                    // rows are scanned.
                     continue;
                 }
-                bEOF = true;
                 int gb1_r1 = gb1[r, 1];
 
                 if (zdtGroup.Locate("GruppenID", gb1_r1.ToString()))
