@@ -253,14 +253,19 @@ namespace BankenModul
         #region Methoden
 
         /// <summary>
-        /// Clears the standard flag of every other card with the same KreditkartenID directly in
-        /// the database. The in-memory rows are not changed.
+        /// Clears the standard flag of every other card with the same KreditkartenID, in the
+        /// database and in the rows already loaded.
         /// </summary>
         public void ResetStandard()
         {
             User.Current.Datenbankverbindung.nonquery("UPDATE Kreditkarte SET " +
                     " bStandard=0 " +
                     " WHERE KredID<>" + this.KreditkarteID + " AND KreditkartenID=" + this.Kreditkarten.KreditkartenID);
+            foreach (FenvitoDataRow row in this.Kreditkarten.DataTable)
+            {
+                if (row.GetInt32("KredID") != this.KreditkarteID && row.GetBoolean("bStandard"))
+                    row["bStandard"] = false;
+            }
         }
 
         /// <summary>
