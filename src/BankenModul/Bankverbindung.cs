@@ -204,15 +204,19 @@ namespace BankenModul
 		}
 
 		/// <summary>
-		/// Clears the default flag of every other account in the same group, directly in the
-		/// database. Rows already loaded in the table keep their old bStandard value, and this row
-		/// is not set to default.
+		/// Clears the default flag of every other account in the same group, in the database and
+		/// in the rows already loaded; this row is not set to default.
 		/// </summary>
 		public void ResetStandard()
 		{
 			Benutzerverwaltung.User.Current.Datenbankverbindung.nonquery(@"UPDATE Bankverbindung SET "+
 				" bStandard=0 "+" WHERE BankverbindungID <> "+this.BankverbindungID+
 				" AND BankverbindungenID = "+this.Bankverbindungen.BankverbindungenID);
+			foreach(DatabaseLibrary.FenvitoDataRow row in this.Bankverbindungen.DataTable)
+			{
+				if(row.GetInt32("BankverbindungID") != this.BankverbindungID && row.GetBoolean("bStandard"))
+					row["bStandard"] = false;
+			}
 		}
 	}
 }
