@@ -889,6 +889,8 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 		}
 		else
 		{
+			anschrift = null;
+			bankverbindungen = null;
 			LoadMandant(user, Bezeichnung);
 			modified = false;
 		}
@@ -899,8 +901,8 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 		try
 		{
 			// Address, bank details, area values and the client row are written in one
-			// transaction. On failure it is rolled back and the error is only traced, so callers
-			// get no exception and Modified stays true.
+			// transaction. On failure it is rolled back, the error is traced and passed on to the
+			// caller, and Modified stays true.
 			dbConn.BeginTransaction();
 
 			Anschrift.Save();
@@ -979,6 +981,7 @@ public class Mandant : DatabaseLibrary.Base.IDatensatz, IDatabaseRow, I_Mandant
 			{
 				_ = dbConn.Rollback();
 			}
+			throw;
 		}
 	}
 
