@@ -179,14 +179,12 @@ namespace WindowsControlLibrary.SmtpMail
 				if (index != -1 && index < endindex)
 				{
 					string[] parts = adr.Split(brackets, StringSplitOptions.RemoveEmptyEntries);
-					if (parts.Length == 2)
+					if (parts.Length >= 2)
 					{
 						if (parts[1].IndexOf('@') > 0)
 						{
-							// Inside the Length == 2 branch parts[2] never exists, so this
-							// condition is always false. Text after the closing '>' is split into
-							// a third part, and that case falls through to neither branch.
-							if (parts.Length > 2 && parts[2].Trim() != "")
+							// Any non-blank text after the closing '>' marks the entry as an error.
+							if (parts.Length > 2 && string.Join("", parts, 2, parts.Length - 2).Trim() != "")
 							{
 								na.Error = listadr;
 							}
@@ -263,7 +261,7 @@ namespace WindowsControlLibrary.SmtpMail
 					else
 					{
 						na.Name = "";
-						na.Adresse = adr.Replace("§§", "@@");
+						na.Adresse = adr.Trim(' ', '"').Replace("§§", "@@");
 					}
 				}
 				else
@@ -348,15 +346,21 @@ namespace WindowsControlLibrary.SmtpMail
 					bccList = new List<Name_Addr>();
 				}
 
-				// Client 4 uses DavidSmtpMailMessage and reads from[0] without a null check, so
-				// AbsenderMail must parse to at least one entry here.
+				// Client 4 uses DavidSmtpMailMessage. Without a sender David sends from its own
+				// account; a faulty sender is reported like the other address errors.
 				if (User.Current?.ExternerEMailClient == 4)
 				{
 					var message = new DavidSmtpMailMessage
 					{
-						Sender = from[0].Adresse,
 						Content = Nachricht
 					};
+					if (from != null && from.Count > 0)
+					{
+						if (from[0].Error == null)
+							message.Sender = from[0].Adresse;
+						else
+							fehler += from[0].Error + "\r";
+					}
 
 					AddAddressesTo(to, message.Recipients, ref fehler);
 					AddAddressesTo(ccList, message.CC, ref fehler);
@@ -556,10 +560,14 @@ namespace WindowsControlLibrary.SmtpMail
 					{
 						var message = new FenvitoSmtpMailMessage
 						{
-							From = new MailAddress(ExtractAddresses(AbsenderMail)[0].Adresse),
 							IsBodyHtml = true,
 							HTML = Nachricht
 						};
+						// A missing or faulty sender is reported like the other address errors.
+						if (from != null && from.Count > 0 && from[0].Error == null && !string.IsNullOrEmpty(from[0].Adresse))
+							message.From = new MailAddress(from[0].Adresse);
+						else
+							fehler += AbsenderMail + "\r";
 						AddAddressesTo(to, message.To, ref fehler);
 						AddAddressesTo(ccList, message.CC, ref fehler);
 						AddAddressesTo(bccList, message.Bcc, ref fehler);
