@@ -101,17 +101,17 @@ namespace Fenvito.Mailing
 
             try
             {
-                // 5 and 4 both map to Normal, so High priority is never set. 2 and 1 map to Low,
-                // and every other value maps to Normal.
+                // 1 is the highest priority and 5 the lowest (MailMessage.Priority): 2 and 1 map
+                // to High, 5 and 4 to Low, and every other value maps to Normal.
                 switch (Priority)
                 {
-                    case 5: // hoch
-                    case 4: // normal                        
-                        msg.Priority = MailPriority.Normal;
+                    case 5: // niedrig
+                    case 4:
+                        msg.Priority = MailPriority.Low;
                         break;
                     case 2:
-                    case 1: // niedrig
-                        msg.Priority = MailPriority.Low;
+                    case 1: // hoch
+                        msg.Priority = MailPriority.High;
                         break;                    
                     default:
                         msg.Priority = MailPriority.Normal;
