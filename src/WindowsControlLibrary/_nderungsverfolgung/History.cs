@@ -85,13 +85,16 @@ namespace WindowsControlLibrary.Änderungsverfolgung
 		{
 			if (Enabled)
 			{
-				sessionEntries.Add(Entry);
+				// An entry reused by FindEntry is already listed and is not added again.
+				if (!sessionEntries.Contains(Entry))
+					sessionEntries.Add(Entry);
 				if (InstantSave)
 				{
 					Entry.Save();
 					return;
 				}
-				unsavedEntries.Add(Entry);
+				if (!unsavedEntries.Contains(Entry))
+					unsavedEntries.Add(Entry);
 			}
 		}
 
