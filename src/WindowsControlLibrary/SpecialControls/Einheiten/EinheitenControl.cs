@@ -346,6 +346,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
                     return;
 
                 kategorie = value;
+                this.standardEinheit = null;
 
 
                 aktEinheiten = EinheitenTabelle.GetEinheitenByKategorie(kategorie);
@@ -545,7 +546,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 
         private void OnEinheitGeändert()
         {
-            if (this.EinheitenUmrechnen && !this.Protected)
+            if (this.EinheitenUmrechnen && !this.Protected && this.Tag != null)
             {
                 // When EinheitenUmrechnen is on, Tag holds the value converted into the standard
                 // unit and truncated to int by SetzeUmrechnungsTag. Changing the unit rebuilds the
@@ -906,7 +907,9 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
         {
             // Converts the current value into the chosen unit and assigns the result through the
             // WertEinheit setter, which also raises AuswahlGeändert.
-            this.WertEinheit = this.WertEinheit.Convert(EinheitenTabelle.GetEinheitByID((int)((FenvitoMenuItem)sender).Tag));
+            WertEinheit wertEinheit = this.WertEinheit;
+            if (wertEinheit == null) return;
+            this.WertEinheit = wertEinheit.Convert(EinheitenTabelle.GetEinheitByID((int)((FenvitoMenuItem)sender).Tag));
         }
 
         private void buBerechnen_Click(object sender, EventArgs e)
