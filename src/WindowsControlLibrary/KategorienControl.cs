@@ -131,6 +131,8 @@ namespace WindowsControlLibrary
 		public void InsertNode(string name, int parentid)
 		{
 			tvGrouptree.InsertNode(name,parentid);
+			nodeList=new System.Collections.ArrayList();
+			NodeListeErstellen(tvGrouptree.Nodes);
 		}
 			
 			
