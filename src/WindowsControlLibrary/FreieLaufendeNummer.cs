@@ -47,6 +47,8 @@ namespace WindowsControlLibrary
 
 			DB_Connection db=User.Current.Datenbankverbindung;
 			db.BeginTransaction();
+			try
+			{
 			IList l=db.getSingleRow("select aWert from laufendenummern where abez=?",
 							new Parameter("abez",Nummerbezeichnung));
 			if(l==null)
@@ -62,6 +64,12 @@ namespace WindowsControlLibrary
 			{
 				// The counter is the first column of the row, aWert.
 				laufendenummer = l[0].ToString();
+			}
+			}
+			catch
+			{
+				db.Rollback();
+				throw;
 			}
 			db.Commit();
 			HoleFreieLaufendeNummer(nummernbez, tabelle, spalte, cond);
@@ -113,7 +121,16 @@ namespace WindowsControlLibrary
 			}
 			db.BeginTransaction();
 			// Alle nicht-abgeschalteten Nummern holen
-			string s=db.gettext("select min(t1."+column+") from "+table+" as t1 left join "+table+" as t2 on t2."+column+"=t1."+column+"+1 "+condition+" where t1."+column+">="+von+" "+condition2+" and t2."+column+" is null");
+			string s;
+			try
+			{
+			s=db.gettext("select min(t1."+column+") from "+table+" as t1 left join "+table+" as t2 on t2."+column+"=t1."+column+"+1 "+condition+" where t1."+column+">="+von+" "+condition2+" and t2."+column+" is null");
+			}
+			catch
+			{
+				db.Rollback();
+				throw;
+			}
 			db.Commit();
 			// keine freie Nummer, zurückgeben 
 			if(s==null)
