@@ -102,16 +102,17 @@ namespace WindowsControlLibrary.SpecialControls {
 
 
                 // Right still holds the value loaded before the shifts, which is exactly the freed
-                // slot. After this call the cached Right is stale, so a second AddChild on the
-                // same instance works from the old edge.
-                id = dbConn.InsertValues_ID("StrukturTyp",
+                // slot. The child's id is kept apart from this node's id, and the cached Right is
+                // moved past the child after the commit.
+                int childId = dbConn.InsertValues_ID("StrukturTyp",
                                             new Parameter("root", Root), new Parameter("abezeichnung", name),
                                             new Parameter("lft", Right), new Parameter("rgt", Right + 1));
 
                 dbConn.Commit();
+                right += 2;
 
                 bezeichnung = name;
-                ret = new Struktur(id, bezeichnung);
+                ret = new Struktur(childId, bezeichnung);
             }
             catch (Exception) {
                 dbConn.Rollback();
