@@ -46,8 +46,13 @@ namespace PPS
         }
 		public bool TopMost
 		{
-			set{dlg.TopMost= value; }
-			get{return dlg.TopMost;}
+			set{OnDialogThread(() => dlg.TopMost= value); }
+			get{return OnDialogThread(() => dlg.TopMost);}
+		}
+
+		private T OnDialogThread<T>(Func<T> func)
+		{
+			return dlg.InvokeRequired ? (T)dlg.Invoke(func) : func();
 		}
 
 		/// <summary>
@@ -87,17 +92,17 @@ namespace PPS
 		}
 		public bool Focus()
 		{
-			return dlg.Focus();
+			return OnDialogThread(() => dlg.Focus());
 		}		
 		public string Text
 		{
 			get
 			{
-				return dlg.Text;
+				return OnDialogThread(() => dlg.Text);
 			}
 			set
 			{
-				dlg.Text = value;
+				OnDialogThread(() => dlg.Text = value);
 			}
 		}
 
