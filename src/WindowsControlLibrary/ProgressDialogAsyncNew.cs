@@ -125,17 +125,21 @@ namespace WindowsControlLibrary
 			mStatus = ProgressDialogStatus.Active;
 			isResumable = true;
 
-			if (!isThreadRunning)
+			lock (mRunnerSyncEvent)
 			{
-				mRunnerSyncEvent.Reset();
-				mShowDialogThread = new Thread(new ThreadStart(ShowProgressDialogThread));
-				mShowDialogThread.IsBackground = true;
-				mShowDialogThread.Start();
-				mRunnerSyncEvent.Set();
-			}
-			else//restart with low cpu-load
-			{
-				mRunnerSyncEvent.Set();
+				if (!isThreadRunning)
+				{
+					isThreadRunning = true;
+					mRunnerSyncEvent.Reset();
+					mShowDialogThread = new Thread(new ThreadStart(ShowProgressDialogThread));
+					mShowDialogThread.IsBackground = true;
+					mShowDialogThread.Start();
+					mRunnerSyncEvent.Set();
+				}
+				else//restart with low cpu-load
+				{
+					mRunnerSyncEvent.Set();
+				}
 			}
 		}
 		
