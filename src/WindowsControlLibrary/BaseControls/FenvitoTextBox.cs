@@ -806,6 +806,8 @@ namespace WindowsControlLibrary.BaseControls
 
         private void OnLöschen(object sender, EventArgs e)
         {
+            if (this.Protected)
+                return;
             // Replacing Text raises TextChanged, so FireDirty runs just as it does for typed
             // input.
             Text = Text.Remove(SelectionStart, SelectionLength);
@@ -818,6 +820,8 @@ namespace WindowsControlLibrary.BaseControls
 
         private void OnSignatur(object sender, EventArgs e)
         {
+            if (this.Protected)
+                return;
             this.MarkerEinfügen();
         }
 
@@ -845,6 +849,8 @@ namespace WindowsControlLibrary.BaseControls
 
         private void OnTextbaustein(object sender, System.EventArgs e)
         {
+            if (this.Protected)
+                return;
             // The snippet form is loaded by name and disposed after its dialog closes.
             using (Form TextModulForm = (Form)Interfaces.ObjectSupport.ObjectLoader(Interfaces.Dlls.TextModul, "Textmodul.TextModulFormular", new object[] { User.Current, true, User.Current.Sprache.ID }))
             {
