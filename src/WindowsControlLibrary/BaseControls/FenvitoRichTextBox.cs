@@ -352,10 +352,13 @@ namespace WindowsControlLibrary.BaseControls
             get { return base.SelectionFont; }
             set
             {
+                int selStart = this.SelectionStart;
+                int selLength = this.SelectionLength;
                 base.SelectionFont = value;
                 // Every font change rewrites the whole RTF, so the fixed tab stops are inserted
                 // again.
                 base.Rtf = SetFixedTabs(base.Rtf);
+                this.Select(selStart, selLength);
             }
         }
 
@@ -1858,9 +1861,16 @@ namespace WindowsControlLibrary.BaseControls
                 rtf2HasNoText = true;
             }
 
+            if (rtf1HasNoText || rtf2HasNoText)
+            {
+                firstBox.Dispose();
+                secondBox.Dispose();
+            }
+
             if (rtf1HasNoText && rtf2HasNoText)
             {
-                return new FenvitoRichTextBox().Text;
+                using (FenvitoRichTextBox emptyBox = new FenvitoRichTextBox())
+                    return emptyBox.Text;
             }
 
             if (rtf1HasNoText)
@@ -1886,7 +1896,11 @@ namespace WindowsControlLibrary.BaseControls
             firstBox.Select(firstBox.Text.Length, 0);
             firstBox.SelectedRtf = secondBox.SelectedRtf;
 
-            return firstBox.Rtf;
+            string result = firstBox.Rtf;
+            firstBox.Dispose();
+            secondBox.Dispose();
+            newlines.Dispose();
+            return result;
         }
 
         /// <summary>
