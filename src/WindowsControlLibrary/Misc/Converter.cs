@@ -156,10 +156,11 @@ namespace WindowsControlLibrary.Misc
             {
                 // kann passieren, wenn RTF2 gar nicht im RTF-Format ist
                 string rtf2New = ConvertTextToRtf(RTF2);
-                // Fallback when RTF2 is not valid RTF: the converted RTF2 document is appended as
-                // raw text after RTF1's closing brace, so the result is two RTF documents in one
-                // string.
-                RichTextBox.Rtf += rtf2New;
+                // Fallback when RTF2 is not valid RTF: RTF1 is loaded again and the converted
+                // RTF2 is inserted at its end.
+                RichTextBox.Rtf = RTF1;
+                RichTextBox.SelectionStart = RichTextBox.Text.Length;
+                RichTextBox.SelectedRtf = rtf2New;
             }
 
 
@@ -214,7 +215,9 @@ namespace WindowsControlLibrary.Misc
             {
                 // kann passieren, wenn RTF2 gar nicht im RTF-Format ist
                 string rtf2New = ConvertTextToRtf(RTF2);
-                RichTextBox.Rtf += rtf2New;
+                RichTextBox.Rtf = RTF1;
+                RichTextBox.SelectionStart = CursorIndex;
+                RichTextBox.SelectedRtf = rtf2New;
             }
 
 
