@@ -32,6 +32,7 @@ namespace WindowsControlLibrary.Misc
 		/// </summary>
 		private static StreamWriter fs;	// only for debug
 		private static int instances;
+		private bool counted;
 
 		#endregion
 
@@ -43,6 +44,7 @@ namespace WindowsControlLibrary.Misc
 		{
 			if (instances==0) fs=File.AppendText(@"c:\fenvito.log");
 			instances++;
+			counted = true;
 
 			// The frequency is queried once per instance and used for every later interval.
 			QueryPerformanceFrequency(ref m_i64Frequency);
@@ -52,6 +54,7 @@ namespace WindowsControlLibrary.Misc
 
 		~PerfTimer()
 		{
+			if (!counted) return;
 			instances--;
 			// Closing runs from the finalizer of the last collected instance, not at a predictable
 			// time.
