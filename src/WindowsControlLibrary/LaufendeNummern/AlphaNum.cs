@@ -26,12 +26,13 @@ namespace WindowsControlLibrary.LaufendeNummern
                 char[] helper = sortString.ToCharArray();
                 Boolean num = false;
                 int pos = 0;
-                uint current = 0;
+                ulong current = 0;
 
                 // Characters beyond 50 entries are ignored, so strings that differ only after that
                 // point compare equal.
                 for (int i = 0; i < helper.Length && pos < size; i++)
                 {
+                    current = Math.Min(current, maxnum - 1);
                     // Leading zeros add nothing to the value, so "007" and "7" give the same
                     // entry.
                     if (helper[i] == '0') {
@@ -85,7 +86,7 @@ namespace WindowsControlLibrary.LaufendeNummern
                     }
                     else { 
                         if (num) {
-                            sortNummer[pos] = current;
+                            sortNummer[pos] = (uint)Math.Min(current, maxnum - 1);
                             current = 0;
                             pos++;
                             // When a digit run fills the last slot, the loop stops so the
@@ -102,7 +103,7 @@ namespace WindowsControlLibrary.LaufendeNummern
                 }
                 // Flushes a digit run that ends the string, since flushing otherwise happens only
                 // when a non-digit follows.
-                if (num && pos < size) sortNummer[pos] = current;
+                if (num && pos < size) sortNummer[pos] = (uint)Math.Min(current, maxnum - 1);
             }
 
             /// <summary>
