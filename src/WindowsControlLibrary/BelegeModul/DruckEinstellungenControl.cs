@@ -195,7 +195,9 @@ namespace WindowsControlLibrary.BelegeModul
             {
                 if (this.Controls[i] is Label)
                 {
+                    Control alterHeader = this.Controls[i];
                     this.Controls.RemoveAt(i);
+                    alterHeader.Dispose();
                 }
             }
             headers.Add(InsertHeader(x));
