@@ -119,12 +119,16 @@ namespace WindowsControlLibrary.Belege
         }
 
         /// <summary>
-        /// Returns an empty string only if the stored wrapper is null. An unknown ID still throws
-        /// from GetWrapper.
+        /// Returns an empty string for an unknown ID or a stored null wrapper.
         /// </summary>
         public static string GetWrapperBezeichner(int ID)
         {
-            BelegTypWrapper temp = GetWrapper(ID);
+            if (typen == null)
+            {
+                CreateTypen();
+            }
+            BelegTypWrapper temp;
+            typen.TryGetValue(ID, out temp);
             if (temp != null)
             {
                 return temp.Bezeichner;
