@@ -77,10 +77,13 @@ namespace WindowsControlLibrary
 		protected System.Windows.Forms.Button buBearbeiten;
 		protected FenvitoListView listView;
 		protected System.Windows.Forms.ColumnHeader cHTitel;
+		private bool labelEditing;
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{	
-
+			// While a label is edited, its keys belong to the edit box.
+			if(labelEditing)
+				return base.ProcessCmdKey (ref msg, keyData);
 			if(keyData==System.Windows.Forms.Keys.Delete) 
 			{
 				buLöschen_Click(this,new EventArgs());
@@ -215,6 +218,7 @@ namespace WindowsControlLibrary
 
 		protected void listView_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
+			labelEditing = false;
 			if( string.IsNullOrEmpty(e.Label) )
 			{
 				e.CancelEdit = true;
@@ -229,6 +233,7 @@ namespace WindowsControlLibrary
 				if(!ecob.AddText(e.Label))
 				{
 					e.CancelEdit=true;
+					return;
 				}
 				listView.Items[e.Item].Tag = Convert.ToInt32(Benutzerverwaltung.User.Current.Datenbankverbindung.gettext("select " + ecob.idCol + " from " + ecob.table + " where " + ecob.textCol + "='" + label + "'"));
 			} 
@@ -243,6 +248,7 @@ namespace WindowsControlLibrary
 
 		protected void listView_BeforeLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
+			labelEditing = true;
 			AcceptButton = null;
 		}
 
