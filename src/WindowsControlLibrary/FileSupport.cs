@@ -11,8 +11,9 @@ namespace WindowsControlLibrary
 			// '/' is turned into '_' before the path is split, so a slash counts as part of the
 			// name and not as a directory separator.
 			Filepath = Filepath.Replace('/', '_');
-            string path     = Path.GetDirectoryName(Filepath);
-            // GetDirectoryName drops the trailing separator, so the remainder still starts with a
+            int sepIndex    = Filepath.LastIndexOf('\\');
+            string path     = sepIndex >= 0 ? Filepath.Substring(0, sepIndex) : string.Empty;
+            // The directory part ends before the last backslash, so the remainder still starts with a
             // backslash and is trimmed here. Only the name part is cleaned; the directory is kept
             // as it is.
             string filename = Filepath.Substring(path.Length).TrimStart(new char[] { '\\' });
@@ -29,8 +30,9 @@ namespace WindowsControlLibrary
 			string Filepath = SbFilename.ToString().Replace('/', '_');
 			// A backslash is appended, so an empty directory gives a length of 1, and the test
 			// below puts a prefix back only when a real directory exists.
-			string path = System.IO.Path.GetDirectoryName(Filepath) + '\\';
-			string filename = System.IO.Path.GetFileName(Filepath);
+			int sepIndex = Filepath.LastIndexOf('\\');
+			string path = (sepIndex >= 0 ? Filepath.Substring(0, sepIndex) : string.Empty) + '\\';
+			string filename = Filepath.Substring(sepIndex + 1);
 			SbFilename.Length = 0;
 			SbFilename.Append(filename.Trim());
 			foreach	(char invalidChar in System.IO.Path.GetInvalidFileNameChars())
