@@ -204,6 +204,28 @@ namespace Fenvito.Tests.users
 		}
 
 		[Fact]
+		public void NewUserLogsInToAMandantWhoseNameHasCapitals()
+		{
+			string gross = login.Mandant("Gross", Password);
+			User admin = Login.LogIn(gross, "admin", Password);
+			try
+			{
+				User neu = new User(admin);
+				Assert.True(neu.Set_User_Password("otto", "Otto1"));
+				neu.Save();
+				Login.LogIn(gross, "otto", "Otto1").LogoutEx();
+				// A new password under the same name.
+				Assert.True(neu.Set_User_Password("otto", "Otto2"));
+				Login.LogIn(gross, "otto", "Otto2").LogoutEx();
+				neu.Delete();
+			}
+			finally
+			{
+				admin.LogoutEx();
+			}
+		}
+
+		[Fact]
 		public void MemberOfADuplicatedGroupLogsIn()
 		{
 			User admin = LogIn("admin", Password);
