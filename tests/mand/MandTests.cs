@@ -470,6 +470,12 @@ namespace Fenvito.Tests.mand
 						Assert.Equal(-1, gen.Start_Update(new SortedList<string, string>(), new string[0], new[] { file }));
 					Assert.True(Generator.Abort);
 					Assert.Equal("1", db.gettext("SELECT COUNT(*) FROM t"));
+
+					// The statement after the ';' of an ignored one on the same line runs as well.
+					File.WriteAllText(file, "$IGNORE_1_EXCEPTION$ INSERT INTO nosuch VALUES (1); INSERT INTO t VALUES (4);\n");
+					using (new Dialogs(f => DialogResult.Abort))
+						Assert.Equal(0, gen.Start_Update(new SortedList<string, string>(), new string[0], new[] { file }));
+					Assert.Equal("4", db.gettext("SELECT MAX(a) FROM t"));
 				}
 			}
 			finally
