@@ -76,6 +76,25 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void ZugferdCodeKilogrammBleibtBeimSpeichern()
+        {
+            int kg = EinheitenTabelle.GetEinheitByMatchCodeAndNothingMore("kg").ID;
+            string vorher = db.gettext("SELECT aERechnungUNN20N21Code FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", kg));
+            db.nonquery("UPDATE ppseinheit SET aERechnungUNN20N21Code='KGM' WHERE EinheitID=?", new Parameter("EinheitID", kg));
+            try
+            {
+                EinheitenTabelle.Reload();
+                EinheitenTabelle.GetEinheitByID(kg).Save();
+                Assert.Equal("KGM", db.gettext("SELECT aERechnungUNN20N21Code FROM ppseinheit WHERE EinheitID=?", new Parameter("EinheitID", kg)));
+            }
+            finally
+            {
+                db.nonquery("UPDATE ppseinheit SET aERechnungUNN20N21Code=? WHERE EinheitID=?", new Parameter("aERechnungUNN20N21Code", vorher), new Parameter("EinheitID", kg));
+                EinheitenTabelle.Reload();
+            }
+        }
+
+        [Fact]
         public void EinheitImPickerGewählt()
         {
             Einheit kg = EinheitenTabelle.GetEinheitByMatchCodeAndNothingMore("kg");
