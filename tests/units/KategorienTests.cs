@@ -165,6 +165,21 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void StrukturZuordnungBleibtNachUndoDoppelterEinträge()
+        {
+            // An article linked twice to the same structure: undoing the editor keeps one link.
+            int buche = new Struktur(user, StrukturTyp.Material).AddChild("Buche").StrukturID;
+            for (int i = 0; i < 2; i++)
+                db.nonquery("INSERT INTO artikelkategorienzuordnung (BasisArtikelID, KategorienID, bStruktur) VALUES (4711, ?, 1)", new Parameter("KategorienID", buche));
+            StrukturenListe liste = new StrukturenListe(user, 4711, "artikelkategorienzuordnung", "BasisArtikelID", true);
+            Assert.Equal(2, liste.Items.Count);
+            liste.PrepareUndo();
+            liste.Undo();
+            Assert.Single(liste.Items);
+            Assert.Equal(1, Convert.ToInt32(db.getScalar("SELECT COUNT(*) FROM artikelkategorienzuordnung WHERE BasisArtikelID=4711")));
+        }
+
+        [Fact]
         public void UmbenennungMitTrennzeichenNenntDasZeichen()
         {
             Kategorie bohrer = new Kategorie(user, KategorienTyp.LieferantenKategorien.ID).AddChild("Bohrer");
