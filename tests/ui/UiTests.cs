@@ -170,6 +170,23 @@ namespace Fenvito.Tests.ui
 				Assert.Equal("Ort 2", angezeigt.Items[1].SubItems[1].Text);
 				Assert.Equal("Ort 251", angezeigt.Items[250].SubItems[1].Text);
 			}
+
+			// Sorted by a column name: the later pages are read in the same order as the first.
+			using (var form = new Form())
+			{
+				var lv = new FenvitoVirtualListView();
+				lv.Columns.Add("PLZ");
+				lv.Columns.Add("Ort");
+				form.Controls.Add(lv);
+				form.Show();
+				lv.SetSortingColumn("aOrt", true);
+				lv.Init(db, "SELECT aPLZ, aOrt, OrtID FROM ort", "OrtID", 50);
+
+				ListView angezeigt = lv;
+				var orte = db.getSingleColumn("SELECT aOrt FROM ort ORDER BY aOrt");
+				Assert.Equal(orte[1], angezeigt.Items[1].SubItems[1].Text);
+				Assert.Equal(orte[250], angezeigt.Items[250].SubItems[1].Text);
+			}
 		}
 
 		[Fact]
