@@ -51,6 +51,15 @@ namespace Fenvito.Tests.other
                     Assert.Equal("Angebot", File.ReadAllText(Path.Combine(ordner, "Verträge", "other_Angebot.txt")));
                     Assert.Contains("other_angebot.txt", lv.Items.Cast<ListViewItem>().Select(i => i.Text));
                     Assert.Equal("Verträge", boss.Datenbankverbindung.gettext("SELECT aZielVerzeichnis FROM mandantendokumente").Trim('/', '\\'));
+
+                    // Deleting the folder "Vert" in the tree keeps the records of the folder "Verträge" beside it.
+                    Directory.CreateDirectory(Path.Combine(ordner, "Vert"));
+                    Reach.Call(dtv, "GetDirs", false);
+                    dtv.SelectedNode = dtv.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Vert");
+                    using (new Dialogs())
+                        Reach.Call(dtv, "DirectoryTreeView_KeyDown", dtv, new KeyEventArgs(Keys.Delete));
+                    Assert.False(Directory.Exists(Path.Combine(ordner, "Vert")));
+                    Assert.Equal("Verträge", (boss.Datenbankverbindung.gettext("SELECT aZielVerzeichnis FROM mandantendokumente") ?? "").Trim('/', '\\'));
                 }
             }
             finally
