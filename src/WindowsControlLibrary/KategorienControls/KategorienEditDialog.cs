@@ -455,95 +455,95 @@ namespace WindowsControlLibrary.KategorienControls
 		/// </summary>
 		private void Einlesen()
 		{
-			int num = 0;
-			int num2 = 0;
+			int tiefe = 0;
+			int vorigeTiefe = 0;
 			bool strukturkat = cobKategorienTyp1.SelectedValue is Struktur;
-			int num3 = 0;
-			int num4 = 0;
+			int auswahlID = 0;
+			int letzteID = 0;
 			if (tvGrouptree1.SelectedNode != null)
 			{
 				// Tag carries the node id as an int. This id becomes the parent of depth-1 rows.
-				num3 = (int)tvGrouptree1.SelectedNode.Tag;
+				auswahlID = (int)tvGrouptree1.SelectedNode.Tag;
 			}
 			List<string[,]> list = new List<string[,]>();
 			for (int i = 0; i < kategorien.Count; i++)
 			{
-				string[,] array = new string[1, 3];
-				array[0, 0] = kategorien[i][0];
-				array[0, 1] = kategorien[i][1];
-				num = Convert.ToInt32(kategorien[i][1]);
-				if (num2 != 0)
+				string[,] zeile = new string[1, 3];
+				zeile[0, 0] = kategorien[i][0];
+				zeile[0, 1] = kategorien[i][1];
+				tiefe = Convert.ToInt32(kategorien[i][1]);
+				if (vorigeTiefe != 0)
 				{
 					// A deeper row is always exactly one level deeper, as ReadCsv ensures, so it
-					// becomes a child of the row just inserted (num4).
-					if (num > num2)
+					// becomes a child of the row just inserted (letzteID).
+					if (tiefe > vorigeTiefe)
 					{
-						array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], num4, strukturkat);
-						num4 = Convert.ToInt32(array[0, 2]);
-						list.Add(array);
+						zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], letzteID, strukturkat);
+						letzteID = Convert.ToInt32(zeile[0, 2]);
+						list.Add(zeile);
 					}
 					else
 					{
 						// Pops entries until one with a smaller depth is found and uses it as the
 						// parent. The index -1 means the stack is empty, so the row is placed at
 						// the import root.
-						for (int num5 = list.Count - 1; num5 >= -1; num5--)
+						for (int j = list.Count - 1; j >= -1; j--)
 						{
-							if (num5 == -1)
+							if (j == -1)
 							{
-								if (num3 == 0)
+								if (auswahlID == 0)
 								{
 									if (strukturkat)
 									{
-										array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], ((Struktur)cobKategorienTyp1.SelectedValue).StrukturID, strukturkat);
+										zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], ((Struktur)cobKategorienTyp1.SelectedValue).StrukturID, strukturkat);
 									}
 									else
 									{
-										array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], ((KategorienTyp)cobKategorienTyp1.SelectedValue).ID, strukturkat);
+										zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], ((KategorienTyp)cobKategorienTyp1.SelectedValue).ID, strukturkat);
 									}
 								}
 								else
 								{
-									array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], num3, strukturkat);
+									zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], auswahlID, strukturkat);
 								}
-								num4 = Convert.ToInt32(array[0, 2]);
-								list.Add(array);
+								letzteID = Convert.ToInt32(zeile[0, 2]);
+								list.Add(zeile);
 								break;
 							}
-							if (num <= Convert.ToInt32(list[num5][0, 1]))
+							if (tiefe <= Convert.ToInt32(list[j][0, 1]))
 							{
-								list.RemoveAt(num5);
+								list.RemoveAt(j);
 								continue;
 							}
-							array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], Convert.ToInt32(list[num5][0, 2]), strukturkat);
-							num4 = Convert.ToInt32(array[0, 2]);
-							list.Add(array);
+							zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], Convert.ToInt32(list[j][0, 2]), strukturkat);
+							letzteID = Convert.ToInt32(zeile[0, 2]);
+							list.Add(zeile);
 							break;
 						}
 					}
 				}
 				else
 				{
-					if (num3 == 0)
+					if (auswahlID == 0)
 					{
 						if (strukturkat)
 						{
-							array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], ((Struktur)cobKategorienTyp1.SelectedValue).StrukturID, strukturkat);
+							zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], ((Struktur)cobKategorienTyp1.SelectedValue).StrukturID, strukturkat);
 						}
 						else
 						{
-							array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], ((KategorienTyp)cobKategorienTyp1.SelectedValue).ID, strukturkat);
+							zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], ((KategorienTyp)cobKategorienTyp1.SelectedValue).ID, strukturkat);
 						}
 					}
 					else
 					{
-						array[0, 2] = tvGrouptree1.InsertNodeImport(array[0, 0], num3, strukturkat);
+						zeile[0, 2] = tvGrouptree1.InsertNodeImport(zeile[0, 0], auswahlID, strukturkat);
 					}
-					num4 = Convert.ToInt32(array[0, 2]);
-					list.Add(array);
+					letzteID = Convert.ToInt32(zeile[0, 2]);
+					list.Add(zeile);
 				}
-				num2 = num;
-				array = null;
+				vorigeTiefe = tiefe;
+				zeile = null;
 			}
 			list = null;
 		}
@@ -560,53 +560,53 @@ namespace WindowsControlLibrary.KategorienControls
 		private string ReadCsv(string fileName)
 		{
 			// Read in the encoding that Exportieren writes.
-			string[] array = File.ReadAllLines(fileName, Encoding.Default);
+			string[] zeilen = File.ReadAllLines(fileName, Encoding.Default);
 			// A file with only a header, or an empty file, is rejected before kategorien is
 			// created, so Einlesen never sees a null or empty list.
-			if (array.Length - 1 < 1)
+			if (zeilen.Length - 1 < 1)
 			{
 				return Sprachtools.Translate("Die Datei muss mindestens 2 Zeilen besitzen, wovon die erste Zeile die Spaltenüberschriften abbildet.");
 			}
 			kategorien = new List<string[]>();
-			int num = 0;
-			for (int i = 1; i < array.Length; i++)
+			int vorigeTiefe = 0;
+			for (int i = 1; i < zeilen.Length; i++)
 			{
-				string[] array2 = array[i].Split(new char[1] { ';' });
-				if (array2.Length != 2)
+				string[] felder = zeilen[i].Split(new char[1] { ';' });
+				if (felder.Length != 2)
 				{
 					return Sprachtools.Translate("Die Zeile {0} besitzt nicht 2 Spalten.", i + 1);
 				}
-				if (string.IsNullOrEmpty(array2[0].Trim()))
+				if (string.IsNullOrEmpty(felder[0].Trim()))
 				{
 					return Sprachtools.Translate("Die Zeile {0} besitzt keine Bezeichnung.", i + 1);
 				}
-				int result;
-				if (string.IsNullOrEmpty(array2[0].Trim()) || !int.TryParse(array2[1], out result))
+				int tiefe;
+				if (string.IsNullOrEmpty(felder[0].Trim()) || !int.TryParse(felder[1], out tiefe))
 				{
 					return Sprachtools.Translate("Die Zeile {0} besitzt keine Tiefe.", i + 1);
 				}
-				if (result <= 0)
+				if (tiefe <= 0)
 				{
 					return Sprachtools.Translate("Die Zeile {0} muss mindestens Tiefe 1 besitzen.", i + 1);
 				}
-				if (i == 1 && result != 1)
+				if (i == 1 && tiefe != 1)
 				{
 					return Sprachtools.Translate("Die Zeile 2 muss die Tiefe 1 besitzen.");
 				}
 				// Names must not contain the path separators, because copied branches are later
 				// carried as separator-joined strings that would split inside such a name.
-				if (array2[0].IndexOfAny(Kategorien.Separators) != -1)
+				if (felder[0].IndexOfAny(Kategorien.Separators) != -1)
 				{
 					return Sprachtools.Translate("Die Zeile {0} darf kein \\ enthalten.", i + 1);
 				}
-				// num is 0 only before the first line is stored. After that it holds the previous
+				// vorigeTiefe is 0 only before the first line is stored. After that it holds the previous
 				// depth, so this check limits each step downward in the tree to one level.
-				if (num != 0 && num < result && result - num > 1)
+				if (vorigeTiefe != 0 && vorigeTiefe < tiefe && tiefe - vorigeTiefe > 1)
 				{
 					return Sprachtools.Translate("Der Abstand zwischen Zeile {0} und {1} darf maximal 1 betragen.", i + 1, i);
 				}
-				kategorien.Add(array2);
-				num = result;
+				kategorien.Add(felder);
+				vorigeTiefe = tiefe;
 			}
 			return string.Empty;
 		}
@@ -625,11 +625,11 @@ namespace WindowsControlLibrary.KategorienControls
 				InitNodeList1(selectetNodes: true);
 				TreeNode treeNode = nodeList1[0];
 				// Shifts depths so the selected node gets depth 1. If the selected node is at
-				// Level 2, num is -1, and its child at Level 3 is written with depth 2.
-				int num = 1 - treeNode.Level;
+				// Level 2, versatz is -1, and its child at Level 3 is written with depth 2.
+				int versatz = 1 - treeNode.Level;
 				foreach (TreeNode item in nodeList1)
 				{
-					list.Add(item.Text + ";" + (item.Level + num).ToString());
+					list.Add(item.Text + ";" + (item.Level + versatz).ToString());
 				}
 			}
 			else
@@ -655,12 +655,12 @@ namespace WindowsControlLibrary.KategorienControls
 				saveFileDialog.FileName = cobKategorienTyp1.SelectedValue.ToString();
 				if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
 				{
-					string text = saveFileDialog.FileName;
-					if (!text.ToLower().EndsWith(".csv"))
+					string dateiname = saveFileDialog.FileName;
+					if (!dateiname.ToLower().EndsWith(".csv"))
 					{
-						text += ".csv";
+						dateiname += ".csv";
 					}
-					File.WriteAllLines(text, list.ToArray(), Encoding.Default);
+					File.WriteAllLines(dateiname, list.ToArray(), Encoding.Default);
 					MessageBox.Show(this, Sprachtools.Translate("Kategorienexport erfolgreich abgeschlossen."), Sprachtools.Translate("Datei"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
@@ -733,10 +733,10 @@ namespace WindowsControlLibrary.KategorienControls
 		{
 			if (suchText1 != "")
 			{
-				int num = 0;
+				int index = 0;
 				foreach (TreeNode node in nodeList1)
 				{
-					if (num++ > startindex && node.Text.ToLower().IndexOf(suchText1) != -1)
+					if (index++ > startindex && node.Text.ToLower().IndexOf(suchText1) != -1)
 					{
 						TreeNode parent = node;
 						while ((parent = parent.Parent) != null)
@@ -756,10 +756,10 @@ namespace WindowsControlLibrary.KategorienControls
 		{
 			if (suchText2 != "")
 			{
-				int num = 0;
+				int index = 0;
 				foreach (TreeNode node in nodeList2)
 				{
-					if (num++ > startindex && node.Text.ToLower().IndexOf(suchText2) != -1)
+					if (index++ > startindex && node.Text.ToLower().IndexOf(suchText2) != -1)
 					{
 						TreeNode parent = node;
 						while ((parent = parent.Parent) != null)
@@ -810,55 +810,55 @@ namespace WindowsControlLibrary.KategorienControls
 					char[] separator = tvGrouptree1.PathSeparator.ToCharArray();
 					// Same pair-by-pair rebuild as in MarkieteKnotenstrukturKopieren, but using
 					// the path just built from the current selection.
-					string[] array = PfadLinks.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+					string[] pfadTeile = PfadLinks.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 					TreeNode gefundenkategorie = new TreeNode();
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < pfadTeile.Length; i++)
 					{
 						if (i != 0)
 						{
-							if (tvGrouptree2.SelectedNode.Level < Convert.ToInt32(array[i + 1]))
+							if (tvGrouptree2.SelectedNode.Level < Convert.ToInt32(pfadTeile[i + 1]))
 							{
 								if (tvGrouptree2.struktur != null)
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 								}
 								else
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 								}
 								tvGrouptree2.SelectedNode = gefundenkategorie;
 								i++;
 							}
-							else if (tvGrouptree2.SelectedNode.Level == Convert.ToInt32(array[i + 1]))
+							else if (tvGrouptree2.SelectedNode.Level == Convert.ToInt32(pfadTeile[i + 1]))
 							{
-								while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]) - 1)
+								while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]) - 1)
 								{
 									tvGrouptree2.SelectedNode = tvGrouptree2.SelectedNode.PrevVisibleNode;
 								}
 								if (tvGrouptree2.struktur != null)
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 								}
 								else
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 								}
 								tvGrouptree2.SelectedNode = gefundenkategorie;
 								i++;
 							}
-							else if (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]))
+							else if (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]))
 							{
-								while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]) - 1)
+								while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]) - 1)
 								{
 									tvGrouptree2.SelectedNode = tvGrouptree2.SelectedNode.PrevVisibleNode;
 								}
 								if (tvGrouptree2.struktur != null)
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 								}
 								else
 								{
-									tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+									tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 								}
 								tvGrouptree2.SelectedNode = gefundenkategorie;
 								i++;
@@ -868,11 +868,11 @@ namespace WindowsControlLibrary.KategorienControls
 						{
 							if (tvGrouptree2.struktur != null)
 							{
-								tvGrouptree2.InsertNode(array[i], ((Struktur)cobKategorienTyp2.SelectedValue).StrukturID, ref gefundenkategorie, strukturkat: true);
+								tvGrouptree2.InsertNode(pfadTeile[i], ((Struktur)cobKategorienTyp2.SelectedValue).StrukturID, ref gefundenkategorie, strukturkat: true);
 							}
 							else
 							{
-								tvGrouptree2.InsertNode(array[i], cobKategorienTyp2.SelectedKategorienTyp.ID, ref gefundenkategorie, strukturkat: false);
+								tvGrouptree2.InsertNode(pfadTeile[i], cobKategorienTyp2.SelectedKategorienTyp.ID, ref gefundenkategorie, strukturkat: false);
 							}
 							tvGrouptree2.SelectedNode = gefundenkategorie;
 							i++;
@@ -1033,55 +1033,55 @@ namespace WindowsControlLibrary.KategorienControls
 		private void MarkieteKnotenstrukturKopieren()
 		{
 			char[] separator = tvGrouptree1.PathSeparator.ToCharArray();
-			string[] array = DragNDroppfadlinks.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+			string[] pfadTeile = DragNDroppfadlinks.Split(separator, StringSplitOptions.RemoveEmptyEntries);
 			TreeNode gefundenkategorie = new TreeNode();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < pfadTeile.Length; i++)
 			{
 				if (i != 0)
 				{
-					if (tvGrouptree2.SelectedNode.Level < Convert.ToInt32(array[i + 1]))
+					if (tvGrouptree2.SelectedNode.Level < Convert.ToInt32(pfadTeile[i + 1]))
 					{
 						if (tvGrouptree2.struktur != null)
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 						}
 						else
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 						}
 						tvGrouptree2.SelectedNode = gefundenkategorie;
 						i++;
 					}
-					else if (tvGrouptree2.SelectedNode.Level == Convert.ToInt32(array[i + 1]))
+					else if (tvGrouptree2.SelectedNode.Level == Convert.ToInt32(pfadTeile[i + 1]))
 					{
-						while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]) - 1)
+						while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]) - 1)
 						{
 							tvGrouptree2.SelectedNode = tvGrouptree2.SelectedNode.PrevVisibleNode;
 						}
 						if (tvGrouptree2.struktur != null)
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 						}
 						else
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 						}
 						tvGrouptree2.SelectedNode = gefundenkategorie;
 						i++;
 					}
-					else if (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]))
+					else if (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]))
 					{
-						while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(array[i + 1]) - 1)
+						while (tvGrouptree2.SelectedNode.Level > Convert.ToInt32(pfadTeile[i + 1]) - 1)
 						{
 							tvGrouptree2.SelectedNode = tvGrouptree2.SelectedNode.PrevVisibleNode;
 						}
 						if (tvGrouptree2.struktur != null)
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: true);
 						}
 						else
 						{
-							tvGrouptree2.InsertNode(array[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
+							tvGrouptree2.InsertNode(pfadTeile[i], Convert.ToInt32(tvGrouptree2.SelectedNode.Tag), ref gefundenkategorie, strukturkat: false);
 						}
 						tvGrouptree2.SelectedNode = gefundenkategorie;
 						i++;
@@ -1091,11 +1091,11 @@ namespace WindowsControlLibrary.KategorienControls
 				{
 					if (tvGrouptree2.struktur != null)
 					{
-						tvGrouptree2.InsertNode(array[i], ((Struktur)cobKategorienTyp2.SelectedValue).StrukturID, ref gefundenkategorie, strukturkat: true);
+						tvGrouptree2.InsertNode(pfadTeile[i], ((Struktur)cobKategorienTyp2.SelectedValue).StrukturID, ref gefundenkategorie, strukturkat: true);
 					}
 					else
 					{
-						tvGrouptree2.InsertNode(array[i], cobKategorienTyp2.SelectedKategorienTyp.ID, ref gefundenkategorie, strukturkat: false);
+						tvGrouptree2.InsertNode(pfadTeile[i], cobKategorienTyp2.SelectedKategorienTyp.ID, ref gefundenkategorie, strukturkat: false);
 					}
 					tvGrouptree2.SelectedNode = gefundenkategorie;
 					i++;
