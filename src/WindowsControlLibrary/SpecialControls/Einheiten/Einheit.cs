@@ -80,10 +80,10 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
    this.Kategorie = EinheitKategorie.GetByID(RD.GetInt32("KategorieID"));
    this.codeKolumbien = RD.GetNullsafeString("aERechnungKolumbienCode");
    this.codeZugferd = RD.GetNullsafeString("aERechnungUNN20N21Code");
-   string str1 = RD.GetString("aEinheitenzeichen");
+   string ezText = RD.GetString("aEinheitenzeichen");
    // An empty or "{}" symbol column means no translations exist. All three texts are then started
    // as empty German entries, and the name columns are not read.
-   if (str1 == "" || str1 == "{}")
+   if (ezText == "" || ezText == "{}")
    {
     sprache = Globalization.ISOcode.GER;
     this.jsonEz = new DatabaseLibrary.JSON.ZJson(sprache);
@@ -95,14 +95,14 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
    }
    else
    {
-    this.jsonEz = new DatabaseLibrary.JSON.ZJson(sprache, str1);
+    this.jsonEz = new DatabaseLibrary.JSON.ZJson(sprache, ezText);
     this.einheitenzeichen = this.jsonEz.GetString() ?? RD.GetString("aEinheitenzeichen");
-    string str2 = RD.GetString("aBez");
-    this.jsonBez = new DatabaseLibrary.JSON.ZJson(sprache, str2 ?? "");
-    this.bezeichnung = this.jsonBez.GetString() ?? str2;
-    string str3 = RD.GetString("aBezeichnungMZ");
-    this.jsonBezMz = new DatabaseLibrary.JSON.ZJson(sprache, str3 ?? "");
-    this.bezeichnungMZ = this.jsonBezMz.GetString() ?? str3;
+    string bezText = RD.GetString("aBez");
+    this.jsonBez = new DatabaseLibrary.JSON.ZJson(sprache, bezText ?? "");
+    this.bezeichnung = this.jsonBez.GetString() ?? bezText;
+    string bezMzText = RD.GetString("aBezeichnungMZ");
+    this.jsonBezMz = new DatabaseLibrary.JSON.ZJson(sprache, bezMzText ?? "");
+    this.bezeichnungMZ = this.jsonBezMz.GetString() ?? bezMzText;
    }
    // bezeichnung_old starts as the loaded name.
    this.bezeichnung_old = this.bezeichnung;
@@ -334,8 +334,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
   {
    Benutzerverwaltung.User.Current.Datenbankverbindung.DeleteRow("ppseinheit", "einheitID=" + this.id.ToString());
    this.einheiten.RemoveEinheit(this);
-   Globalization.FlagX flag1;
-   Globalization.Sprachtools.DeleteTupel(this.bezeichnung, Einheit.Einheit_Path, out flag1);
+   Globalization.FlagX flags;
+   Globalization.Sprachtools.DeleteTupel(this.bezeichnung, Einheit.Einheit_Path, out flags);
   }
 
   /// <summary>
@@ -413,8 +413,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
     else
     {
      datenbankverbindung.UpdateValues("ppseinheit", "EinheitID=" + this.id.ToString(), (DatabaseLibrary.Parameter[]) parameters);
-     Globalization.FlagX flag;
-     Globalization.Sprachtools.RenameTupel(this.bezeichnung, this.bezeichnung_old, Einheit.Einheit_Path, out flag);
+     Globalization.FlagX flags;
+     Globalization.Sprachtools.RenameTupel(this.bezeichnung, this.bezeichnung_old, Einheit.Einheit_Path, out flags);
      Globalization.Sprachtools.Upsert_Value(datenbankverbindung, -1, this.bezeichnung, this.bezeichnung, this.bezeichnung_old, Einheit.Einheit_Path, current.Sprache.ID);
     }
     // Flags the table as changed so other clients can reload it.

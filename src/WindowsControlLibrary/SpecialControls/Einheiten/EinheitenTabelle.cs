@@ -146,23 +146,23 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 				}
 				// Order of precedence: symbols, then singular names, then plural names, per unit
 				// in dictionary order; the first unit with any match wins.
-				foreach (string text in einheit.Einheitenzeichen_Liste)
+				foreach (string zeichen in einheit.Einheitenzeichen_Liste)
 				{
-					if (text.ToLower() == Bezeichnung.ToLower())
+					if (zeichen.ToLower() == Bezeichnung.ToLower())
 					{
 						return einheit;
 					}
 				}
-				foreach (string text2 in einheit.Bezeichnung_Liste)
+				foreach (string einzahl in einheit.Bezeichnung_Liste)
 				{
-					if (text2.ToLower() == Bezeichnung.ToLower())
+					if (einzahl.ToLower() == Bezeichnung.ToLower())
 					{
 						return einheit;
 					}
 				}
-				foreach (string text3 in einheit.Bezeichnung_Mehrzahl_Liste)
+				foreach (string mehrzahl in einheit.Bezeichnung_Mehrzahl_Liste)
 				{
-					if (text3.ToLower() == Bezeichnung.ToLower())
+					if (mehrzahl.ToLower() == Bezeichnung.ToLower())
 					{
 						return einheit;
 					}
