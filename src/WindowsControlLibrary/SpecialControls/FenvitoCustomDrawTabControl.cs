@@ -190,11 +190,11 @@ public class FenvitoCustomDrawTabControl : TabControl
 		{
 			g.Clear(Color.Transparent);
 			g.SmoothingMode = SmoothingMode.HighSpeed;
-			for (int num = base.TabCount - 1; num >= 0; num--)
+			for (int i = base.TabCount - 1; i >= 0; i--)
 			{
-				if (num != base.SelectedIndex)
+				if (i != base.SelectedIndex)
 				{
-					DrawTab(g, num);
+					DrawTab(g, i);
 				}
 			}
 			if (base.SelectedIndex > -1)
@@ -239,16 +239,16 @@ public class FenvitoCustomDrawTabControl : TabControl
 		}
 		else if (TabPages[i].Enabled)
 		{
-			using (Brush brush2 = new SolidBrush(Color.Blue))
+			using (Brush brush = new SolidBrush(Color.Blue))
 			{
-				g.DrawString(TabPages[i].Text, Font, brush2, tabRectangle);
+				g.DrawString(TabPages[i].Text, Font, brush, tabRectangle);
 			}
 		}
 		else
 		{
-			using (Brush brush3 = new SolidBrush(Color.Gray))
+			using (Brush brush = new SolidBrush(Color.Gray))
 			{
-				g.DrawString(TabPages[i].Text, Font, brush3, tabRectangle);
+				g.DrawString(TabPages[i].Text, Font, brush, tabRectangle);
 			}
 		}
 		Rectangle bounds = TabPages[i].Bounds;
@@ -272,7 +272,7 @@ public class FenvitoCustomDrawTabControl : TabControl
 		tabRect.Inflate(3, 3);
 		tabRect.X--;
 		tabRect.Y--;
-		LinearGradientBrush obj = new LinearGradientBrush(tabRect, color2, color, LinearGradientMode.Vertical)
+		LinearGradientBrush brush = new LinearGradientBrush(tabRect, color2, color, LinearGradientMode.Vertical)
 		{
 			Blend = new Blend
 			{
@@ -280,7 +280,7 @@ public class FenvitoCustomDrawTabControl : TabControl
 				Positions = new float[4] { 0f, 0.5f, 0.51f, 1f }
 			}
 		};
-		return obj;
+		return brush;
 	}
 
 	protected void PaintTransparentBackground(PaintEventArgs e)
