@@ -410,11 +410,11 @@ namespace WindowsControlLibrary.SpecialControls.Dokumentenverwaltung
         public bool KillFile(int ID, string Pfad, FenvitoDataTable ZDT, bool notification = true)
         {
             //auf Platte löschen
-            bool flag = KillFile(Pfad, notification);
+            bool gelöscht = KillFile(Pfad, notification);
             Search("ID", ID.ToString(), ZDT);
             ZDT.DeleteRow();
             ZDT.Update();
-            return flag;
+            return gelöscht;
         }
 
         //ZDT updaten
