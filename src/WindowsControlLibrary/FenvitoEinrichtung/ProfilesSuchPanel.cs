@@ -90,29 +90,29 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 			{
 				return;
 			}
-			string text = "SELECT p.ProfileID,p.aBezeichnung,p.aBeschreibung,u.aVName,u.aName AS Username,bDefault,bProtected,p.UserID FROM profiles p LEFT JOIN user u ON u.UserID=p.UserID WHERE ";
-			string text2 = Eingabe;
+			string query = "SELECT p.ProfileID,p.aBezeichnung,p.aBeschreibung,u.aVName,u.aName AS Username,bDefault,bProtected,p.UserID FROM profiles p LEFT JOIN user u ON u.UserID=p.UserID WHERE ";
+			string suchstring = Eingabe;
 			// Art is matched against the translated combo texts. Any other value, including an
 			// empty one, searches all three columns.
 			if (Art == strNr)
 			{
-				text += SucheToolkit.GetSuchString(new string[1] { "p.ProfileID" }, text2);
+				query += SucheToolkit.GetSuchString(new string[1] { "p.ProfileID" }, suchstring);
 			}
 			else if (Art == strName)
 			{
-				text += SucheToolkit.GetSuchString(new string[1] { "p.aBezeichnung" }, text2);
+				query += SucheToolkit.GetSuchString(new string[1] { "p.aBezeichnung" }, suchstring);
 			}
 			else if (Art == strBeschreibung)
 			{
-				text += SucheToolkit.GetSuchString(new string[1] { "p.aBeschreibung" }, text2);
+				query += SucheToolkit.GetSuchString(new string[1] { "p.aBeschreibung" }, suchstring);
 			}
 			else
 			{
-				text += SucheToolkit.GetSuchString(new string[3] { "p.ProfileID", "p.aBezeichnung", "p.aBeschreibung" }, text2);
+				query += SucheToolkit.GetSuchString(new string[3] { "p.ProfileID", "p.aBezeichnung", "p.aBeschreibung" }, suchstring);
 			}
 			// Each load replaces the list; results never accumulate.
 			lvProfiles.Items.Clear();
-			using (DataReaderEx dataReaderEx = dbConn.getResultReaderEx(text))
+			using (DataReaderEx dataReaderEx = dbConn.getResultReaderEx(query))
 			{
 				// Name and description are decoded from JSON in the current user's language.
 				ISOcode uiLC = User.Current.ISO639_2B;
