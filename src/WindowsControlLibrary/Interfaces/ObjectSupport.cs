@@ -143,19 +143,19 @@ namespace WindowsControlLibrary.Interfaces
                 // reported below with the generic message.
                 Type type = LoadPluginAssembly(dllName).GetType(klasse);
 
-                object obj2;
+                object instanz;
                 if (obj != null)
                 {
                     // An ArrayList argument passes only its first two items as two constructor
                     // arguments; any other object becomes the single argument.
                     object[] param = (obj is ArrayList) ? new object[] { ((ArrayList)obj)[0], ((ArrayList)obj)[1] } : new object[] { obj };
-                    obj2 = Activator.CreateInstance(type, param);
+                    instanz = Activator.CreateInstance(type, param);
                 }
                 else
                 {
-                    obj2 = Activator.CreateInstance(type);
+                    instanz = Activator.CreateInstance(type);
                 }
-                return obj2;
+                return instanz;
             }
             catch (Exception e)
             {
