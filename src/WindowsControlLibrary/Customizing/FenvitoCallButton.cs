@@ -67,13 +67,13 @@ namespace WindowsControlLibrary.Customizing
             Boolean international = VorwahlControl.Text.TrimStart().StartsWith("+");
             if (!international && vorwahl.StartsWith("0"))
                 vorwahl = vorwahl.Substring(1);
-            String num = String.Format("{0}({1}){2}", international ? "+" : "", vorwahl, Regex.Replace(NachwahlControl.Text, @"[^0-9]", ""));
+            String rufnummer = String.Format("{0}({1}){2}", international ? "+" : "", vorwahl, Regex.Replace(NachwahlControl.Text, @"[^0-9]", ""));
 
             // Numbers without a leading "+" get "+49" in front, e.g. "+49(3012)345678".
-            if (!num.StartsWith("+"))
-                num = "+49" + num;
+            if (!rufnummer.StartsWith("+"))
+                rufnummer = "+49" + rufnummer;
 
-            Telephony.TelephonyInstance.DialNumber(num);
+            Telephony.TelephonyInstance.DialNumber(rufnummer);
         }
 
         [Browsable(false)]
