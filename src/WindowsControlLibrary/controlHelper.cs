@@ -74,10 +74,10 @@ namespace WindowsControlLibrary
 		{
 			// Uses XOR, so swapped pairs hash alike and equal pairs hash to 0. Equals still tells
 			// them apart.
-			int num = 0;
+			int hash = 0;
 			foreach(object obj in objects)
-				num ^= obj.GetHashCode();
-			return num;
+				hash ^= obj.GetHashCode();
+			return hash;
 		}
 	}
 
