@@ -643,10 +643,10 @@ namespace Benutzerverwaltung
 			if (tbUser.Text != sDummy)
 			{
 				// eingegeben Zeichen wurden in User durch '?' ersetzt.
-				bool b = bPWneu;
+				bool bPWneuVorher = bPWneu;
 				bPWneu = false;
 				tbUser.Text = sDummy;
-				bPWneu = b;
+				bPWneu = bPWneuVorher;
 				MessageBox.Show(
 					Sprachtools.Translate("Der Benutzername enthielt unzulässige Zeichen die durch '?' ersetzt wurden.\nBitte überprüfen Sie die Änderungen."),
 					Sprachtools.Translate("Fehler"), 
@@ -1578,13 +1578,13 @@ namespace Benutzerverwaltung
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			bool b = (bool) button1.Tag;
-			menuVerwaltung.SetTree(treeView1, b);
-			if (b)
+			bool bChecked = (bool) button1.Tag;
+			menuVerwaltung.SetTree(treeView1, bChecked);
+			if (bChecked)
 				button1.Text = Sprachtools.Translate("Alles deaktivieren");
 			else 
 				button1.Text = Sprachtools.Translate("Alles aktivieren");
-			button1.Tag = !b;
+			button1.Tag = !bChecked;
 		}
 
 		/// <summary>
