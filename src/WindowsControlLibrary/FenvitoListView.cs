@@ -1534,12 +1534,12 @@ namespace WindowsControlLibrary
 			// The page size is the number of whole rows that fit in the client area. For example,
 			// a height of 200 with 17 px rows gives 11 rows, including the header area.
 			int pagesize = (ClientSize.Height / Items[0].Bounds.Height);
-			int b = i - pagesize;
-			if (b < 0)
-				b = 0;
-			Items[b].Selected = true;
-			Items[b].Focused = true;
-			EnsureVisible(b);
+			int target = i - pagesize;
+			if (target < 0)
+				target = 0;
+			Items[target].Selected = true;
+			Items[target].Focused = true;
+			EnsureVisible(target);
 		}
 
 		public virtual void PageDown()
@@ -1559,12 +1559,12 @@ namespace WindowsControlLibrary
 			}
 
 			int pagesize = (ClientSize.Height / Items[0].Bounds.Height);
-			int b = i + pagesize;
-			if (b >= Items.Count)
-				b = Items.Count - 1;
-			Items[b].Selected = true;
-			Items[b].Focused = true;
-			EnsureVisible(b);
+			int target = i + pagesize;
+			if (target >= Items.Count)
+				target = Items.Count - 1;
+			Items[target].Selected = true;
+			Items[target].Focused = true;
+			EnsureVisible(target);
 		}
 
 		#region DeleteItem
