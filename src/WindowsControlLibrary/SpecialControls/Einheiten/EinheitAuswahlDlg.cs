@@ -27,10 +27,10 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 
             Sprachtools.ControlÜbersetzen(this);
 
-            bool b = false;
-            bool b2 = false;
-            bool b3 = false;
-            User.Current.GetWindowValues(GetType(), this, ref b, ref b2, ref b3);
+            bool bSuchDlg = false;
+            bool bExtSP = false;
+            bool bExtBP = false;
+            User.Current.GetWindowValues(GetType(), this, ref bSuchDlg, ref bExtSP, ref bExtBP);
 
             // Store the category lists before tbSuche.Text is set below, because TextChanged
             // reloads the grid from these fields.
