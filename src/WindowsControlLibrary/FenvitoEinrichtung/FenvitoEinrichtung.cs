@@ -750,12 +750,12 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
         /// </summary>
         private static decimal Pow10(decimal Val, int Exp)
         {
-            int num = 1;
+            int faktor = 1;
             for (int i = 0; i < Exp; i++)
             {
-                num *= 10;
+                faktor *= 10;
             }
-            return Val * num;
+            return Val * faktor;
         }
 
         /// <summary>
