@@ -130,13 +130,13 @@ namespace WindowsControlLibrary.Änderungsverfolgung
 		/// </summary>
 		public int DeleteEntries(int Anzahl)
 		{
-			int num = Math.Min(unsavedEntries.Count, Anzahl);
-			if (num > 0)
+			int entfernt = Math.Min(unsavedEntries.Count, Anzahl);
+			if (entfernt > 0)
 			{
-				sessionEntries.RemoveRange(sessionEntries.Count - num, num);
-				unsavedEntries.RemoveRange(unsavedEntries.Count - num, num);
+				sessionEntries.RemoveRange(sessionEntries.Count - entfernt, entfernt);
+				unsavedEntries.RemoveRange(unsavedEntries.Count - entfernt, entfernt);
 			}
-			return num;
+			return entfernt;
 		}
 
 		/// <summary>
