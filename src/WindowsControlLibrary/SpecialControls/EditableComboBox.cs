@@ -197,12 +197,12 @@ namespace WindowsControlLibrary.SpecialControls
         isReadOnly = value;
         if (User.Current == null) return;
 
-        bool b = !isReadOnly;
-        miBearbeiten.Enabled = b;
-        miHinzufügen.Enabled = b;
-        miAusschneiden.Enabled = b;
-        miEinfügen.Enabled = b;
-        miLöschen.Enabled = b;
+        bool bearbeitbar = !isReadOnly;
+        miBearbeiten.Enabled = bearbeitbar;
+        miHinzufügen.Enabled = bearbeitbar;
+        miAusschneiden.Enabled = bearbeitbar;
+        miEinfügen.Enabled = bearbeitbar;
+        miLöschen.Enabled = bearbeitbar;
       }
     }
 
