@@ -341,7 +341,7 @@ namespace WindowsControlLibrary
             // 
             // toolTip
             // 
-            // Was 0: the tooltip timer of Mono refuses an autopop delay (10 x this) of 0; 500 is the default.
+            // The tooltip timer of Mono refuses an autopop delay (10 x this) of 0; 500 is the default.
             this.toolTip.AutomaticDelay = 500;
             this.toolTip.ShowAlways = true;
             // 
