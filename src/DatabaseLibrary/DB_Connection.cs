@@ -645,8 +645,7 @@ namespace DatabaseLibrary
 		/// <summary>The blob of one row, or null.</summary>
 		public byte[] ReadBlob(string table, string column, string idColumn, int id)
 		{
-			object v = getScalar("SELECT " + column + " FROM " + table + " WHERE " + idColumn + "=?", new Parameter(idColumn, id));
-			return v as byte[];
+			return getScalar("SELECT " + column + " FROM " + table + " WHERE " + idColumn + "=?", new Parameter(idColumn, id)) as byte[];
 		}
 
 		public void WriteBlob(string table, string column, string idColumn, int id, byte[] data)

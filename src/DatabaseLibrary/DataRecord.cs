@@ -151,8 +151,7 @@ namespace DatabaseLibrary
 
 		public object GetValue(int i)
 		{
-			object v = Raw(i);
-			return v ?? DBNull.Value;
+			return Raw(i) ?? DBNull.Value;
 		}
 
 		public object GetValue(string name)

@@ -55,8 +55,7 @@ namespace DatabaseLibrary
 		{
 			get
 			{
-				object v = this.value is Expression ? ((Expression)this.value).ExpressionValue : this.value;
-				return DbTools.ToDbValue(v);
+				return DbTools.ToDbValue(this.value is Expression ? ((Expression)this.value).ExpressionValue : this.value);
 			}
 		}
 

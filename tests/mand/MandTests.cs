@@ -46,8 +46,7 @@ namespace Fenvito.Tests.mand
 		internal static int Create(DB_Connection c, string db)
 		{
 			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			var gen = new Generator(c);
-			return gen.Start_Create(Login.Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") },
+			return new Generator(c).Start_Create(Login.Variables(db), new[] { Path.Combine(dir, "GEN_user_cleanup.sql") },
 				new[] { "GEN_create_mand.sql", "GEN_mand_update.sql", "GEN_user_update.sql", "GEN_formulare.sql" }.Select(f => Path.Combine(dir, f)).ToArray());
 		}
 
