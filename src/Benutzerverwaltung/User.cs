@@ -1125,7 +1125,7 @@ public class User : IDatensatz, IDatabaseRow
 				new Parameter("aName", null),
 				new Parameter("aVName", null),
 				new Parameter("persID", null),
-				new Parameter("eTyp", IsTerminalUser(Ref_User.Benutzertyp) ? (int)Ref_User.Benutzertyp.ID : (int)Benutzertyp.Manuell.ID),
+				new Parameter("eTyp", IsTerminalUser(Ref_User.Benutzertyp) ? Ref_User.Benutzertyp.ID : Benutzertyp.Manuell.ID),
 				new Parameter("aFunktion", null),
 				new Parameter("aAbteilung", null),
 				new Parameter("aVorTel", null),
