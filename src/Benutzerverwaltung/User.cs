@@ -1760,7 +1760,7 @@ public class User : IDatensatz, IDatabaseRow
 		{
 			try
 			{
-				User.externerEMailClient = (value >= 0 && value <= (int)EmailClients.Extern) ? value : 0;
+				User.externerEMailClient = (value >= (int)EmailClients.SMTP && value <= (int)EmailClients.Extern) ? value : (int)EmailClients.SMTP;
 
 				using (RegistryKey mapiClient = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Valnefen\Fenvito"))
 				{
