@@ -1133,6 +1133,17 @@ CREATE TABLE `strukturtyp` (
   PRIMARY KEY (`StrukturTypID`)
 ) ENGINE=InnoDB;
 
+-- The resources that take a structure type as their kind; deleting a structure counts their rows
+-- (Struktur.Löschen, StrukturenTreeView). Only the key and the kind column are needed here.
+CREATE TABLE `arbeitsgang` (`ArbeitsgangID` INT NOT NULL AUTO_INCREMENT, `UntertypID` INT, PRIMARY KEY (`ArbeitsgangID`)) ENGINE=InnoDB;
+CREATE TABLE `arbeitskraft` (`ArbeitskraftID` INT NOT NULL AUTO_INCREMENT, `UntertypID` INT, PRIMARY KEY (`ArbeitskraftID`)) ENGINE=InnoDB;
+CREATE TABLE `werkzeug` (`WerkzeugID` INT NOT NULL AUTO_INCREMENT, `UntertypID` INT, PRIMARY KEY (`WerkzeugID`)) ENGINE=InnoDB;
+CREATE TABLE `maschine` (`MaschinenID` INT NOT NULL AUTO_INCREMENT, `UntertypID` INT, PRIMARY KEY (`MaschinenID`)) ENGINE=InnoDB;
+CREATE TABLE `fahrtenbuch` (`FahrtenbuchID` INT NOT NULL AUTO_INCREMENT, `KategorieID` INT, PRIMARY KEY (`FahrtenbuchID`)) ENGINE=InnoDB;
+CREATE TABLE `betriebskalender` (`BetriebskalenderID` INT NOT NULL AUTO_INCREMENT, `UntertypID` INT, PRIMARY KEY (`BetriebskalenderID`)) ENGINE=InnoDB;
+CREATE TABLE `fahrzeug` (`FahrzeugID` INT NOT NULL AUTO_INCREMENT, `KategorieID` INT, PRIMARY KEY (`FahrzeugID`)) ENGINE=InnoDB;
+CREATE TABLE `poolressourcen` (`PoolressourcenID` INT NOT NULL AUTO_INCREMENT, `eResUntertyp` INT, PRIMARY KEY (`PoolressourcenID`)) ENGINE=InnoDB;
+
 CREATE TABLE `laufendenummern` (
   `aBez` VARCHAR(255) NOT NULL,
   `aBeschreibung` TEXT,

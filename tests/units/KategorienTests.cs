@@ -144,6 +144,13 @@ namespace Fenvito.Tests.units
                 Assert.Equal(pfad, Strukturen.FullPath(user, gruppe, StrukturTyp.Werkzeuge.ID, false));
                 Assert.Equal(gruppe, Strukturen.ParsePath(user, pfad, StrukturTyp.Werkzeuge.ID));
                 Assert.Equal("1 6", db.gettext("SELECT CONCAT(lft, ' ', rgt) FROM strukturtyp WHERE StrukturTypID=2"));
+
+                // The unused group is deleted once the question is confirmed.
+                links.SelectedNode = links.Nodes[0].Nodes[0];
+                using (new Dialogs())
+                    links.DeleteSelected(null);
+                Assert.Empty(links.Nodes[0].Nodes);
+                Assert.Equal("0", db.gettext("SELECT COUNT(*) FROM strukturtyp WHERE StrukturTypID=" + gruppe));
                 dlg.Close();
             }
         }
