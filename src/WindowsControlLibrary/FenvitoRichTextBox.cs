@@ -664,23 +664,19 @@ namespace WindowsControlLibrary
                 rtf2_empty = true;
             }
 
-            if (rtf1_empty)
-            {
-                if (rtf2_empty)
-                {
-                    FenvitoRichTextBox rtbLeer = new FenvitoRichTextBox();
-                    string leer = rtbLeer.Text;
-                    rtbLeer.Dispose();
-                    rtb1.Dispose();
-                    rtb2.Dispose();
-                    return leer;
-                }
-            }
-
             if (rtf1_empty || rtf2_empty)
             {
                 rtb1.Dispose();
                 rtb2.Dispose();
+            }
+
+            if (rtf1_empty)
+            {
+                if (rtf2_empty)
+                {
+                    using (FenvitoRichTextBox rtbLeer = new FenvitoRichTextBox())
+                        return rtbLeer.Text;
+                }
             }
 
             if (rtf1_empty)
