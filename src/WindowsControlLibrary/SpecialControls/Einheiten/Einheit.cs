@@ -261,8 +261,6 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
    {
     if (string.IsNullOrEmpty(this.codeZugferd))
      this.codeZugferd = "ZZ";
-    else if (this.codeZugferd == "KGM")
-     this.codeZugferd = "KGM";
     else if (this.codeZugferd == "PCE")
      this.codeZugferd = "H87";
     return this.codeZugferd;
