@@ -43,6 +43,19 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void AuswahlfeldAusUndWiederEingeblendetBehältDieVerankerung()
+        {
+            using (EinheitenControl ec = new EinheitenControl())
+            {
+                DecimalTextBox tbWert = Reach.Field<DecimalTextBox>(ec, "tbWert");
+                ec.ShowCombobox = false;
+                Assert.Equal(AnchorStyles.Left | AnchorStyles.Right, tbWert.Anchor);
+                ec.ShowCombobox = true;
+                Assert.Equal(AnchorStyles.Left | AnchorStyles.Right, tbWert.Anchor);
+            }
+        }
+
+        [Fact]
         public void NeueEinheitImSuchdialogAngelegt()
         {
             // The screen needs its licence; the search dialog that the unit pickers open does not.

@@ -217,7 +217,7 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 
                 //die Breite des Controls wird je nach Sichtbarkeit der Combobox geändert
                 this.Width = value ? this.tbWert.Width + this.cobEinheit.Width + this.buBerechnen.Width : tbWert.Width;
-                tbWert.Anchor &= AnchorStyles.Right;
+                tbWert.Anchor |= AnchorStyles.Right;
 
             }
 
