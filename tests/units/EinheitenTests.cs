@@ -56,6 +56,18 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void EinheitGewähltBevorEinWertEingegebenWurde()
+        {
+            using (EinheitenControl ec = new EinheitenControl { EinheitenUmrechnen = true })
+            {
+                // Tag is still null: no value was typed yet.
+                ec.EinheitKategorie = EinheitKategorie.Weg;
+                ec.Einheit = EinheitenTabelle.GetEinheitByID(EinheitenTabelle.KILOMETER);
+                Assert.Equal(0m, ec.WertEinheit.Wert);
+            }
+        }
+
+        [Fact]
         public void NeueEinheitImSuchdialogAngelegt()
         {
             // The screen needs its licence; the search dialog that the unit pickers open does not.
