@@ -117,6 +117,21 @@ namespace Fenvito.Tests.ui
 		}
 
 		[Fact]
+		public void ItemWrapperPadsAndReportsANewRowWithoutALogin()
+		{
+			// No user is logged in here.
+			var lv = new ListView();
+			lv.Columns.Add("Nr");
+			lv.Columns.Add("Name");
+			var items = new WindowsControlLibrary.SpecialControls.ListViewItemCollectionWrapper(lv);
+			object hinzugefügt = null;
+			items.ItemAdded += (s, e) => hinzugefügt = s;
+			ListViewItem zeile = items.Add(new ListViewItem("10"));
+			Assert.Same(zeile, hinzugefügt);
+			Assert.Equal(2, zeile.SubItems.Count);
+		}
+
+		[Fact]
 		public void CtrlDPrintsTheListThroughTheFormsModule()
 		{
 			using (var form = new Form { Text = "Benutzer" })

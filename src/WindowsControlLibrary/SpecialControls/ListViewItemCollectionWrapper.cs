@@ -20,10 +20,10 @@ namespace WindowsControlLibrary.SpecialControls
 		public ListViewItemCollectionWrapper( ListView LV )
 			: 	base ( LV )
 		{
+			parent = LV;
+
             if (User.Current == null)
                 return;
-
-			parent = LV;
 		}
 
 		/// <summary>
