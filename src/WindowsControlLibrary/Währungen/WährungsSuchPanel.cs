@@ -168,12 +168,9 @@ namespace WindowsControlLibrary.Währungen
 		private void suchVerzögerungsTimer_Tick(object sender, System.EventArgs e)
 		{
 			suchVerzögerungsTimer.Stop();
-			// The first tick only sets initialisiert and runs no search. The first timer run after
-			// construction is therefore swallowed.
 			if (!initialisiert)
 			{
 				initialisiert = true;
-				return;
 			}
 
 			this.SucheBeginnen();
