@@ -66,6 +66,18 @@ namespace Fenvito.Tests.other
             Assert.Equal("42", boss.Datenbankverbindung.getScalar("SELECT Value FROM usereinstellungen WHERE ProfileID=" + neu.ID));
         }
 
+        [Fact]
+        public void TheImportChoiceIsTickedOffWithoutALogin()
+        {
+            User.Current?.LogoutEx();
+            using (var dlg = new ProfilImportAuswahlDlg())
+            {
+                dlg.Show();
+                Reach.Find<CheckBox>(dlg, "checkBox1").CheckState = CheckState.Unchecked;
+                Assert.Equal(Profile.ProfilKats.All & ~Profile.ProfilKats.Farbtabelle, dlg.ProfilKats);
+            }
+        }
+
         /// <summary>
         /// The language check at login: another station works in English, and the licence grants
         /// no further language, so the user is offered English or the end of the program.

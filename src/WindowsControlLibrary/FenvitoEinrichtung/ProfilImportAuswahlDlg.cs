@@ -47,17 +47,17 @@ namespace WindowsControlLibrary.FenvitoEinrichtung
 			InitializeComponent();
 			if (User.Current != null)
 			{
-				// The designer stores string tags; checkBox_CheckedChanged needs ProfilKats
-				// values, which are set here.
 				Sprachtools.ControlÜbersetzen(this);
-				checkBox1.Tag = ProfilKats.Farbtabelle;
-				checkBox2.Tag = ProfilKats.ListviewcolumnIndices;
-				checkBox3.Tag = ProfilKats.ListViewColumnSort;
-				checkBox4.Tag = ProfilKats.TabcontrolOrder;
-				checkBox5.Tag = ProfilKats.UserEinstellungen;
-				checkBox6.Tag = ProfilKats.UserWindows;
-				checkBox7.Tag = ProfilKats.Signatur;
 			}
+			// The designer stores string tags; checkBox_CheckedChanged needs ProfilKats
+			// values, which are set here.
+			checkBox1.Tag = ProfilKats.Farbtabelle;
+			checkBox2.Tag = ProfilKats.ListviewcolumnIndices;
+			checkBox3.Tag = ProfilKats.ListViewColumnSort;
+			checkBox4.Tag = ProfilKats.TabcontrolOrder;
+			checkBox5.Tag = ProfilKats.UserEinstellungen;
+			checkBox6.Tag = ProfilKats.UserWindows;
+			checkBox7.Tag = ProfilKats.Signatur;
 		}
 
 		private void buOK_Click(object sender, EventArgs e)
