@@ -31,7 +31,6 @@ namespace DatabaseLibrary.Dal.Schema
 
         public static IList<string> GetTableNames() {
             if (tableNames == null) {
-                tableNames = new List<string>();
                 Type[] types = new Type[0];
                 // Up to three attempts, 250 ms apart, when loading the assembly's types fails; a
                 // success breaks out at once.
@@ -58,6 +57,7 @@ namespace DatabaseLibrary.Dal.Schema
                     break;
                 }
                 
+                tableNames = new List<string>();
                 foreach (Type type in types) {
                     // Only types in this exact namespace are taken; a duplicate name makes the
                     // dictionary Add throw.
