@@ -124,6 +124,16 @@ namespace Fenvito.Tests.dal
         }
 
         [Fact]
+        public void KeyedDeleteOnTheScaleCategoryLinksHitsOnlyThatScale()
+        {
+            // As a data class deletes its row: by the schema's key column and the record's ID.
+            StaffeldefinitionkategorienzuordnungTable t = Tables.Staffeldefinitionkategorienzuordnung;
+            db.nonquery("INSERT INTO staffeldefinitionkategorienzuordnung (StaffeldefinitionID, KategorienID) VALUES (901,907),(902,907)");
+            db.DeleteRow(t.TableName, t.PrimaryKey.ColumnName + "=901");
+            Assert.Equal("902", db.gettext("SELECT GROUP_CONCAT(StaffeldefinitionID) FROM staffeldefinitionkategorienzuordnung WHERE KategorienID=907"));
+        }
+
+        [Fact]
         public void DataTableNavigatesLocatesAndWritesBack()
         {
             db.nonquery("INSERT INTO titel (TitelID, aTitel) VALUES (1,'Dr.'),(2,'Prof.'),(3,'Dipl.-Ing.')");

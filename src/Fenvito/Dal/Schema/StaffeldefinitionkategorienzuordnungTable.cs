@@ -11,10 +11,12 @@ namespace Fenvito.Dal.Schema
             : base("staffeldefinitionkategorienzuordnung", alias)
         {
             // Both IDs come from other tables, so neither column is auto-increment.
-            StaffeldefinitionID = new TableColumn(this, @"StaffeldefinitionID");
-            primaryKey = StaffeldefinitionID;
+            // primaryKey holds one column, so each assignment replaces the last; after the
+            // constructor it is StaffeldefinitionID, the column the table's index is on.
             KategorienID = new TableColumn(this, @"KategorienID");
             primaryKey = KategorienID;
+            StaffeldefinitionID = new TableColumn(this, @"StaffeldefinitionID");
+            primaryKey = StaffeldefinitionID;
         }
 
         public readonly TableColumn StaffeldefinitionID;
