@@ -129,9 +129,11 @@ namespace CallaTia
 
 					string login = (mod_user.EncryptedLogin ?? "").Replace("'", "''");
 					string q_user_host = ".* FROM '"+login+"'@'%'";
-					_Revoke("ALL PRIVILEGES ON mysql"+q_user_host);
-					_Revoke("GRANT OPTION ON mysql"+q_user_host);
-					_Revoke("GRANT OPTION ON "+dbConn.Database+q_user_host);
+					Exception revokeError = _Revoke("ALL PRIVILEGES ON mysql"+q_user_host)
+						?? _Revoke("GRANT OPTION ON mysql"+q_user_host)
+						?? _Revoke("GRANT OPTION ON "+dbConn.Database+q_user_host);
+					if(revokeError!=null)
+						throw revokeError;
 
 					string grant = ".* TO '"+login+"'@'%' WITH GRANT OPTION";
 

@@ -151,9 +151,11 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                     string strMysqlData = ".* FROM '" + strLogin + "'@'%'";
                     // Old grants are revoked first, so a lowered right does not leave earlier
                     // privileges in place.
-                    _Revoke("ALL PRIVILEGES ON mysql" + strMysqlData);
-                    _Revoke("GRANT OPTION ON mysql" + strMysqlData);
-                    _Revoke("GRANT OPTION ON " + dbConn.Database + strMysqlData);
+                    Exception revokeError = _Revoke("ALL PRIVILEGES ON mysql" + strMysqlData)
+                        ?? _Revoke("GRANT OPTION ON mysql" + strMysqlData)
+                        ?? _Revoke("GRANT OPTION ON " + dbConn.Database + strMysqlData);
+                    if (revokeError != null)
+                        throw revokeError;
 
                     string strMysqlStarToUser = ".* TO '" + strLogin + "'@'%' WITH GRANT OPTION";
                     string strMysqlStarToGlobalUser = ".* TO '" + strLogin + "'";
