@@ -1064,7 +1064,7 @@ namespace WindowsControlLibrary.Misc
 
             // The unescaped "{" and "}" are read as literal braces by .NET because they do not
             // form a quantifier.
-            return Regex.Replace(rtf, @"{\colortbl.*?}", newColortable);
+            return Regex.Replace(rtf, @"{\\colortbl.*?}", newColortable);
         }
 
 
