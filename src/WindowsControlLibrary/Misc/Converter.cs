@@ -686,9 +686,8 @@ namespace WindowsControlLibrary.Misc
                     sb = kls.FillAllOtherText(sb, rd);
                 }
 
-                // When no unknown font exists sb is still empty and an empty string is returned,
-                // not rd.
-                return sb.ToString();
+                // When no unknown font exists sb is still empty and rd is returned unchanged.
+                return sb.Length > 0 ? sb.ToString() : rd;
             }
             return rd;
         }
