@@ -60,6 +60,9 @@ namespace Fenvito.Tests.other
             Assert.Equal(1.2346m, FMath.KursPrüfenUndKorrigieren(100m, 1.23456m, true));
             Assert.Equal(3.00030003m, FMath.KursPrüfenUndKorrigieren(100m, 3m, false));
             Assert.ThrowsAny<Exception>(() => FMath.KursPrüfenUndKorrigieren(100m, 0m, true));
+            // Nothing to correct by: a total of 0, or a foreign amount that rounds to 0, keeps the rate.
+            Assert.Equal(1.23456m, FMath.KursPrüfenUndKorrigieren(0m, 1.23456m, true));
+            Assert.Equal(3m, FMath.KursPrüfenUndKorrigieren(0.01m, 3m, false));
 
             Assert.Equal(12340m, FMath.TruncateLastDigits(12345m, 2));
             Assert.Equal(10, FMath.Clamp(12, 10, 5));

@@ -64,10 +64,13 @@ namespace WindowsControlLibrary.Misc
 			{	//Sonderwährung -> Mandantenwährung
 				Doppelpreis = Gesamtbetrag;
 				// Example: Gesamtbetrag 100 at rate 3 gives 33.33, so the returned rate is
-				// 3.00030003. If the converted amount rounds to 0 at two places, the final
-				// division throws DivideByZeroException.
+				// 3.00030003. If the converted amount rounds to 0 at two places, there is nothing
+				// to correct the rate by and the given rate is returned.
 				Einzelpreis = Round(Doppelpreis / AlterKurs, 2);
 			}
+
+			if (Einzelpreis == 0)
+				return Round(AlterKurs, 8);
 
 			return Round(Doppelpreis / Einzelpreis, 8);
 		}
