@@ -62,9 +62,7 @@ namespace WindowsControlLibrary.Misc
             }
             String values = DbTools.Tuple2String<Int32>(soli.Keys);
 
-            // ID1 is added again here with RowIDs[0], which the loop above already gave that name.
             pwa.AddRange(new DatabaseLibrary.Parameter[] {
-                new DatabaseLibrary.Parameter("ID1", RowIDs[0]),
                 new DatabaseLibrary.Parameter("eAktiv", 0),
                 new DatabaseLibrary.Parameter("TableName", TableName),
                 new DatabaseLibrary.Parameter("UserID", user.UserID),
