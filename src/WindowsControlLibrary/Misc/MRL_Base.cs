@@ -67,7 +67,7 @@ namespace WindowsControlLibrary.Misc
                 new DatabaseLibrary.Parameter("TableName", TableName),
                 new DatabaseLibrary.Parameter("UserID", user.UserID),
                 new DatabaseLibrary.Parameter("ConnectionID", dbConn.ConnectionID),
-                new DatabaseLibrary.Parameter("Zeitstempel", dbConn.Functions.DateAndTime.ExpressionString)
+                new DatabaseLibrary.Parameter("Zeitstempel", dbConn.Functions.DateAndTime)
             });
 
             // The row is inserted into konto_mrl whatever TableName returns; TableName is only
