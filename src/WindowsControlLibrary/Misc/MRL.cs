@@ -134,9 +134,9 @@ namespace WindowsControlLibrary.Misc
                         exaktiv = zdt.GetInt32("eAktiv");
                         if (exaktiv == 1)   //nur, wenn dieser Datensatz aktiv ist, brauchen auch die SperrIDs überprüft zu werden.
                         {
-                            // Only columns ID1 to ID9 are checked, so a group of more than nine
-                            // keys written below is not fully seen by other lockers.
-                            for (cnt = 1; cnt < 10; cnt++)
+                            // Every ID column the table has is checked, so all keys written below
+                            // are seen by other lockers.
+                            for (cnt = 1; zdt.HasField("ID" + cnt); cnt++)
                             {
                                 fieldname = "ID" + cnt;
                                 if (!zdt.IsDBNull(fieldname))
@@ -172,8 +172,8 @@ namespace WindowsControlLibrary.Misc
                     cnt = 1;
                     foreach (int index in soli.Keys)
                     {
-                        // Keys are written in ascending order as ID1, ID2, ...; with ten or more
-                        // keys the later columns are never read by the scans.
+                        // Keys are written in ascending order as ID1, ID2, ...; the scans read
+                        // every ID column.
                         zdt["ID" + cnt++] = index;
                     }
                     zdt.Update(false);
@@ -311,7 +311,7 @@ namespace WindowsControlLibrary.Misc
                             }
                             if (exaktiv == 1)   //nur, wenn dieser Datensatz aktiv ist, brauchen auch die SperrIDs überprüft zu werden.
                             {
-                                for (cnt = 1; cnt < 10; cnt++)
+                                for (cnt = 1; zdt.HasField("ID" + cnt); cnt++)
                                 {
                                     fieldname = "ID" + cnt;
                                     if (zdt.IsDBNull(fieldname))
