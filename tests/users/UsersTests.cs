@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Benutzerverwaltung;
@@ -569,6 +570,39 @@ namespace Fenvito.Tests.users
 			{
 				admin.LogoutEx();
 				db.nonquery("DELETE FROM userbild WHERE UserID=1");
+			}
+		}
+
+		/// <summary>A locker for person and ledger accounts that gives up after two seconds.</summary>
+		sealed class KurzWartendeKontensperre : WindowsControlLibrary.Base.MRL_Personen_Sachkonto
+		{
+			public KurzWartendeKontensperre(User usr, List<int> sachkonten) : base(usr, null, sachkonten)
+			{
+				maxWaitTime = 2000;
+			}
+		}
+
+		[Fact]
+		public void KontensperreSeesTheTenthAccountOfAnotherLock()
+		{
+			User admin = LogIn("admin", Password);
+			try
+			{
+				var erste = new KurzWartendeKontensperre(admin, Enumerable.Range(1, 10).ToList());
+				Assert.True(erste.QueryEditMode());
+
+				var zweite = new KurzWartendeKontensperre(admin, new List<int> { 10 });
+				Assert.Throws<EditmodeFailedException>(() => zweite.QueryEditMode());
+				Assert.False(zweite.Editiermodus);
+
+				erste.LeaveEditMode();
+				Assert.True(zweite.QueryEditMode());
+				zweite.LeaveEditMode();
+			}
+			finally
+			{
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM mrl_pskontos");
 			}
 		}
 	}

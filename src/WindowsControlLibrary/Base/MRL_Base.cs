@@ -23,7 +23,7 @@ namespace WindowsControlLibrary.Base
 		/// <summary>
 		/// Die maximal mögliche Anzahl an IDs, die ein temp. Datensatzes enthalten kann.
 		/// </summary>
-		protected int maxIDs = 9;
+		protected int maxIDs = 16;
 		/// <summary>
 		/// die Wartezeit bei wartenden Datensätzen.
 		/// </summary>
