@@ -45,5 +45,40 @@ namespace Fenvito.Tests.mail
 				Assert.DoesNotContain("c2VjcmV0", log);
 			}
 		}
+
+		[Fact]
+		public void DataLeftInTheBufferIsSentOnClose()
+		{
+			Type t = typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
+			object c = Activator.CreateInstance(t, true);
+			MethodInfo reply = t.GetMethod("GetReply", BindingFlags.Instance | BindingFlags.NonPublic, null,
+				new[] { typeof(string).MakeByRefType(), typeof(int).MakeByRefType() }, null);
+			Func<string, int> send = cmd =>
+			{
+				if (cmd != null)
+					t.GetMethod("SendCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { cmd });
+				object[] args = { null, 0 };
+				reply.Invoke(c, args);
+				return (int)args[1];
+			};
+			using (var smtp = new LocalSmtpServer())
+			{
+				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
+					.Invoke(c, new object[] { "127.0.0.1", smtp.Port });
+				Assert.Equal(220, send(null));
+				Assert.Equal(250, send("HELO fenvito"));
+				Assert.Equal(250, send("MAIL FROM:<fritz@example.org>"));
+				Assert.Equal(250, send("RCPT TO:<erika@example.org>"));
+				Assert.Equal(354, send("DATA"));
+				char[] data = "Subject: Gepuffert\r\n\r\nZeile zwei\r\n.\r\n".ToCharArray();
+				t.GetMethod("SendData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { data, 0, data.Length });
+				t.GetMethod("Close", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
+
+				for (int i = 0; i < 50 && smtp.Received.Count == 0; i++)
+					System.Threading.Thread.Sleep(100);
+				LocalSmtpServer.Mail mail = Assert.Single(smtp.Received);
+				Assert.Contains("Zeile zwei", mail.Data);
+			}
+		}
 	}
 }

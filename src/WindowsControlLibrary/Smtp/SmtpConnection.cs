@@ -142,9 +142,9 @@ namespace WindowsControlLibrary.Smtp
 		/// </summary>
 		internal void Close()
 		{
-			reader.Close();
 			writer.Flush();
 			writer.Close();
+			reader.Close();
 
 			reader = null;
 			writer = null;

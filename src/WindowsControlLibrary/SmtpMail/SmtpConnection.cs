@@ -71,8 +71,8 @@ namespace WindowsControlLibrary.SmtpMail
                 throw new ArgumentException("Invalid Argument found.");
 
             socket.Connect(host, port);
-            // Reader and writer share the one network stream. Close shuts the reader first, so the
-            // writer's flush happens on an already closed stream.
+            // Reader and writer share the one network stream. Close flushes and shuts the writer
+            // before the reader, so buffered data still reaches the open stream.
             reader = new StreamReader(socket.GetStream(), Encoding.ASCII);
             writer = new StreamWriter(socket.GetStream(), Encoding.ASCII);
             connected = true;
@@ -80,10 +80,10 @@ namespace WindowsControlLibrary.SmtpMail
 
         internal void Close()
         {
-            reader.Close();
-
             writer.Flush();
             writer.Close();
+
+            reader.Close();
 
             reader = null;
             writer = null;
