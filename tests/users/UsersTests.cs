@@ -205,6 +205,32 @@ namespace Fenvito.Tests.users
 		}
 
 		[Fact]
+		public void GroupAddedWithoutRightsIsSavedAndGrantsNone()
+		{
+			User admin = LogIn("admin", Password);
+			int gruppenID = 0;
+			try
+			{
+				// A group added with no rights blob at all, saved as such.
+				Gruppe gruppe = new Gruppe();
+				gruppe.QueryEditmode();
+				gruppe.Add("Ohne Rechte", "", null);
+				gruppe.Save();
+				gruppe.LeaveEditmode();
+				gruppenID = gruppe.ID;
+				Assert.True(gruppenID > 0);
+				// Stored under the group's ID, with no role in it.
+				byte[] gespeichert = db.ReadBlob("benutzergruppen", "blobRollenRechte", "GruppenID", gruppenID);
+				Assert.Empty(Rolle.Unroll(gespeichert, gruppenID));
+			}
+			finally
+			{
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID=" + gruppenID);
+			}
+		}
+
+		[Fact]
 		public void NewUserLogsInToAMandantWhoseNameHasCapitals()
 		{
 			string gross = login.Mandant("Gross", Password);

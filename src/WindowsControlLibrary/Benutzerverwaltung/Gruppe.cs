@@ -548,6 +548,9 @@ namespace WindowsControlLibrary.Benutzerverwaltung
                     int gid = ID;
 
                     byte[] blobfull = zdtGroup.GetArray(iRollenRechte);
+                    // A group added without rights has an empty (or no) blob: it is saved as a
+                    // blob without pairs, as the role-rights control gives for no rights.
+                    if (blobfull == null || blobfull.Length == 0) blobfull = Rolle.Roll(new byte[0]);
                     // The 3-byte header (2-byte magic value plus 1 version byte) is replaced by
                     // the 4-byte GruppenID. Example: a 10-byte blob becomes 10 - 3 + 4 = 11 bytes.
                     byte[] blobClone = new byte[blobfull.Length - 3 + 4]; // Magic + Version + GruppenID - Header
