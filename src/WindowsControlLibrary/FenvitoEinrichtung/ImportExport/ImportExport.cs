@@ -314,12 +314,15 @@ namespace WindowsControlLibrary.FenvitoEinrichtung.ImportExport
         }
 
         /// <summary>
-        /// Assumes an import folder is loaded or has been set; otherwise mImportPfad is null here.
+        /// Export folders are saved first; the import folder only if one is loaded or has been set.
         /// </summary>
         public void SpeicherePfade()
         {
             SpeichereExportPfade();
-            mImportPfad.Save();
+            if (mImportPfad != null)
+            {
+                mImportPfad.Save();
+            }
         }
 
 
