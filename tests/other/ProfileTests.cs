@@ -79,6 +79,22 @@ namespace Fenvito.Tests.other
         }
 
         /// <summary>
+        /// A profile whose row is gone (another station deleted it) does not load as an empty
+        /// profile that fails later: the load tells the caller.
+        /// </summary>
+        [Fact]
+        public void ADeletedProfileIsNotLoadedAsAnEmptyOne()
+        {
+            User boss = login.As("other_profile");
+            Profile neu = new Profile();
+            neu.Save();
+            neu.LeaveEditmode();
+            boss.Datenbankverbindung.nonquery("DELETE FROM profiles WHERE ProfileID=" + neu.ID);
+
+            Assert.Throws<DatabaseLibrary.Base.FenvitoRecordNotFoundException>(() => new Profile(neu.ID));
+        }
+
+        /// <summary>
         /// The language check at login: another station works in English, and the licence grants
         /// no further language, so the user is offered English or the end of the program.
         /// </summary>

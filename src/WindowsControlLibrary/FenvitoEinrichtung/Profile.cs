@@ -369,7 +369,9 @@ namespace WindowsControlLibrary.FenvitoEinrichtung {
                 }
 
                 colorSet = new FenvitoColorSet (this);
-            } catch { }
+            } catch (FenvitoRecordNotFoundException) when (id == 0) {
+                // Ein neues Profil hat noch keine Zeile: seine Sperre setzt erst Save. Jeder andere Fehler geht an den Aufrufer.
+            }
         }
 
         public void LeaveEditmode () {
