@@ -153,7 +153,7 @@ namespace WindowsControlLibrary.BankenControls
                     this.Anschrift = new Anschrift();
                 }
                 this.BankID = dbConn.NextAvailableID("bank", "BankID");
-                dbConn.nonquery("INSERT INTO bank (BankID,AnschriftID) VALUES (" + BankID.ToString() + "," + this.Anschrift.ID.ToString() + ")");
+                dbConn.nonquery("INSERT INTO bank (BankID,AnschriftID) VALUES (" + BankID.ToString() + "," + (this.Anschrift == null ? "NULL" : this.Anschrift.ID.ToString()) + ")");
 
                 this.rowVersionInfo = CreateRowVersionInfo();
                 dbConn.Commit();
