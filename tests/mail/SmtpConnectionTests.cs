@@ -8,14 +8,15 @@ namespace Fenvito.Tests.mail
 	/// <summary>The raw SMTP client (internal, Smtp.SmtpConnection): a mail sent command by command.</summary>
 	public class SmtpConnectionTests
 	{
-		[Fact]
-		public void MailSentCommandByCommandReachesTheServerAndTheLogHidesTheLogin()
+		static readonly Type SmtpConnectionType =
+			typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
+
+		/// <summary>Sends a command (none for null) on the connection and returns the reply's code.</summary>
+		static Func<string, int> Sender(Type t, object c)
 		{
-			Type t = typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
-			object c = Activator.CreateInstance(t, true);
 			MethodInfo reply = t.GetMethod("GetReply", BindingFlags.Instance | BindingFlags.NonPublic, null,
 				new[] { typeof(string).MakeByRefType(), typeof(int).MakeByRefType() }, null);
-			Func<string, int> send = cmd =>
+			return cmd =>
 			{
 				if (cmd != null)
 					t.GetMethod("SendCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { cmd });
@@ -23,6 +24,14 @@ namespace Fenvito.Tests.mail
 				reply.Invoke(c, args);
 				return (int)args[1];
 			};
+		}
+
+		[Fact]
+		public void MailSentCommandByCommandReachesTheServerAndTheLogHidesTheLogin()
+		{
+			Type t = SmtpConnectionType;
+			object c = Activator.CreateInstance(t, true);
+			Func<string, int> send = Sender(t, c);
 			using (var smtp = new LocalSmtpServer())
 			{
 				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
@@ -49,18 +58,9 @@ namespace Fenvito.Tests.mail
 		[Fact]
 		public void DataLeftInTheBufferIsSentOnClose()
 		{
-			Type t = typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
+			Type t = SmtpConnectionType;
 			object c = Activator.CreateInstance(t, true);
-			MethodInfo reply = t.GetMethod("GetReply", BindingFlags.Instance | BindingFlags.NonPublic, null,
-				new[] { typeof(string).MakeByRefType(), typeof(int).MakeByRefType() }, null);
-			Func<string, int> send = cmd =>
-			{
-				if (cmd != null)
-					t.GetMethod("SendCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { cmd });
-				object[] args = { null, 0 };
-				reply.Invoke(c, args);
-				return (int)args[1];
-			};
+			Func<string, int> send = Sender(t, c);
 			using (var smtp = new LocalSmtpServer())
 			{
 				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
