@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WindowsControlLibrary.Benutzerverwaltung;
 
 namespace WindowsControlLibrary.SpecialControls
 {
@@ -21,9 +20,6 @@ namespace WindowsControlLibrary.SpecialControls
 			: 	base ( LV )
 		{
 			parent = LV;
-
-            if (User.Current == null)
-                return;
 		}
 
 		/// <summary>

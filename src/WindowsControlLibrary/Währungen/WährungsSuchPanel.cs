@@ -16,7 +16,6 @@ namespace WindowsControlLibrary.Währungen
 {
 	public class WährungsSuchPanel : SuchPanel
 	{
-		private bool initialisiert = false;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.GroupBox groupBox3;
@@ -168,11 +167,6 @@ namespace WindowsControlLibrary.Währungen
 		private void suchVerzögerungsTimer_Tick(object sender, System.EventArgs e)
 		{
 			suchVerzögerungsTimer.Stop();
-			if (!initialisiert)
-			{
-				initialisiert = true;
-			}
-
 			this.SucheBeginnen();
 		}
 
