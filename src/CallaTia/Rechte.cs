@@ -235,17 +235,17 @@ namespace CallaTia
 		/// </summary>
 		private static byte KorrekturDeny(byte result)
 		{
-			if((result & 4) != 0)
+			if((result & 1) != 0)
 			{
-				result |= 12;
+				result = 15;
 			}
 			else if((result & 2) != 0)
 			{
 				result |= 14;
 			}
-			else if((result & 1) != 0)
+			else if((result & 4) != 0)
 			{
-				result = 15;
+				result |= 12;
 			}
 
 			return result;

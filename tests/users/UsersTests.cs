@@ -298,8 +298,8 @@ namespace Fenvito.Tests.users
 		{
 			db.InsertValues("user", new Parameter("UserID", 10), new Parameter("aUserName", "zweiter"), new Parameter("aName", "Zweiter"),
 				new Parameter("eTyp", 1), new Parameter("AnschriftID", 1), new Parameter("Rechte_UsrGrpMnd", (int)Access.UsrRead),
-				new Parameter("blobRollenRechte", Rights(0x42, 0x20)));
-			int gid = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Schreiber"), new Parameter("blobRollenRechte", new byte[] { 0x42, (byte)RoleAccess.CRW, 0x47, (byte)RoleAccess.Read }));
+				new Parameter("blobRollenRechte", Rights(0x42, 0x20, 0x43, 0x50)));
+			int gid = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Schreiber"), new Parameter("blobRollenRechte", new byte[] { 0x42, (byte)RoleAccess.CRW, 0x47, (byte)RoleAccess.Read, 0x43, (byte)RoleAccess.CRW }));
 			db.InsertValues("user_gruppen", new Parameter("UserID", 10), new Parameter("GruppenID", gid));
 			// A group nested in his group hands its rights on too.
 			int nested = db.InsertValues_ID("benutzergruppen", new Parameter("aName", "Lagerist"), new Parameter("blobRollenRechte", new byte[] { 0x93, (byte)RoleAccess.Read }));
@@ -322,6 +322,8 @@ namespace Fenvito.Tests.users
 				Assert.True(zweiter.RolePermission("42", RoleAccess.Read));
 				Assert.False(zweiter.RolePermission("42", RoleAccess.Write));
 				Assert.False(zweiter.RolePermission("42", RoleAccess.Create));
+				// Denying reading and creating of 43 denies writing, which lies above reading, too.
+				Assert.False(zweiter.RolePermission("43", RoleAccess.Write));
 				Assert.Throws<System.Security.SecurityException>(() => zweiter.RolePermissionEx("41", RoleAccess.Read));
 
 				// boss and admin hold every role fully, whatever is stored.

@@ -93,9 +93,9 @@ namespace WindowsControlLibrary.Benutzerverwaltung
         {
             // Deny bits work upward: denying a level also denies every level above it. Example: 2
             // becomes 14, and 1 becomes 15.
-            if ((Result & 4) != 0) Result |= 12;
+            if ((Result & 1) != 0) Result = 15;
             else if ((Result & 2) != 0) Result |= 14;
-            else if ((Result & 1) != 0) Result = 15;
+            else if ((Result & 4) != 0) Result |= 12;
             return Result;
         }
 
