@@ -471,7 +471,7 @@ namespace WindowsControlLibrary
 			// unit. A protected control keeps its value.
 			if(!this.EinheitenUmrechnen || this.Protected || this.Tag == null) return;
 
-			WertEinheit umgerechnet = new WertEinheit((int)Tag, this.StandardEinheit);
+			WertEinheit umgerechnet = new WertEinheit((decimal)Tag, this.StandardEinheit);
 			this.Wert = umgerechnet.Convert(this.Einheit).Wert;
 		}
 
@@ -753,8 +753,8 @@ namespace WindowsControlLibrary
 		#endregion
 		
 		/// <summary>
-		/// Tag holds the current value converted to the standard unit, cast to int, so 2.7 is
-		/// stored as 2. It is skipped unless EinheitenUmrechnen is on and both a standard unit and
+		/// Tag holds the current value converted to the standard unit, as a decimal. It is
+		/// skipped unless EinheitenUmrechnen is on and both a standard unit and
 		/// a value unit exist.
 		/// </summary>
 		private void SetzeUmrechnungsTag()
@@ -762,12 +762,12 @@ namespace WindowsControlLibrary
 			if(!this.EinheitenUmrechnen || this.StandardEinheit == null || this.WertEinheit == null) return;
 
 			if(this.Tag == null)
-                this.Tag = (int)this.WertEinheit.Convert(this.StandardEinheit).Wert;
+                this.Tag = this.WertEinheit.Convert(this.StandardEinheit).Wert;
 			else
 			{
-				int tag = (int)this.WertEinheit.Convert(this.StandardEinheit).Wert;
+				decimal tag = this.WertEinheit.Convert(this.StandardEinheit).Wert;
 			    
-				if (tag != (int)this.Tag)
+				if (tag != (decimal)this.Tag)
 				{
 				    this.Tag = tag;
 			    }

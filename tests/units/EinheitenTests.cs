@@ -68,6 +68,19 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void BruchteilDerStandardeinheitBleibtBeimEinheitenwechsel()
+        {
+            using (EinheitenControl ec = new EinheitenControl { EinheitenUmrechnen = true })
+            {
+                // Half a metre, the standard unit, typed in and then shown in millimetres.
+                ec.EinheitKategorie = EinheitKategorie.Weg;
+                Reach.Field<DecimalTextBox>(ec, "tbWert").Text = "0,5";
+                Reach.Find<ComboBox>(ec).SelectedItem = EinheitenTabelle.GetEinheitByID(EinheitenTabelle.MILLIMETER);
+                Assert.Equal(500m, ec.Wert);
+            }
+        }
+
+        [Fact]
         public void NeueEinheitImSuchdialogAngelegt()
         {
             // The screen needs its licence; the search dialog that the unit pickers open does not.

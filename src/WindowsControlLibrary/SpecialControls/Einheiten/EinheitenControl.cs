@@ -549,10 +549,10 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
             if (this.EinheitenUmrechnen && !this.Protected && this.Tag != null)
             {
                 // When EinheitenUmrechnen is on, Tag holds the value converted into the standard
-                // unit and truncated to int by SetzeUmrechnungsTag. Changing the unit rebuilds the
-                // value from that stored number, so the text shows the same quantity in the newly
-                // chosen unit. Tag must already hold an int at this point, or the cast throws.
-                var klon = new WertEinheit((int)this.Tag, this.StandardEinheit);
+                // unit by SetzeUmrechnungsTag. Changing the unit rebuilds the value from that
+                // stored number, so the text shows the same quantity in the newly chosen unit.
+                // Tag must already hold a decimal at this point, or the cast throws.
+                var klon = new WertEinheit((decimal)this.Tag, this.StandardEinheit);
                 this.Wert = klon.Convert(this.Einheit).Wert;
             }
         }
@@ -820,19 +820,18 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
         /// </summary>
         private void SetzeUmrechnungsTag()
         {
-            // Tag is the value in the standard unit, cut to an int. For example, 2.7 in the
-            // standard unit is stored as 2. It is only written when the value differs, so
-            // assigning Tag does not fire again for the same number.
+            // Tag is the value in the standard unit, as a decimal. It is only written when the
+            // value differs, so assigning Tag does not fire again for the same number.
             if (this.EinheitenUmrechnen && this.StandardEinheit != null && this.WertEinheit != null)
             {
                 if (this.Tag == null)
-                    this.Tag = (int)this.WertEinheit.Convert(this.StandardEinheit).Wert;
+                    this.Tag = this.WertEinheit.Convert(this.StandardEinheit).Wert;
                 else
                 {
-                    int intZahl = (int)this.WertEinheit.Convert(this.StandardEinheit).Wert;
+                    decimal decZahl = this.WertEinheit.Convert(this.StandardEinheit).Wert;
 
-                    if (intZahl != (int)this.Tag)
-                        this.Tag = intZahl;
+                    if (decZahl != (decimal)this.Tag)
+                        this.Tag = decZahl;
                 }
             }
         }
