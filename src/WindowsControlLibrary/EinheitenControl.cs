@@ -32,6 +32,7 @@ namespace WindowsControlLibrary
 		private IList einheitenListe;
 		private bool isprotected;
 		private bool showBerechnenButton = true;
+		private bool berechnenButtonSichtbar = true;
 		private Benutzerverwaltung.User user;
 		private ArrayList aktEinheiten;
 		protected Einheit standardEinheit;
@@ -779,15 +780,16 @@ namespace WindowsControlLibrary
             int buttonValue = 0;
             int textboxValue = 0;
 
-            // The Visible checks make this idempotent, so the layout is shifted only once per
-            // state change. With a 22 wide button, showing it moves the combo box from 88 to 66
+            // The checks of berechnenButtonSichtbar make this idempotent, so the layout is shifted
+            // only once per state change; buBerechnen.Visible would read false while the parent
+            // is hidden. With a 22 wide button, showing it moves the combo box from 88 to 66
             // and shrinks the text box from 88 to 66.
             if ((this.kategorie == EinheitKategorie.Fläche || this.kategorie == EinheitKategorie.Volumen) &&
                 this.showBerechnenButton)
             {
-                if (this.buBerechnen.Visible) return;
+                if (this.berechnenButtonSichtbar) return;
 
-                this.buBerechnen.Visible = true;
+                this.buBerechnen.Visible = this.berechnenButtonSichtbar = true;
                 buttonValue = this.cobEinheit.Location.X - this.buBerechnen.Width;
                 textboxValue = this.tbWert.Width - this.buBerechnen.Width;
 
@@ -797,9 +799,9 @@ namespace WindowsControlLibrary
             else if ((this.kategorie != EinheitKategorie.Fläche && this.kategorie != EinheitKategorie.Volumen) ||
                      !this.showBerechnenButton)
             {
-                if(!this.buBerechnen.Visible) return;
+                if(!this.berechnenButtonSichtbar) return;
 
-                this.buBerechnen.Visible = false;
+                this.buBerechnen.Visible = this.berechnenButtonSichtbar = false;
                 buttonValue = this.cobEinheit.Location.X + this.buBerechnen.Width;
                 textboxValue = this.tbWert.Width + this.buBerechnen.Width;
 

@@ -56,6 +56,25 @@ namespace Fenvito.Tests.units
         }
 
         [Fact]
+        public void BerechnenKnopfVorDemAnzeigenNurEinmalEingeschoben()
+        {
+            using (Form form = new Form())
+            using (EinheitenControl ec = new EinheitenControl())
+            {
+                // The form is not shown yet, as while a screen loads.
+                form.Controls.Add(ec);
+                DecimalTextBox tbWert = Reach.Field<DecimalTextBox>(ec, "tbWert");
+                int breit = tbWert.Width;
+                ec.EinheitKategorie = EinheitKategorie.Fläche;
+                Assert.Equal(breit - 22, tbWert.Width);
+                ec.EinheitKategorie = EinheitKategorie.Volumen;
+                Assert.Equal(breit - 22, tbWert.Width);
+                ec.EinheitKategorie = EinheitKategorie.Weg;
+                Assert.Equal(breit, tbWert.Width);
+            }
+        }
+
+        [Fact]
         public void EinheitGewähltBevorEinWertEingegebenWurde()
         {
             using (EinheitenControl ec = new EinheitenControl { EinheitenUmrechnen = true })

@@ -39,6 +39,8 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
 
         //legt fest, ob der Benutzer die Berechnen-Schaltfläche verwenden kann
         private bool showBerechnenButton = true;
+        //ob die Berechnen-Schaltfläche selbst eingeblendet ist (buBerechnen.Visible liefert false, solange das Formular verborgen ist)
+        private bool berechnenButtonSichtbar = true;
 
         //legt fest, ob beim Laden der Inhalt neu gesetzt werden soll
         private bool isLoading;
@@ -852,9 +854,9 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
                 {
                     // The layout is shifted only when the visibility actually changes. Otherwise
                     // repeated calls would move the combobox each time.
-                    if (this.buBerechnen.Visible)
+                    if (this.berechnenButtonSichtbar)
                         return;
-                    this.buBerechnen.Visible = true;
+                    this.buBerechnen.Visible = this.berechnenButtonSichtbar = true;
                     // With the designer sizes (combobox at 88, button 22 wide, text box 88 wide),
                     // showing the button moves the combobox to 66 and narrows the text box to 66.
                     // Hiding it reverses this.
@@ -869,9 +871,9 @@ namespace WindowsControlLibrary.SpecialControls.Einheiten
             }
             if (!(kategorie == EinheitKategorie.Fläche || kategorie == EinheitKategorie.Volumen) || !this.showBerechnenButton)
             {
-                if (!this.buBerechnen.Visible)
+                if (!this.berechnenButtonSichtbar)
                     return;
-                this.buBerechnen.Visible = false;
+                this.buBerechnen.Visible = this.berechnenButtonSichtbar = false;
 
                 intOffset = cobEinheit.Location.X + buBerechnen.Width;
                 intOffWidth = tbWert.Width + buBerechnen.Width;
