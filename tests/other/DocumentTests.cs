@@ -68,5 +68,57 @@ namespace Fenvito.Tests.other
                 Directory.Delete(wurzel, true);
             }
         }
+
+        [Fact]
+        public void AFileIsFreedWhenItsProgramEndsThoughAnotherFileWasSelectedMeanwhile()
+        {
+            User boss = login.As("other_doclock");
+            string wurzel = Path.Combine(Path.GetTempPath(), "other_doclock");
+            if (Directory.Exists(wurzel))
+                Directory.Delete(wurzel, true);
+            Settings settings = new Settings(boss.RegistryBasePath, ("Dokumentenpfad", wurzel));
+            try
+            {
+                string ordner = new DocPfad(boss).Mandanten;
+                Directory.CreateDirectory(ordner);
+                // The document is its own program: it runs until the file "los" exists.
+                string los = Path.Combine(wurzel, "los");
+                string skript = Path.Combine(Path.GetTempPath(), "other_skript.sh"), notiz = Path.Combine(Path.GetTempPath(), "other_notiz.txt");
+                File.WriteAllText(skript, "#!/bin/sh\nwhile [ ! -e '" + los + "' ]; do sleep 0.1; done\n");
+                File.WriteAllText(notiz, "Notiz");
+                using (var form = new Form())
+                {
+                    var dc = new DocControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(dc);
+                    form.Show();
+                    dc.Initialize("MandantenDokumente", ordner);
+                    dc.Activate(boss.Datenbankverbindung.Database);
+                    var lv = (ListView)dc.Controls.Find("lvDateien", true)[0];
+                    foreach (string datei in new[] { skript, notiz })
+                        Reach.Call(lv, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { datei }), 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(ordner, "other_skript.sh")).WaitForExit();
+                    void Wähle(string name)
+                    {
+                        lv.SelectedItems.Clear();
+                        lv.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
+                    }
+                    string Sperre(string name) => boss.Datenbankverbindung.gettext("SELECT aUser FROM mandantendokumente WHERE aDateiName='" + name + "'");
+
+                    Wähle("other_skript.sh");
+                    Reach.Call(dc, "lvDateien_ItemActivate", lv, System.EventArgs.Empty);
+                    Assert.Equal(boss.ID.ToString(), Sperre("other_skript.sh"));
+                    Wähle("other_notiz.txt");
+                    File.WriteAllText(los, "");
+                    System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return Sperre("other_skript.sh") == null; }, 10000);
+                    Assert.Null(Sperre("other_skript.sh"));
+                    Assert.Null(Sperre("other_notiz.txt"));
+                }
+            }
+            finally
+            {
+                settings.Dispose();
+                Directory.Delete(wurzel, true);
+            }
+        }
     }
 }

@@ -749,17 +749,23 @@ namespace WindowsControlLibrary.SpecialControls
                 {
                     TimerThreadManager.DisableTimer();
 
-                    Dokumente.SetUser(Dokumente.ID, this.TableName, true);
-                    Dokumente.UpdateFileValues(DocDataTable, docHolder);
+                    // The row of the file that was open is found by its ID: the selection may
+                    // have moved on, or the list been reloaded, while the program ran.
+                    ListViewItem lvi = null;
+                    foreach (ListViewItem item in lvDateien.Items)
+                        if (item.Tag is Dokumente && ((Dokumente)item.Tag).ID == docHolder.ID)
+                            lvi = item;
+                    Dokumente dok = lvi != null ? (Dokumente)lvi.Tag : Dokumente;
+                    dok.SetUser(docHolder.ID, this.TableName, true);
+                    dok.UpdateFileValues(DocDataTable, docHolder);
                     // update listItem
-                    int i = lvDateien.SelectedItems.Count;
-                    if (i != 0)
+                    if (lvi != null)
                     {
                         // Sub-item indexes follow the column order in InitializeComponent: 2 is
                         // size, 4 is created, 5 is changed.
-                        lvDateien.SelectedItems[0].SubItems[2].Text = Dokumente.GetSize(docHolder.Filename);
-                        lvDateien.SelectedItems[0].SubItems[4].Text = Dokumente.Erstellt.Date.ToShortDateString();
-                        lvDateien.SelectedItems[0].SubItems[5].Text = Dokumente.Geaendert.Date.ToShortDateString();
+                        lvi.SubItems[2].Text = dok.GetSize(docHolder.Filename);
+                        lvi.SubItems[4].Text = dok.Erstellt.Date.ToShortDateString();
+                        lvi.SubItems[5].Text = dok.Geaendert.Date.ToShortDateString();
                     }
 
                     GetValues();
