@@ -508,8 +508,8 @@ namespace WindowsControlLibrary
                     if (LastRowIndex != -1)
                     {
                         this.LeaveEditMode(new Point(this.CurrentCell.ColumnNumber, this.CurrentCell.RowNumber), base.CurrentRow.ItemArray[this.CurrentCell.ColumnNumber]);
-                        LastRowIndex = CurrentRowIndex;
                     }
+                    LastRowIndex = CurrentRowIndex;
                 }
                 else
                 {
