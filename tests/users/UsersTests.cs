@@ -293,6 +293,51 @@ namespace Fenvito.Tests.users
 			}
 		}
 
+		/// <summary>Another user adds a group, as the group screen saves it.</summary>
+		static int GroupAddedByAnotherUser(string name)
+		{
+			Gruppe andere = new Gruppe();
+			andere.QueryEditmode();
+			andere.Add(name, "", null);
+			andere.Save();
+			andere.LeaveEditmode();
+			return andere.ID;
+		}
+
+		[Fact]
+		public void EditModeAfterAnotherUsersChangeKeepsTheGroupOrNone()
+		{
+			User admin = LogIn("admin", Password);
+			var ids = new List<int>();
+			try
+			{
+				ids.Add(GroupAddedByAnotherUser("Einkauf"));
+				ids.Add(GroupAddedByAnotherUser("Verkauf"));
+				Gruppe gruppe = new Gruppe();
+				FenvitoDataTable tabelle = Reach.Field<FenvitoDataTable>(gruppe, "zdtGroup");
+
+				// No group selected: still none after the tables are read anew.
+				ids.Add(GroupAddedByAnotherUser("Lager"));
+				Assert.True(gruppe.QueryEditmode());
+				Assert.Equal(-1, gruppe.ID);
+				gruppe.LeaveEditmode();
+
+				// Einkauf selected, the table cursor moved on to Verkauf (as the screen's group tree does).
+				tabelle.Locate("GruppenID", ids[0].ToString());
+				gruppe.Select();
+				tabelle.Locate("GruppenID", ids[1].ToString());
+				ids.Add(GroupAddedByAnotherUser("Versand"));
+				Assert.True(gruppe.QueryEditmode());
+				Assert.Equal(ids[0], gruppe.ID);
+				gruppe.LeaveEditmode();
+			}
+			finally
+			{
+				admin.LogoutEx();
+				db.nonquery("DELETE FROM benutzergruppen WHERE GruppenID IN (0" + string.Concat(ids.Select(i => "," + i)) + ")");
+			}
+		}
+
 		[Fact]
 		public void RightsOfAUserAGroupAndTheSuperUsers()
 		{

@@ -348,9 +348,10 @@ namespace WindowsControlLibrary.Benutzerverwaltung
             if (grpVersion != ver)                              // Daten synchronisieren ?
             {
                 grpVersion = ver;
-                // The current key is read before Resync, so the same group can be found again
-                // afterwards; if it is gone, curCursor becomes -1.
-                string name = zdtGroup.GetString(0);
+                // The current group's key (ID reads it at curCursor, -1 without a group) is read
+                // before Resync, so the same group can be found again afterwards; if it is gone or
+                // none was selected, curCursor becomes -1.
+                string name = ID.ToString();
                 zdtGroup.Resync();
                 curCursor = zdtGroup.Locate("GruppenID", name) ? zdtGroup.Cursor : -1;
                 sync = true;
