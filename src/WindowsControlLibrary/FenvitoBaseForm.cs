@@ -2405,9 +2405,10 @@ namespace WindowsControlLibrary
 			OnContextMenuAnpassen(lv);
             System.Console.WriteLine("lv.ContextMenu==null");
             if (lv.ContextMenu == null) lv.ContextMenu = oldMenu;
-			// The list's own menu is merged into itemMenu. It is then detached while itemMenu
-			// shows, so only one menu appears, and it is restored afterwards by a posted call.
-			itemMenu.MergeMenu(lv.ContextMenu);
+			// The list's own menu, if it has one, is merged into itemMenu. It is then detached
+			// while itemMenu shows, so only one menu appears, and it is restored afterwards by a
+			// posted call.
+			if (lv.ContextMenu != null) itemMenu.MergeMenu(lv.ContextMenu);
             this.lv = lv;
 			oldMenu = lv.ContextMenu;
 			

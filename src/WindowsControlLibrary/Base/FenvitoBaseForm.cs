@@ -2066,7 +2066,8 @@ namespace WindowsControlLibrary.Base
             if (lv.ContextMenu == null)
                 lv.ContextMenu = oldMenu;
 
-            this.itemMenu.MergeMenu(lv.ContextMenu);
+            if (lv.ContextMenu != null)
+                this.itemMenu.MergeMenu(lv.ContextMenu);
             this.lv = lv;
             oldMenu = lv.ContextMenu;
             lv.ContextMenu = null;

@@ -1323,9 +1323,11 @@ namespace WindowsControlLibrary.Base
                     LV.ContextMenu = this.oldMenu;
                 }
 
-                // MergeMenu appends the list's own items after the standard entries.
+                // MergeMenu appends the list's own items after the standard entries; a list
+                // without a menu (and none stored) shows the standard entries alone.
                 // benutzerMenüItemIndex marks where entries added by derived forms begin.
-                this.itemMenu.MergeMenu(LV.ContextMenu);
+                if (LV.ContextMenu != null)
+                    this.itemMenu.MergeMenu(LV.ContextMenu);
 
                 this.lv = LV;
                 // The list's own menu is stored and then removed, so that only the merged itemMenu
