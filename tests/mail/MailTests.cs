@@ -148,6 +148,16 @@ namespace Fenvito.Tests.mail
 		}
 
 		[Fact]
+		public void OutlookReportsAnAttachmentItCannotRead()
+		{
+			// A file Outlook can't read (gone or locked since the caller checked it) must not leave the mail without it unnoticed.
+			User.Current.ExternerEMailClient = 2;
+			I_MAPI outlook = MAPIFactory.Instance;
+			Assert.True(outlook.Logon("", "", IntPtr.Zero));
+			Assert.Throws<System.Runtime.InteropServices.COMException>(() => outlook.Attach(Path.Combine(Path.GetTempPath(), "mail_fehlt.txt")));
+		}
+
+		[Fact]
 		public async Task SimpleMapiOf64BitGoesThroughTheNamedPipeProxy()
 		{
 			User.Current.ExternerEMailClient = 1;

@@ -114,6 +114,7 @@ namespace Fenvito.Mailing
 			{
 				Trace.WriteLine(ex.Message);
 				error = ex.Message;
+				throw;
 			}
 		}
 

@@ -126,6 +126,7 @@ namespace WindowsControlLibrary.SmtpMail
             catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.Message);
+                throw;
             }
         }
 
