@@ -79,6 +79,34 @@ namespace Fenvito.Tests.other
         }
 
         /// <summary>
+        /// A copy of a profile carries all its settings: the signature, the general text, the
+        /// background picture, the search delay and the task size as well.
+        /// </summary>
+        [Fact]
+        public void ACopyOfAProfileKeepsAllItsSettings()
+        {
+            login.As("other_profile");
+            Profile profil = new Profile();
+            profil.UserID = null;   // no user's profile: the login keeps loading the user's own
+            profil.EmailSignatur = "Mit freundlichen Grüßen";
+            profil.AllgText = "Inspektor";
+            profil.BackgroundPictureID = 2;
+            profil.Suchverzögerung = 250;
+            profil.Taskgröße = 2;
+            profil.Save();
+            profil.LeaveEditmode();
+
+            Profile kopie = profil.Copy();
+
+            Assert.NotEqual(profil.ID, kopie.ID);
+            Assert.Equal("Mit freundlichen Grüßen", kopie.EmailSignatur);
+            Assert.Equal("Inspektor", kopie.AllgText);
+            Assert.Equal(2, kopie.BackgroundPictureID);
+            Assert.Equal(250, kopie.Suchverzögerung);
+            Assert.Equal(2, kopie.Taskgröße);
+        }
+
+        /// <summary>
         /// A profile whose row is gone (another station deleted it) does not load as an empty
         /// profile that fails later: the load tells the caller.
         /// </summary>

@@ -650,7 +650,12 @@ namespace WindowsControlLibrary.FenvitoEinrichtung {
                 Beschreibung = Beschreibung,
                 MandSprachID = MandSprachID,
                 RechtschrKommunikation = RechtschrKommunikation,
-                RechtschrBeschreibungen = RechtschrBeschreibungen
+                RechtschrBeschreibungen = RechtschrBeschreibungen,
+                EmailSignatur = EmailSignatur,
+                AllgText = AllgText,
+                BackgroundPictureID = BackgroundPictureID,
+                Suchverzögerung = Suchverzögerung,
+                Taskgröße = Taskgröße
             };
 
             neu.Save ();
