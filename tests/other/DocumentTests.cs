@@ -16,6 +16,17 @@ namespace Fenvito.Tests.other
 
         public DocumentTests(Login login) => this.login = login;
 
+        /// <summary>As the dialog "Dokumente des Mandanten" sets up its control.</summary>
+        static DocControl Zeige(Form form, User boss, string ordner)
+        {
+            var dc = new DocControl { Dock = DockStyle.Fill };
+            form.Controls.Add(dc);
+            form.Show();
+            dc.Initialize("MandantenDokumente", ordner);
+            dc.Activate(boss.Datenbankverbindung.Database);
+            return dc;
+        }
+
         [Fact]
         public void AFileDroppedOnAFolderOfTheMandantsDocumentsIsCopiedAndListed()
         {
@@ -28,18 +39,13 @@ namespace Fenvito.Tests.other
             Settings settings = new Settings(boss.RegistryBasePath, ("Dokumentenpfad", wurzel));
             try
             {
-                // As the dialog "Dokumente des Mandanten" sets up its control.
                 string ordner = new DocPfad(boss).Mandanten;
                 Directory.CreateDirectory(Path.Combine(ordner, "Verträge"));
                 string quelle = Path.Combine(Path.GetTempPath(), "other_Angebot.txt");
                 File.WriteAllText(quelle, "Angebot");
                 using (var form = new Form())
                 {
-                    var dc = new DocControl { Dock = DockStyle.Fill };
-                    form.Controls.Add(dc);
-                    form.Show();
-                    dc.Initialize("MandantenDokumente", ordner);
-                    dc.Activate(boss.Datenbankverbindung.Database);
+                    DocControl dc = Zeige(form, boss, ordner);
                     var dtv = (TreeView)dc.Controls.Find("dtv", true)[0];
                     var lv = (ListView)dc.Controls.Find("lvDateien", true)[0];
                     Assert.Equal(boss.Datenbankverbindung.Database, dtv.Nodes[0].Text);
@@ -88,11 +94,7 @@ namespace Fenvito.Tests.other
                 File.WriteAllText(notiz, "Notiz");
                 using (var form = new Form())
                 {
-                    var dc = new DocControl { Dock = DockStyle.Fill };
-                    form.Controls.Add(dc);
-                    form.Show();
-                    dc.Initialize("MandantenDokumente", ordner);
-                    dc.Activate(boss.Datenbankverbindung.Database);
+                    DocControl dc = Zeige(form, boss, ordner);
                     var lv = (ListView)dc.Controls.Find("lvDateien", true)[0];
                     foreach (string datei in new[] { skript, notiz })
                         Reach.Call(lv, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { datei }), 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
