@@ -11,9 +11,11 @@ namespace Fenvito.Tests.mail
 		static readonly Type SmtpConnectionType =
 			typeof(WindowsControlLibrary.SmtpMail.MailMessage).Assembly.GetType("WindowsControlLibrary.Smtp.SmtpConnection");
 
-		/// <summary>Sends a command (none for null) on the connection and returns the reply's code.</summary>
-		static Func<string, int> Sender(Type t, object c)
+		/// <summary>Opens the connection to the port; the result sends a command (none for null) and returns the reply's code.</summary>
+		static Func<string, int> Sender(Type t, object c, int port)
 		{
+			t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
+				.Invoke(c, new object[] { "127.0.0.1", port });
 			MethodInfo reply = t.GetMethod("GetReply", BindingFlags.Instance | BindingFlags.NonPublic, null,
 				new[] { typeof(string).MakeByRefType(), typeof(int).MakeByRefType() }, null);
 			return cmd =>
@@ -31,11 +33,9 @@ namespace Fenvito.Tests.mail
 		{
 			Type t = SmtpConnectionType;
 			object c = Activator.CreateInstance(t, true);
-			Func<string, int> send = Sender(t, c);
 			using (var smtp = new LocalSmtpServer())
 			{
-				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
-					.Invoke(c, new object[] { "127.0.0.1", smtp.Port });
+				Func<string, int> send = Sender(t, c, smtp.Port);
 				Assert.Equal(220, send(null));
 				Assert.Equal(250, send("HELO fenvito"));
 				send("AUTH PLAIN c2VjcmV0");
@@ -60,11 +60,9 @@ namespace Fenvito.Tests.mail
 		{
 			Type t = SmtpConnectionType;
 			object c = Activator.CreateInstance(t, true);
-			Func<string, int> send = Sender(t, c);
 			using (var smtp = new LocalSmtpServer())
 			{
-				t.GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int) }, null)
-					.Invoke(c, new object[] { "127.0.0.1", smtp.Port });
+				Func<string, int> send = Sender(t, c, smtp.Port);
 				Assert.Equal(220, send(null));
 				Assert.Equal(250, send("HELO fenvito"));
 				Assert.Equal(250, send("MAIL FROM:<fritz@example.org>"));
